@@ -1,0 +1,14 @@
+using MemViewer;
+using Xunit;
+
+namespace SimpleTool.Tests
+{
+    public class KTimeTests
+    {
+        [Fact]
+        public void Placeholder()
+        {
+            Assert.True(true);
+        }
+    }
+}
