@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using FMStructs;
-using FMStructs.Journal;
-using FMStructs.Events;
-using FMStructs.Extensions;
-using FMStructs.Supporting;
+using static MemViewer.FMStructs;
+using static MemViewer.FMStructs.Journal;
+using static MemViewer.FMStructs.Events;
+using static MemViewer.FMStructs.Extensions;
+using static MemViewer.FMStructs.Supporting;
 using System.Text;
 
 
@@ -906,16 +906,16 @@ namespace MemViewer
 
             switch(Event.iType)
             {
-                case (int)FMStructs.Events.K_EvtType.Fiskalizacja:      ExtendedEventFiscalization(Event, extensions);     break;
-                case (int)FMStructs.Events.K_EvtType.PrgUpdate:         ExtendedEventPrgUpdate(Event);                     break;
-                case (int)FMStructs.Events.K_EvtType.ZmianaStawekVAT:   ExtendedEventVatChange(Event);                     break;
-                case (int)FMStructs.Events.K_EvtType.ZmianaDatyCzasu:   ExtendedEventDateChange(Event);                    break;
-                case (int)FMStructs.Events.K_EvtType.ZmianaWaluty:      ExtendedEventPLNChange(Event);                     break;
-                case (int)FMStructs.Events.K_EvtType.RepoConfig:        ExtendedEventRepoConfig(Event);                    break;
-                case (int)FMStructs.Events.K_EvtType.ProtecChange:      ExtendedEventProtecChange(Event);                  break;
-                case (int)FMStructs.Events.K_EvtType.UpdateSource:      ExtendedEventUpdateSource(Event);                  break;
-                case (int)FMStructs.Events.K_EvtType.ZmianaKluczaPubl:  ExtendedEventKeyChange(Event);                     break;
-                case (int)FMStructs.Events.K_EvtType.Przeglad:          ExtendedEventSurvey(Event);                        break; 
+                case (int)FMStructs.Events.NFM_EventType.EVT_Fiscalization: ExtendedEventFiscalization(Event, extensions);     break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_PrgUpdate:     ExtendedEventPrgUpdate(Event);                     break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_VatChange:     ExtendedEventVatChange(Event);                     break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_DateChange:    ExtendedEventDateChange(Event);                    break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_PLNChange:     ExtendedEventPLNChange(Event);                     break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_RepoConfig:    ExtendedEventRepoConfig(Event);                    break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_ProtecChange:  ExtendedEventProtecChange(Event);                  break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_UpdateSource:  ExtendedEventUpdateSource(Event);                  break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_KeyChange:     ExtendedEventKeyChange(Event);                     break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_Survey:        ExtendedEventSurvey(Event);                        break; 
                 // 0x1B is matched by its number because it has no named constant in this switch.
                 case 0x1B:                                              ExtendedEventHeadStreet(Event, extensions);        break;
             }

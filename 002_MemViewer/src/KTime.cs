@@ -68,35 +68,35 @@ namespace MemViewer
 		/// <summary>
 		/// 0 - 59
 		/// </summary>
-		public int get_second()
+		public int second { get
         {
             // Seconds within the minute. Only the remainder is used, so the epoch does not matter
             // here.
             return (int)(dwDateTime % (ulong)60.0);
-        }
+        } }
 
 		/// <summary>
 		/// 0 - 59
 		/// </summary>
-		public int get_minute()
+		public int minute { get
         {
             return (int)((ulong)(dwDateTime / (ulong)60.0) % (ulong)60.0);
-        }
+        } }
 
 		/// <summary>
 		/// 0 - 23
 		/// </summary>
-		public int get_hour()
+		public int hour { get
         {
             // Hour of the day. This assumes every day is exactly 86400 seconds, so leap seconds
             // are not counted.
             return (int)((ulong)(dwDateTime / (ulong)3600L) % ((ulong)24.0));
-        }
+        } }
 
 		/// <summary>
 		/// 1 - 31
 		/// </summary>
-		public int get_day()
+		public int day { get
         {
             ulong i;
             ulong ulYear = default(ulong);
@@ -135,12 +135,12 @@ namespace MemViewer
                     return (int)(ulDays - yMTab[i - 1] + 1);
                 }
             }
-        }
+        } }
 
         /// <summary>
         /// 1 - 12
         /// </summary>
-        public int get_month()
+        public int month { get
         {
             ulong i;
             ulong ulYear = default(ulong);
@@ -163,9 +163,9 @@ namespace MemViewer
                     return (int)(i);
                 }
             }
-        }
+        } }
 
-        public int get_year()
+        public int year { get
         {
             ulong ulYear = default(ulong);
             ulong ulDays = default(ulong);
@@ -179,7 +179,7 @@ namespace MemViewer
                     return (int)(ulYear + 1970);
                 return (int)(ulYear + 2000);
             }
-        }
+        } }
 
         /// <summary>
         /// Splits a day count into whole years since the epoch and the 0-based day within that

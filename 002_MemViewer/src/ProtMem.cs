@@ -420,6 +420,8 @@ namespace MemViewer
             NEJ_DFI_TYPE_FISC_REP,
             NEJ_DFI_TYPE_OTHER,
             NEJ_DFI_TYPE_NOT_DEFINED,
+            // Kinds of document list asked for in a Request; placed last so the values above stay as stored.
+            INVOICESLIST, INVOICESLIST_FULL, PASSEDDOCUMENTSLIST, PASSEDDOCUMENTSLIST_FULL, CORRECTEDDOCUMENTSLIST, CORRECTEDDOCUMENTSLIST_FULL,
         }
 
         /// <summary>
@@ -429,9 +431,9 @@ namespace MemViewer
         {
             public enum AdvancedSearch
             {
-                searchRates = 0,
-                searchNames,
-                searchNip,
+                TAX_RATE = 0,
+                TAX_ITEM,
+                NIP,
                 skip
             }
 
@@ -454,11 +456,11 @@ namespace MemViewer
 
             public enum RequestType
             {
-                allRange = 0,
-                byDate,
-                byFiscalDay,
-                byJpkId,
-                byDokNr,
+                ALL = 0,
+                DATE,
+                FISCAL_DAY,
+                JPKID,
+                DOC_NR,
                 skip
             }
 
@@ -501,15 +503,15 @@ namespace MemViewer
                 // leaves all ranges at -1.
                 switch (type)
                 {
-                    case RequestType.byFiscalDay:
+                    case RequestType.FISCAL_DAY:
                         FiskalDayStart = Start;
                         FiskalDayEnd = End;
                         break;
-                    case RequestType.byJpkId:
+                    case RequestType.JPKID:
                         JPKIDFrom = Start;
                         JPKIDTo = End;
                         break;
-                    case RequestType.byDokNr:
+                    case RequestType.DOC_NR:
                         DocNrFrom = Start;
                         DocNrTo = End;
                         break;
@@ -518,7 +520,7 @@ namespace MemViewer
                 }
             }
             /// <summary>
-            /// Constructor for allRange selection
+            /// Constructor for ALL selection
             /// </summary>
             public Request(JsonIndexType jsonType, RequestType type)
             {

@@ -527,7 +527,7 @@ namespace MemViewer
                     op.Line("Sprzed. zwolniona PTU");
                 }
 
-                op.Line(op.NaTrzy(netto: op.Zlote(ptu.netto), vat: op.Zlote(ptu.vat), brutto: op.Zlote(ptu.netto + ptu.vat)));
+                op.Line(op.NaTrzy(op.Zlote(ptu.netto), op.Zlote(ptu.vat), op.Zlote(ptu.netto + ptu.vat)));
                 tempSumNetto += ptu.netto;
                 tempSumVat += ptu.vat;
                
@@ -539,7 +539,7 @@ namespace MemViewer
 
                 // Net and VAT totals are summed from the rows, while the gross total is taken from
                 // sumaBrutto.
-                op.Line(op.NaTrzy(netto: op.Zlote(tempSumNetto), vat: op.Zlote(tempSumVat), brutto: op.Zlote(faktura.podsum.sumaBrutto)));
+                op.Line(op.NaTrzy(op.Zlote(tempSumNetto), op.Zlote(tempSumVat), op.Zlote(faktura.podsum.sumaBrutto)));
 
             }
 
@@ -966,14 +966,14 @@ namespace MemViewer
                     op.Line("Sprzed. zwolniona PTU");
                 }
 
-                op.Line(op.NaTrzy(netto: op.Zlote(ptu.netto), vat: op.Zlote(ptu.vat), brutto: op.Zlote(ptu.netto + ptu.vat)));
+                op.Line(op.NaTrzy(op.Zlote(ptu.netto), op.Zlote(ptu.vat), op.Zlote(ptu.netto + ptu.vat)));
                 tempSumNetto += ptu.netto;
                 tempSumVat += ptu.vat;
             }
             if (faktura.podsum.sumaNetto.Count > 0)
             {
                 op.BreakLine('=');
-                op.Line(op.NaTrzy(netto: op.Zlote(tempSumNetto), vat: op.Zlote(tempSumVat), brutto: op.Zlote(faktura.podsum.sumaBrutto)));
+                op.Line(op.NaTrzy(op.Zlote(tempSumNetto), op.Zlote(tempSumVat), op.Zlote(faktura.podsum.sumaBrutto)));
             }
 
 
@@ -2257,7 +2257,7 @@ namespace MemViewer
             // The fiscalisation date is printed with the local conversion.
             op.Line(op.LewoPrawo("Fiskalizacja", op.DataIGodzinaLocal(raport.dataFisk)));
 
-            op.BreakLine();
+            op.BreakLine('-');
             op.Line(op.DoSrodka("STAWKI PTU"), true);
 
             this.StawkiPtuProste(raport.stPTU);
@@ -2865,8 +2865,8 @@ namespace MemViewer
             op.Line(@"Suma kontrolna:");
 
 
-            // The checksum is wrapped at 32 characters and printed with sthDetected set.
-            op.MultiLine(zdarzenieDane.sumaZm, 32, sthDetected: true);
+            // The checksum is wrapped at 32 characters and printed right-aligned.
+            op.MultiLine(zdarzenieDane.sumaZm, 32, true);
         }
 
         private void Zdarzenie14(TTypZdarzenia14 zdarzenieDane)

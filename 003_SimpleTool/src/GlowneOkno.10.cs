@@ -5,7 +5,6 @@ using Microsoft.VisualBasic;
 using Telviro;
 using System.Net.Sockets;
 using System.Globalization;
-using MVVisual;
 using Newtonsoft.Json;
 using System;
 

@@ -258,20 +258,19 @@ namespace Simple_Tool
             // dialog opens.
             if (_czas_DF != "ERROR")
             {
-                OKNO_ZMAINY_CZASU okno = new OKNO_ZMAINY_CZASU();
-                okno.Godzina = Convert.ToInt16(DateTime.Now.ToString("HH"));
-                okno.Minuty = Convert.ToInt16(DateTime.Now.ToString("mm"));
-                okno.Sekundy = Convert.ToInt16(DateTime.Now.ToString("ss"));
-                okno.Czas_DF = _czas_DF;
+                // The dialog opens with the PC's current date and time.
+                OKNO_DATACZAS okno = new OKNO_DATACZAS(OK, Anuluj);
+                okno.LabelGodzina = lang.getValue(6, 21);
+                okno.LabelData = lang.getValue(6, 20);
+                okno.NazwaOkna = lang.getValue(6, 19) + _czas_DF;
                 okno.Aktualizuj_Elementy_Okna();
                 DialogResult rozmiar = okno.ShowDialog();
                 if(rozmiar == DialogResult.OK)
                 {
-                    // Order is seconds, minutes, hours, then day, month and two-digit year. Only
-                    // the time comes from the dialog, and the date is today's PC date. Example:
-                    // "I05,30,14;07,03,24".
-                    string w_czas = "I" + okno.Sekundy.ToString("D2") + "," + okno.Minuty.ToString("D2") + "," + okno.Godzina.ToString("D2") + ";" +
-                        DateTime.Now.ToString("dd") + "," + DateTime.Now.ToString("MM") + "," + DateTime.Now.ToString("yy");
+                    // Order is seconds, minutes, hours, then day, month and two-digit year, all
+                    // from the dialog. Example: "I05,30,14;07,03,24".
+                    string w_czas = "I" + okno.Sekunda.ToString("D2") + "," + okno.Minuta.ToString("D2") + "," + okno.Godzina.ToString("D2") + ";" +
+                        okno.Dzien.ToString("D2") + "," + okno.Miesiac.ToString("D2") + "," + okno.Rok.ToString("D2");
                     CmdBuilder.BasicCommand(w_czas);
                     wyslijDoDF();
                 }

@@ -857,7 +857,7 @@ namespace Simple_Tool
             /// <param name="btnSize">Rozmiar wyrównywanego przycisku</param>
             /// <param name="addGapHorizontal">Dodaj przerwę poziomą mimo, że poza zasięgiem</param>
             /// <param name="addGapVertical">Dodaj przerwę pionową mimo, że poza zasięgiem</param>
-            public void AlignButton(Button btn, int GridX, int GridY, ButtonSize BtnSize = ButtonSize.Normal, bool addGapHorizontal = false, bool addGapVertical = false)
+            public void AlignButton(Button btn, int GridX, int GridY, ButtonSize BtnSize = ButtonSize.Normal, bool addGapHorizontal = false, bool addGapVertical = false, bool isDoubleHeight = false)
             {
                 //ustawienie rozmiaru
                 switch (BtnSize)
@@ -906,7 +906,7 @@ namespace Simple_Tool
             /// <param name="GridX">Pozycja w siatce pozioma</param>
             /// <param name="GridY">Pozycja w siatce pionowa</param>
             /// <param name="addGap">Dodaj przerwę poziomą i pionową mimo, że poza zasięgiem</param>
-            public void AlignLabel(Label lab, int GridX, int GridY, bool addGap = false)
+            public void AlignLabel(Label lab, int GridX, int GridY, bool addGap = false, bool isDoubleHeight = false)
             {
                 //ustawienie pozycji
                 int positionX = GridX * (baseButtonSize.Width + buttonGap) + baseX;

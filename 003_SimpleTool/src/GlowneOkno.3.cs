@@ -34,7 +34,7 @@ namespace Simple_Tool
 
             // The path is built by plain concatenation, so configFolderName and ButtonFolderName
             // must carry their own separators. Every later "dirx + name" relies on that.
-            string dirx = this.configFolderName + CustomButton.ButtonFolderName;
+            string dirx = configFolderName + CustomButton.ButtonFolderName;
 
             // With no button folder there is nothing to edit or export, so both buttons are
             // disabled. grpRDButtons has already been cleared above.
@@ -162,7 +162,7 @@ namespace Simple_Tool
             if (res == DialogResult.Abort)
             {
                 // fk has no extension, so the same stem names both files of the pair.
-                string fk = this.configFolderName + CustomButton.ButtonFolderName + "btn" + window.currentButton.Name;
+                string fk = configFolderName + CustomButton.ButtonFolderName + "btn" + window.currentButton.Name;
 
                 if (System.IO.File.Exists(fk+".xml"))
                 {
@@ -201,7 +201,7 @@ namespace Simple_Tool
             if (btn == null)
                 return;
 
-            string btns_folder = this.configFolderName + CustomButton.ButtonFolderName;
+            string btns_folder = configFolderName + CustomButton.ButtonFolderName;
 
             CustomButton.CustomButtonData data = CustomButton.LoadBtnFromXML(
                 btns_folder + "btn" + btn.Name + ".xml");
@@ -264,11 +264,12 @@ namespace Simple_Tool
                     .Select(m => m.Value)
                     .ToArray();
 
-                oknoCustomParams ocp = new oknoCustomParams(
+                oknoInput ocp = new oknoInput(
                     this.OK, this.Anuluj);
 
                 ocp.NazwaOkna = "Podaj parametry";
-                ocp.SetParams(par);
+                ocp.Labels = par;
+                ocp.InputCollection = par.Select(p => oknoInput.Type.txt).ToArray();
 
                 if (ocp.ShowDialog() != DialogResult.OK)
                 {   // anulowanie
@@ -276,10 +277,10 @@ namespace Simple_Tool
                 }
 
                 string xdata = data.Command;
-                // Values[i] must line up with par[i]. Replace swaps every occurrence, so for a
+                // Field i + 1 holds the answer for par[i]. Replace swaps every occurrence, so for a
                 // duplicated placeholder the first answer wins.
                 for (int i = 0; i < par.Length; i++)
-                    xdata = xdata.Replace(par[i], ocp.Values[i]);
+                    xdata = xdata.Replace(par[i], ocp.GetStringParam(i + 1));
 
                 // Every "0x" gets "=" in front, including any typed into the parameter values. For
                 // example "4B0x1" becomes "4B=0x1".
@@ -310,7 +311,7 @@ namespace Simple_Tool
             if (ofXX.ShowDialog() != DialogResult.OK)
                 return;
 
-            string dstDir = this.configFolderName + CustomButton.ButtonFolderName;
+            string dstDir = configFolderName + CustomButton.ButtonFolderName;
             if (!System.IO.Directory.Exists(dstDir))
             {
                 // ClearRdButtons enumerates this folder, so the folder must exist before that
@@ -393,7 +394,7 @@ namespace Simple_Tool
         private void ClearRdButtons()
         {
             // remove all buttons files
-            string dstDir = this.configFolderName + CustomButton.ButtonFolderName;
+            string dstDir = configFolderName + CustomButton.ButtonFolderName;
 
             // EnumerateFiles throws if the folder is missing, so callers must create it first.
             var btn_names = System.IO.Directory
@@ -417,7 +418,7 @@ namespace Simple_Tool
         /// </summary>
         private void btnRdSaveSet_Click(object sender, EventArgs e)
         {
-            string dirx = this.configFolderName + CustomButton.ButtonFolderName;
+            string dirx = configFolderName + CustomButton.ButtonFolderName;
 
             // With no folder, nothing is exported and no dialog is shown.
             if (!System.IO.Directory.Exists(dirx))

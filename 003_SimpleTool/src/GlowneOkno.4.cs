@@ -16,22 +16,16 @@ using System.Xml.Linq;
 
 using Simple_Tool.Properties;
 using Telviro;
-using Telviro.Exceptions;
 using Telviro.InTool;
-using Telviro.Streams;
-using Telviro.UI;
 
-using Gedi.Message;
 using Renci.SshNet;
 
-using Message = Telviro.Message;
 
 
 
 
 namespace Simple_Tool
 {
-   using Exceptions = Telviro.Exceptions;
 
     public partial class GlowneOkno : Form
     {

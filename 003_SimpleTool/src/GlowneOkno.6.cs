@@ -10,8 +10,6 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using Telviro;
-using TelviroExModel;
-using Resources;
 
 namespace Simple_Tool
 {

@@ -1,7 +1,5 @@
 namespace Simple_Tool {
 	using MV;
-	using MVVisual;
-	using MVUi;
 	using Newtonsoft.Json;
 	using System;
 	using System.Collections.Generic;

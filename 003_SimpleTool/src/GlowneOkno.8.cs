@@ -9,8 +9,6 @@ using Newtonsoft.Json.Linq;
 using System.IO.Ports; 
 using System.Runtime; 
 using System.Net.Sockets; 
-using MVVisual; 
-using MVUi;
 
 namespace Simple_Tool
 {

@@ -4,8 +4,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Collections;
-using MVVisual.Misc;
-using MVVisual.Forms;
+using MemViewer;
 using Telviro;
 using Renci.SshNet;
 using Renci.SshNet.Common;
@@ -149,14 +148,15 @@ namespace Simple_Tool
 
         private void RaportSumarycznyNumer()
         {
-            oknoDwieWartosci obj = new oknoDwieWartosci(OK, Anuluj);
-            obj.nazwaOkna = lang.getValue(5, 5);
-            obj.Label1 = lang.getValue(5, 255);
+            OKNO_JEDNA_WARTOSC obj = new OKNO_JEDNA_WARTOSC(OK, Anuluj);
+            obj.Set2();
+            obj.NazwaOkna = lang.getValue(5, 5);
+            obj.Label = lang.getValue(5, 255);
             obj.Label2 = lang.getValue(5, 256);
             // Both range fields start at "0", and they are sent exactly as typed. Nothing checks
             // that they are numbers or in order.
-            obj.Text1 = "0";
-            obj.Text2 = "0";
+            obj.Textbox = "0";
+            obj.Textbox2 = "0";
             DialogResult siema = obj.ShowDialog();
 
             if (siema == DialogResult.OK)
@@ -165,9 +165,9 @@ namespace Simple_Tool
                 // change to this order changes the command the printer gets.
                 CmdBuilder.ESCMFB(true);
                 CmdBuilder.Parameter("Hj");
-                CmdBuilder.Parameter(obj.Text1);
+                CmdBuilder.Parameter(obj.Textbox);
                 CmdBuilder.ESCMFB1();
-                CmdBuilder.Parameter(obj.Text2);
+                CmdBuilder.Parameter(obj.Textbox2);
                 CmdBuilder.ESCMFE();
                 wyslijDoDF();
             }
@@ -227,21 +227,22 @@ namespace Simple_Tool
 
         private void RaportSzczegolowyNumer()
         {
-            oknoDwieWartosci obj = new oknoDwieWartosci(OK, Anuluj);
-            obj.nazwaOkna = lang.getValue(5, 3);
-            obj.Label1 = lang.getValue(5, 255);
+            OKNO_JEDNA_WARTOSC obj = new OKNO_JEDNA_WARTOSC(OK, Anuluj);
+            obj.Set2();
+            obj.NazwaOkna = lang.getValue(5, 3);
+            obj.Label = lang.getValue(5, 255);
             obj.Label2 = lang.getValue(5, 256);
-            obj.Text1 = "0";
-            obj.Text2 = "0";
+            obj.Textbox = "0";
+            obj.Textbox2 = "0";
             DialogResult siema = obj.ShowDialog();
 
             if (siema == DialogResult.OK)
             {
                 CmdBuilder.ESCMFB(true);
                 CmdBuilder.Parameter("Hn");
-                CmdBuilder.Parameter(obj.Text1);
+                CmdBuilder.Parameter(obj.Textbox);
                 CmdBuilder.ESCMFB1();
-                CmdBuilder.Parameter(obj.Text2);
+                CmdBuilder.Parameter(obj.Textbox2);
                 CmdBuilder.ESCMFE();
                 wyslijDoDF();
             }
@@ -302,21 +303,22 @@ namespace Simple_Tool
 
         private void RaportMiesiecznyFull()
         {
-            oknoDwieWartosci obj = new oknoDwieWartosci(OK, Anuluj);
+            OKNO_JEDNA_WARTOSC obj = new OKNO_JEDNA_WARTOSC(OK, Anuluj);
+            obj.Set2();
             // The default is the previous month. In January that becomes December of the previous
             // year, for example 01/2024 gives "12" and "2023".
             if (DateTime.Now.Month != 1)
             {
-                obj.Text1 = (DateTime.Now.Month - 1).ToString("D2");
-                obj.Text2 = DateTime.Now.Year.ToString("D4");
+                obj.Textbox = (DateTime.Now.Month - 1).ToString("D2");
+                obj.Textbox2 = DateTime.Now.Year.ToString("D4");
             }
             else
             {
-                obj.Text1 = "12";
-                obj.Text2 = (DateTime.Now.Year - 1).ToString("D4");
+                obj.Textbox = "12";
+                obj.Textbox2 = (DateTime.Now.Year - 1).ToString("D4");
             }
-            obj.nazwaOkna = lang.getValue(5, 15);
-            obj.Label1 = lang.getValue(5, 16);
+            obj.NazwaOkna = lang.getValue(5, 15);
+            obj.Label = lang.getValue(5, 16);
             obj.Label2 = lang.getValue(5, 17);
             obj.maxLength1 = 2;
             obj.maxLength2 = 4;
@@ -326,12 +328,12 @@ namespace Simple_Tool
                 int mnt, yr;
                 try
                 {
-                    mnt = Convert.ToInt16(obj.Text1);
+                    mnt = Convert.ToInt16(obj.Textbox);
                     // This keeps a two-digit year relative to 2000, for example 2024 gives 24 and
                     // the command becomes "Hm05-24". A year before 2000 goes negative, and a year
                     // after 2099 gives three digits. Text that is not a number, or a value outside
                     // the Int16 range, goes to the catch and shows an error message.
-                    yr = Convert.ToInt16(obj.Text2) - 2000;
+                    yr = Convert.ToInt16(obj.Textbox2) - 2000;
                     CmdBuilder.ESCMFB(true);
                     CmdBuilder.Parameter("Hm" + mnt.ToString("D2") + "-" + yr.ToString("D2"));
                     CmdBuilder.ESCMFE();
@@ -347,19 +349,20 @@ namespace Simple_Tool
 
         private void RaportMiesiecznySumaryczny()
         {
-            oknoDwieWartosci obj = new oknoDwieWartosci(OK, Anuluj);
+            OKNO_JEDNA_WARTOSC obj = new OKNO_JEDNA_WARTOSC(OK, Anuluj);
+            obj.Set2();
             if (DateTime.Now.Month != 1)
             {
-                obj.Text1 = (DateTime.Now.Month - 1).ToString("D2");
-                obj.Text2 = DateTime.Now.Year.ToString("D4");
+                obj.Textbox = (DateTime.Now.Month - 1).ToString("D2");
+                obj.Textbox2 = DateTime.Now.Year.ToString("D4");
             }
             else
             {
-                obj.Text1 = "12";
-                obj.Text2 = (DateTime.Now.Year - 1).ToString("D4");
+                obj.Textbox = "12";
+                obj.Textbox2 = (DateTime.Now.Year - 1).ToString("D4");
             }
-            obj.nazwaOkna = lang.getValue(5, 15);
-            obj.Label1 = lang.getValue(5, 16);
+            obj.NazwaOkna = lang.getValue(5, 15);
+            obj.Label = lang.getValue(5, 16);
             obj.Label2 = lang.getValue(5, 17);
             obj.maxLength1 = 2;
             obj.maxLength2 = 4;
@@ -369,8 +372,8 @@ namespace Simple_Tool
                 int mnt, yr;
                 try
                 {
-                    mnt = Convert.ToInt16(obj.Text1);
-                    yr = Convert.ToInt16(obj.Text2) - 2000;
+                    mnt = Convert.ToInt16(obj.Textbox);
+                    yr = Convert.ToInt16(obj.Textbox2) - 2000;
                     CmdBuilder.ESCMFB(true);
                     // This is the same as RaportMiesiecznyFull, except that the prefix is "Hms"
                     // for the summary variant.
@@ -472,12 +475,13 @@ namespace Simple_Tool
         {
             if (notBusy(true) && confirmRozliczenie())
             {
-                oknoDwieWartosci obj = new oknoDwieWartosci(OK, Anuluj);
-                obj.nazwaOkna = lang.getValue(5, 302);
-                obj.Label1 = lang.getValue(5, 255);
+                OKNO_JEDNA_WARTOSC obj = new OKNO_JEDNA_WARTOSC(OK, Anuluj);
+                obj.Set2();
+                obj.NazwaOkna = lang.getValue(5, 302);
+                obj.Label = lang.getValue(5, 255);
                 obj.Label2 = lang.getValue(5, 256);
-                obj.Text1 = "0";
-                obj.Text2 = "0";
+                obj.Textbox = "0";
+                obj.Textbox2 = "0";
                 DialogResult siema = obj.ShowDialog();
 
                 if (siema == DialogResult.OK)
@@ -485,9 +489,9 @@ namespace Simple_Tool
                     CmdBuilder.ESCMFB(true);
                     CmdBuilder.Parameter("Hl");
                     if (Full == false) { CmdBuilder.Parameter("s"); }
-                    CmdBuilder.Parameter(obj.Text1);
+                    CmdBuilder.Parameter(obj.Textbox);
                     CmdBuilder.ESCMFB1();
-                    CmdBuilder.Parameter(obj.Text2);
+                    CmdBuilder.Parameter(obj.Textbox2);
                     CmdBuilder.ESCMFB2();
                     CmdBuilder.Parameter("123456");
                     CmdBuilder.ESCMFE();

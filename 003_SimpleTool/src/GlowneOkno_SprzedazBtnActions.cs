@@ -4,9 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Text.RegularExpressions;
-using Core.Services;
-using MVVisual;
-using Simple_Tool.DB_XML;
 
 namespace Simple_Tool
 {

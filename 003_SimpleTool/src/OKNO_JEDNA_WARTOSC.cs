@@ -50,6 +50,14 @@ namespace Simple_Tool
             get { return mtxt2.Text; }
             set { mtxt2.Text = value; }
         }
+        public int maxLength1
+        {
+            set { textBox_ojw.MaxLength = value; }
+        }
+        public int maxLength2
+        {
+            set { mtxt2.MaxLength = value; }
+        }
         public string Label3
         {
             get { return label3.Text; }

@@ -31,6 +31,16 @@ namespace Simple_Tool
         public bool showLog = true;
 
         /// <summary>
+        /// Identyfikatory wpisów dla AddToLog (nazwy ze switch: 0 ST, 1 DF, 4 INFO)
+        /// </summary>
+        public static class LogType
+        {
+            public const int ToSERIAL = 0;
+            public const int FromSERIAL = 1;
+            public const int Warning = 4;
+        }
+
+        /// <summary>
         /// Protocol supplies the printer encoding and the byte values that parseLog shows by name.
         /// </summary>
         public OKNO_LOG(ref Telviro.Protocol protocol)

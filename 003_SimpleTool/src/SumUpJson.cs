@@ -12,6 +12,7 @@ namespace Simple_Tool
         private TDaneRaportuDobowego raport;
         private RichTextBox internalRtf = new RichTextBox();
         private String nrUnik = string.Empty;
+        private jpkPodmiot podmiot;
         private bool ok = false;
         public bool breakOnRamClear = false;
 
@@ -60,6 +61,7 @@ namespace Simple_Tool
                         // the report.
                         if (dok.JPK.podmiot1.nrUnik != null)
                             nrUnik = dok.JPK.podmiot1.nrUnik;
+                        podmiot = dok.JPK.podmiot1;
                         foreach (jpkContent content in dok.JPK.content)
                         {
                             if (content.paragon != null)
@@ -119,7 +121,7 @@ namespace Simple_Tool
                 ProtWizualizacja int_protocol = new ProtWizualizacja(internalRtf, false);
                 internalRtf.Clear();
                 internalRtf.Font = new System.Drawing.Font("Consolas", 8.25F);
-                int_protocol.RaportDobowy(raport, nrUnik);
+                int_protocol.RaportDobowy(raport, nrUnik, podmiot.nazwaPod, podmiot.adresPod, podmiot.NIP);
             }
             catch { }
         }
