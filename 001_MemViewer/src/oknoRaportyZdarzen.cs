@@ -112,6 +112,7 @@ namespace MemViewer
                     txtJpkKoniec.Text = txtJpkStart.Text;
                 if (txtNrStart.Text != "" && txtNrKoniec.Text == "")
                     txtNrKoniec.Text = txtNrStart.Text;
+                MakeRozkaz();
                 // Setting DialogResult here is what makes ShowDialog return OK, and it happens
                 // only after a range has been chosen.
                 this.DialogResult = DialogResult.OK;

@@ -151,13 +151,16 @@ namespace MemViewer
 
             if (jpkDoc.JPK != null)
             {
-                // Copies the issuer numbers onto each content entry, because Content and the
+                // Copies the issuer data onto each content entry, because Content and the
                 // document renderers read them only from the entry.
                 foreach (jpkContent cont in jpkDoc.JPK.content)
                 {
                     cont.NumerUnikatowy = jpkDoc.JPK.podmiot1.nrUnik;
                     cont.NumerFabryczny = jpkDoc.JPK.podmiot1.nrFabr;
                     cont.NumerEwidencyjny = jpkDoc.JPK.podmiot1.nrEwid;
+                    cont.nazwaPod = jpkDoc.JPK.podmiot1.nazwaPod;
+                    cont.adresPod = jpkDoc.JPK.podmiot1.adresPod;
+                    cont.NIP = jpkDoc.JPK.podmiot1.NIP;
 
                 }
 

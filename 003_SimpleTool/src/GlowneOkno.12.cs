@@ -982,6 +982,7 @@ namespace Simple_Tool
         {
             private List<byte> paczka;
             private bool czySK;
+            private Telviro.Protocol protokol;
 
             public int Length
             {
@@ -1003,6 +1004,16 @@ namespace Simple_Tool
             {
                 paczka = new List<byte>();
                 czySK = dfP.IsSK;
+                protokol = dfP;
+            }
+
+            /// <summary>
+            /// Sends the packet through the protocol given to the constructor; true when the
+            /// printer acknowledged it with ACK.
+            /// </summary>
+            public bool Wyslij()
+            {
+                return protokol.SendCommand(Rozkaz, Telviro.Protocol.Interface.Default) == Telviro.Protocol.Result.ACK;
             }
 
             public void Add(byte Byte)

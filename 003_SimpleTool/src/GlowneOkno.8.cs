@@ -641,13 +641,14 @@ namespace Simple_Tool
         public global::System.Windows.Forms.Button btnOffSumJson;
 
         /// <summary>
-        /// Builds every control through InitializeComponent; there is no other setup here.
+        /// Builds every control through InitializeComponent, then starts the window (InicjujOkno).
         /// </summary>
         public GlowneOkno() : 
                 base()
         {
             // Must run before any field above is touched, because the fields stay null until then.
             InitializeComponent();
+            InicjujOkno();
         }
 
         /// <summary>

@@ -154,19 +154,17 @@ namespace Simple_Tool
         }
 
         /// <summary>
-        /// Niepuste linie nagłówka drukarki trafiają do linii okna, najwyżej tyle, ile okno ma
-        /// linii; pozostałe linie są czyszczone. Format i wyrównanie wracają do 0. Przy
-        /// odpowiedzi ERROR (tablica z null) wszystkie linie są puste.
+        /// Linie nagłówka drukarki do ostatniej niepustej trafiają do linii okna, najwyżej tyle,
+        /// ile okno ma linii, z formatem i wyrównaniem 0; dalsze linie okna zostają bez zmian.
+        /// Przy odpowiedzi ERROR (tablica z null) nic się nie zmienia.
         /// </summary>
         private void WczytajNaglowekDF()
         {
-            if (_naglowekDF == null)
-                return;
             OperacjeNaLinii op = new OperacjeNaLinii();
-            int liczbaLinii = op.WypełnioneLinieNaglowka(_naglowekDF);
-            for (int i = 0; i < _linie.Length; i++)
+            int liczbaLinii = Math.Min(op.WypełnioneLinieNaglowka(_naglowekDF), _linie.Length);
+            for (int i = 0; i < liczbaLinii; i++)
             {
-                _linie[i].Linia = i < liczbaLinii ? _naglowekDF[i] : "";
+                _linie[i].Linia = _naglowekDF[i];
                 _linie[i].FormatId = 0;
                 _linie[i].WyrownanieId = 0;
             }

@@ -22,7 +22,7 @@ namespace PrinterStandIn
         public const byte ESC = 0x1B, ACK = 0x06, NAK = 0x15;
         /// <summary>Zapytania ESC '+' x: wybór x.</summary>
         public const byte ZAP_ID = (byte)'v', ZAP_STATUS_WEW = (byte)'f', ZAP_DLUGI = 0x0A, ZAP_ROZSZERZONY = 0x0C,
-            ZAP_ZIARNO = (byte)'s', ZAP_KOD_BLEDU = (byte)'e', ZAP_TEKST_BLEDU = (byte)'E', ZAP_OBECNOSC = (byte)'p';
+            ZAP_ZIARNO = (byte)'s', ZAP_KOD_BLEDU = (byte)'c', ZAP_TEKST_BLEDU = (byte)'e', ZAP_OBECNOSC = (byte)'p';
         static readonly Encoding L1 = Encoding.GetEncoding(28591);
         static readonly string[] DomyslneStawki = { "2300", "0800", "0500", "0000", "====", "????", "????" };
 

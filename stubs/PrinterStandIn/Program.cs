@@ -25,6 +25,7 @@ namespace PrinterStandIn
         TcpListener tcp;
         UdpClient udp;
         Process socat;
+        string sciezkaSerial;
         volatile bool dziala;
 
         /// <summary>
@@ -44,6 +45,7 @@ namespace PrinterStandIn
                 UdpPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
                 new Thread(Skanowanie) { IsBackground = true }.Start();
             }
+            sciezkaSerial = serial;
             if (serial != null) new Thread(() => Socat(serial)) { IsBackground = true }.Start();
         }
 
@@ -53,6 +55,8 @@ namespace PrinterStandIn
             tcp.Stop();
             if (udp != null) udp.Close();
             try { if (socat != null && !socat.HasExited) socat.Kill(); } catch { }
+            // socat zabity nie usuwa swojego łącza.
+            if (sciezkaSerial != null) File.Delete(sciezkaSerial);
         }
 
         void Akceptuj()
@@ -117,7 +121,7 @@ namespace PrinterStandIn
                     socat = Process.Start(new ProcessStartInfo("socat", "pty,link=" + sciezka + ",raw,echo=0 tcp:127.0.0.1:" + Port) { UseShellExecute = false });
                     socat.WaitForExit();
                 }
-                catch (Exception e) { Console.Error.WriteLine("socat: " + e.Message); return; }
+                catch (System.ComponentModel.Win32Exception e) { Console.Error.WriteLine("socat: " + e.Message); return; }
                 Thread.Sleep(200);
             }
         }

@@ -143,7 +143,7 @@ namespace SimpleTool.Tests
         public void JpkDayIsRenderedByProtWizualizacja()
         {
             ProtWizualizacja wiz = new ProtWizualizacja(false);
-            wiz.Content(Dzien());
+            wiz.CompleteDoc(Newtonsoft.Json.JsonConvert.DeserializeObject<JpkFileObject>(DzienJpk));
             string t = wiz.GetFullString();
 
             Assert.Equal(3, Regex.Matches(t, "Sklep Pod Lipą").Count);
@@ -203,7 +203,7 @@ namespace SimpleTool.Tests
         {
             string dzien = DzienJpk.Replace("'content':[", "'content':[{'zdarzenie':{'JPKID':100,'dataCzas':'2024-03-07T09:00:00Z','typ':{'01':{'info':''}}}},");
             Simple_Tool.SumUpJson suma = new Simple_Tool.SumUpJson();
-            suma.breakOnRamClear = false;
+            suma.breakOnRamClear = true;
             suma.ParseJson("[" + dzien + "]");
             suma.GenerateRaport();
             RichTextBox rtb = new RichTextBox();
@@ -211,6 +211,39 @@ namespace SimpleTool.Tests
 
             Assert.Matches(@"L:\s+1\s", rtb.Text);
             Assert.Matches(@"Paragony\s+0\s", rtb.Text);
+        }
+
+        [Fact]
+        public void NejCountersRecordIsShownAndAShortOneClearsTheView()
+        {
+            byte[] r = new byte[1125];
+            U32(r, 8, 42);                              // cRcptClos
+            U32(r, 1120, KT(2024, 3, 7, 9, 5));         // cOpenDT
+            r[1124] = 1;
+            OperacjeNaLini op = new OperacjeNaLini();
+            Simple_Tool.MV.NEJCounters.Show(ref op, r);
+            Assert.Matches(@"cRcptClos\s+42", op.GetFullString());
+            Assert.Matches(@"cOpenDT\s+07-03-2024 09:05", op.GetFullString());
+
+            Simple_Tool.MV.NEJCounters.Show(ref op, new byte[100]);
+            Assert.Equal("", op.GetFullString());
+        }
+
+        [Fact]
+        public void EventReportDialogBuildsTheDeviceCommand()
+        {
+            using (oknoRaportyZdarzen okno = new oknoRaportyZdarzen("OK", "Anuluj"))
+            {
+                okno.SetComboZakres(new[] { "Wszystkie", "Numery dób", "Daty" });
+                okno.SetComboTypy(Enumerable.Range(0, 22).Select(i => "typ " + i).ToArray());
+                okno.Show();
+                ((ComboBox)okno.Controls.Find("cboZakres", true)[0]).SelectedIndex = 1;
+                ((ComboBox)okno.Controls.Find("cboTypZdarzen", true)[0]).SelectedIndex = 10;
+                okno.Controls.Find("txtNrStart", true)[0].Text = "5";   // a blank end takes the start
+                ((Button)okno.Controls.Find("btnOK", true)[0]).PerformClick();
+
+                Assert.Equal("ESC MFB U n 5 ESC MFB1 5 ESC MFB2 date_change ESC MFE ", okno.Rozkaz);
+            }
         }
 
         [Fact]
