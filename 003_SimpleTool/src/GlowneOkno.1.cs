@@ -33,7 +33,7 @@ namespace Simple_Tool
         /// <summary>
         /// Folder Config obok pliku programu; kończy się separatorem, bo nazwy plików są doklejane.
         /// </summary>
-        private string configPath = AppDomain.CurrentDomain.BaseDirectory + configFolderName.Replace('\\', Path.DirectorySeparatorChar);
+        private string configPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configFolderName.Replace('\\', Path.DirectorySeparatorChar));
 
         /// <summary>
         /// Ustawione na czas inicjalizacji okna (sessionIP, cboCodePage_SelectedIndexChanged).
@@ -125,11 +125,8 @@ namespace Simple_Tool
             if (cboLang.SelectedIndex < 0) cboLang.SelectedIndex = 0;
             setComboOnlineDF();
 
-            cboRsCom.Text = port;
-            cboRsSpeed.Text = speed;
             cboCodePage.Text = Code_Page;
             cboConnectionType.SelectedIndex = _poprzedniePołączenie == "TCP" ? 0 : 1;
-            TabRd();
 
             _Log.AsciiMode = _ConfigLogAscii;
             if (_ConfigLogVisibility) _Log.Show();
@@ -339,9 +336,10 @@ namespace Simple_Tool
             buttonAligment.AlignButton(btnRaportKasowaniaRAM, 2, 1);
             buttonAligment.AlignButton(btnRaportZmianStawekVat, 3, 1);
             buttonAligment.AlignButton(btnRaportRozliczeniowy, 4, 1);
-            buttonAligment.AlignButton(btnRaportEJ, 5, 1);
+            // raporty nośnika EJ tylko offline, status online tylko online
+            if (!daneDrukarki.IsOnline)
+                buttonAligment.AlignButton(btnRaportEJ, 5, 1);
 
-            buttonAligment.SetLabelOffsetY = -47;
             buttonAligment.AlignLabel(labStatusy, 0, 3);
             buttonAligment.AlignButton(btnStatusDlugi, 0, 3, ButtonAligment.ButtonSize.Narrow);
             buttonAligment.AlignButton(btnStatusRozszerzony, 1, 3, ButtonAligment.ButtonSize.Narrow);

@@ -397,7 +397,7 @@ namespace Simple_Tool
             return zwrot;
         }
 
-        public static string configFolderName = @"Config\";
+        public static string configFolderName = "Config" + System.IO.Path.DirectorySeparatorChar;
         public static string logFolderName = @"Log\";
 
         /// <summary>

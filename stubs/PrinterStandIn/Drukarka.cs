@@ -31,6 +31,10 @@ namespace PrinterStandIn
         public string NumerUnikatowy = "ZZZ00000001";
         public string NumerSeryjny = "SN0000001";
         public bool BrakPapieru;
+        /// <summary>Pliki pamięci drukarki z folderu (--pchr).</summary>
+        public readonly PamiecChroniona Pchr = new PamiecChroniona();
+        /// <summary>Treść każdej ramki rozkazu (pola po MFB1/MFB2 po '^'), w kolejności przyjęcia.</summary>
+        public readonly List<string> Historia = new List<string>();
 
         readonly Dictionary<string, string> domyslne = new Dictionary<string, string> {
             { "protocol.fp210.model", "STANDIN" }, { "code_page", "16" }, { "printer.paper", "0" }, { "printer.font.size", "0" },
@@ -104,6 +108,12 @@ namespace PrinterStandIn
                 { "Q", r => Platnosc(r, Kwota(r.Pole(1)), true) },
                 { "R", Platnosc },
                 { "E", Zamknij },
+                { "LeI", r => { Pchr.Inicjuj(); return Ack(); } },
+                { "LeLB", r => Dane(Pchr.Lista(true)) },
+                { "LeLC", r => Dane(Pchr.Lista(false)) },
+                { "LeB", r => { var d = Pchr.Pobierz(r.Arg); return d == null ? Blad(12, "Brak pliku " + r.Arg) : DaneBin(d); } },
+                { "LeC", r => DaneBin(Pchr.Dalej()) },
+                { "LeS", r => Dane(Pchr.Status()) },
             };
         }
 
@@ -183,6 +193,7 @@ namespace PrinterStandIn
         public byte[] Wykonaj(Ramka r)
         {
             string tekst = r.Pola[0];
+            Historia.Add(string.Join("^", r.Pola.Where(p => p != null)));
             for (int n = Math.Min(4, tekst.Length); n > 0; n--)
             {
                 Func<Ramka, byte[]> f;

@@ -1,7 +1,7 @@
 // STAND-IN: a stand-in for the fiscal printer (a device), not the device. It listens on TCP
 // 127.0.0.1 only (a new connection per command, or several commands on one connection), answers
 // the LAN-scan UDP query on 127.0.0.1, and can offer a pseudo serial port through socat.
-//   mono stubs/PrinterStandIn/bin/Debug/net48/PrinterStandIn.exe --port 6090 --country PL [--udp 6000] [--serial /tmp/ttyFP0]
+//   mono stubs/PrinterStandIn/bin/Debug/net48/PrinterStandIn.exe --port 6090 --country PL [--udp 6000] [--serial /tmp/ttyFP0] [--pchr DIR]
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -129,7 +129,7 @@ namespace PrinterStandIn
         public static int Main(string[] args)
         {
             int port = 6090, udpPort = -1;
-            string kraj = "PL", serial = null;
+            string kraj = "PL", serial = null, pchr = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -138,11 +138,13 @@ namespace PrinterStandIn
                     case "--udp": udpPort = int.Parse(args[i + 1]); break;
                     case "--country": kraj = args[i + 1].ToUpperInvariant(); break;
                     case "--serial": serial = args[i + 1]; break;
-                    default: Console.Error.WriteLine("usage: PrinterStandIn.exe [--port 6090] [--country PL|SK] [--udp 6000] [--serial /tmp/ttyFP0]"); return 2;
+                    case "--pchr": pchr = args[i + 1]; break;
+                    default: Console.Error.WriteLine("usage: PrinterStandIn.exe [--port 6090] [--country PL|SK] [--udp 6000] [--serial /tmp/ttyFP0] [--pchr DIR]"); return 2;
                 }
             }
             var serwer = new Serwer();
             serwer.Drukarka.Kraj = kraj;
+            serwer.Drukarka.Pchr.Folder = pchr;
             serwer.Start(port, udpPort, serial);
             Console.WriteLine("Printer stand-in (not a device): TCP 127.0.0.1:" + serwer.Port + ", country " + kraj
                 + (udpPort >= 0 ? ", UDP 127.0.0.1:" + serwer.UdpPort : "") + (serial != null ? ", serial " + serial : ""));

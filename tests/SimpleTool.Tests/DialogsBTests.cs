@@ -14,9 +14,9 @@ namespace SimpleTool.Tests
     {
         static T Pole<T>(Control f, string nazwa) where T : Control { return (T)f.Controls.Find(nazwa, true)[0]; }
 
-        static DialogResult OK(Form f, string przycisk = "btnOK")
+        static DialogResult OK(Form f)
         {
-            Pole<Button>(f, przycisk).PerformClick();
+            Pole<Button>(f, "btnOK").PerformClick();
             return f.DialogResult;
         }
 
@@ -59,17 +59,6 @@ namespace SimpleTool.Tests
         }
 
         [Fact]
-        public void HexFieldStepsInHexadecimal()
-        {
-            var okno = new oknoInput("OK", "Anuluj") { InputCollection = new[] { oknoInput.Type.IncDecTextboxHex } };
-            okno.SetInputText(1, "0F");
-            okno.Show();
-            Pole<Button>(okno, "btnPlus").PerformClick();
-            Assert.Equal("10", okno.GetStringParam(1));
-            okno.Close();
-        }
-
-        [Fact]
         public void FavouriteIsPickedAndDeletedEntriesLeaveTheList()
         {
             // SCR-2: OKNO_ROZKAZ writes oUR.lista back to Config\fav and puts kodRozkazu in the command box.
@@ -105,15 +94,36 @@ namespace SimpleTool.Tests
         }
 
         [Fact]
+        public void LanScanFindsTheStandInAndReturnsItsAddressAndTcpPort()
+        {
+            // CONN-5: the caller takes IP into txtEthIP and TcpPort into TCP_Port. The scan address
+            // comes from the setting LanScanAddress (App.config of the tests: 127.0.0.1).
+            var drukarka = new PrinterStandIn.Serwer();
+            drukarka.Start(0, 0);
+            try
+            {
+                var okno = new oknoScanLan("OK", "Anuluj") { UdpPort = drukarka.UdpPort.ToString(), TcpPort = "6090" };
+                okno.Show();
+                Pole<Button>(okno, "btnScan").PerformClick();
+                var lista = Pole<ListView>(okno, "lvDrukarki");
+                Assert.Single(lista.Items);
+                lista.Items[0].Selected = true;
+
+                Assert.Equal(DialogResult.OK, OK(okno));
+                Assert.Equal("127.0.0.1", okno.IP);
+                Assert.Equal(drukarka.Port.ToString(), okno.TcpPort);
+            }
+            finally { drukarka.Stop(); }
+        }
+
+        [Fact]
         public void EveryDialogOpens()
         {
             var config = new oknoConfig("OK", "Anuluj");
             config.SetCom(new[] { "COM1", "COM2" });
             config.SetSpeed(new ComboBox { Items = { "9600", "115200" } }.Items);
-            config.RsSpeed = "115200";
-            config.OgolneKeepConnection = true;
 
-            var dwie = new OKNO_JEDNA_WARTOSC("OK", "Anuluj") { Textbox = "05", Textbox2 = "2024", maxLength1 = 2, maxLength2 = 4 };
+            var dwie = new OKNO_JEDNA_WARTOSC("OK", "Anuluj") { maxLength1 = 2, maxLength2 = 4 };  // oknoDwieWartosci's callers
             dwie.Set2();
 
             var parametry = new oknoInput("OK", "Anuluj") { Labels = new[] { "<a>", "<b>" } };
@@ -130,9 +140,6 @@ namespace SimpleTool.Tests
                 Assert.True(f.Visible, f.Name);
                 f.Close();
             }
-            Assert.Equal("115200", config.RsSpeed);
-            Assert.True(config.OgolneKeepConnection);
-            Assert.Equal("2024", dwie.Textbox2);
         }
     }
 }

@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using MemViewer;
+using PrinterStandIn;
+using Simple_Tool;
+using Xunit;
+
+namespace SimpleTool.Tests
+{
+    /// <summary>
+    /// The MEMORY VIEWER tab of the real main window, connected to the printer stand-in, which
+    /// serves the printer's memory files from a folder the test fills. Dialogs the window opens
+    /// with ShowDialog are filled and confirmed by a timer that runs inside their modal loop.
+    /// </summary>
+    public class MemoryViewerTests : IDisposable
+    {
+        readonly Serwer drukarka = new Serwer();
+        readonly string folder = Path.Combine(Path.GetTempPath(), "mvtest" + Guid.NewGuid().ToString("N"));
+        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+        readonly List<string> komunikaty = new List<string>();
+        GlowneOkno okno;
+        /// <summary>Fills and confirms a dialog of the step under test; message boxes are closed and kept.</summary>
+        Action<Form> dialog;
+
+        public MemoryViewerTests()
+        {
+            drukarka.Drukarka.NumerUnikatowy = "MVT" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            drukarka.Drukarka.Pchr.Folder = folder;
+            drukarka.Start(0);
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        komunikaty.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)));
+                        f.Close();
+                    }
+                    else if (dialog != null)
+                    {
+                        var d = dialog;
+                        dialog = null;
+                        d(f);
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose()
+        {
+            timer.Stop();
+            string kopia = okno == null ? null : MvFolder;
+            if (okno != null) okno.Dispose();
+            drukarka.Stop();
+            Directory.Delete(folder, true);
+            if (kopia != null && Directory.Exists(kopia)) Directory.Delete(kopia, true);
+        }
+
+        T Pole<T>(string nazwa) { return (T)typeof(GlowneOkno).GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno); }
+        string MvFolder { get { return (string)typeof(GlowneOkno).GetProperty("MvFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno); } }
+        static T W<T>(Form f, string nazwa) where T : Control { return (T)f.Controls.Find(nazwa, true)[0]; }
+
+        void Plik(string sciezka, byte[] dane)
+        {
+            string p = Path.Combine(folder, sciezka);
+            Directory.CreateDirectory(Path.GetDirectoryName(p));
+            File.WriteAllBytes(p, dane);
+        }
+        void Plik(string sciezka, string tekst) { Plik(sciezka, Encoding.UTF8.GetBytes(tekst)); }
+
+        /// <summary>Waits for the window's printer thread, letting the UI thread run meanwhile.</summary>
+        void Czekaj()
+        {
+            DateTime koniec = DateTime.Now.AddSeconds(30);
+            Thread w;
+            while ((w = Pole<Thread>("_watek")) != null && w.IsAlive)
+            {
+                Assert.True(DateTime.Now < koniec, "printer thread still running");
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Application.DoEvents();
+        }
+
+        void Kliknij(Button przycisk, Action<Form> wypelnij = null)
+        {
+            dialog = wypelnij;
+            przycisk.PerformClick();
+            Czekaj();
+        }
+
+        /// <summary>Connects over ETHERNET to the stand-in and opens the MEMORY VIEWER tab.</summary>
+        void Polacz(bool online = true)
+        {
+            okno = new GlowneOkno();
+            okno.Show();
+            Pole<Telviro.Protocol>("Protocol").EthernetConfig.Port = drukarka.Port;
+            okno.cboConnectionType.SelectedIndex = 0;
+            okno.txtEthIP.Text = "127.0.0.1";
+            Kliknij(okno.btnConnectEth);
+            Assert.True(okno.tabControl.Enabled, string.Join("|", komunikaty));
+            if (!online) okno.cboOnlineDF.SelectedIndex = 1;
+            okno.tabControl.SelectedTab = okno.tabPage_Mv;
+            Czekaj();
+        }
+
+        List<ProtMem.SDFile> PlikiDrzewa(TreeNodeCollection wezly)
+        {
+            var pliki = new List<ProtMem.SDFile>();
+            foreach (TreeNode w in wezly)
+            {
+                if (w.Tag is ProtMem.SDFile) pliki.Add((ProtMem.SDFile)w.Tag);
+                pliki.AddRange(PlikiDrzewa(w.Nodes));
+            }
+            return pliki;
+        }
+
+        const string Podmiot = "\"naglowek\":{\"wersja\":\"JPK_KASA_v2-0\"},\"podmiot1\":{\"NIP\":\"5260001111\",\"nazwaPod\":\"SKLEP TEST\","
+            + "\"adresPod\":{\"kodPoczt\":\"00-001\",\"miejsc\":\"Warszawa\",\"ulica\":\"Prosta\",\"nrDomu\":\"1\"},\"nrUnik\":\"ABC12345678\"}";
+
+        static string Paragon(int jpkid, int nr, string towar)
+        {
+            return "{\"paragon\":{\"JPKID\":" + jpkid + ",\"nrDok\":" + nr + ",\"zakSprzed\":\"2024-03-01T08:0" + nr % 10 + ":00Z\",\"nrKasy\":\"K1\",\"kasjer\":\"Jan\","
+                + "\"pozycja\":[{\"towar\":{\"nazwa\":\"" + towar + "\",\"ilosc\":\"1\",\"jm\":\"szt\",\"cena\":350,\"brutto\":350,\"idStPTU\":\"A\"}}]}}";
+        }
+
+        /// <summary>A day of protected memory: global index, the day's documents and index, a graphic.</summary>
+        void PamiecChroniona()
+        {
+            Plik("pchr/globalindex.json", "[{\"Doba\":{\"DayNo\":1,\"DateFrom\":\"2024-03-01T06:00:00Z\",\"DateTo\":\"2024-03-01T20:00:00Z\",\"JPKIDFrom\":101,\"JPKIDTo\":102}}]");
+            Plik("pchr/2024/paragon_0001.json", "{\"JPK\":{" + Podmiot + ",\"content\":[" + Paragon(101, 11, "CHLEB") + "," + Paragon(102, 12, "MASLO") + "]}}");
+            Plik("pchr/2024/paragon_0001.index", "[{\"Dokument\":{\"JPKID\":101,\"type\":0,\"datetime\":\"2024-03-01 08:01:00\",\"beg_pos\":0,\"end_pos\":300}}]");
+            Plik("pchr/logo.bmp", new byte[] { 0x42, 0x4D, 0, 0 });
+            Plik("other/notes.txt", "not protected memory");
+        }
+
+        [Fact]
+        public void FileListIsReadIntoTheTree()
+        {
+            PamiecChroniona();
+            drukarka.Drukarka.Pchr.WpisowNaCzesc = 2;
+            Polacz();
+
+            Kliknij(okno.btnMvOdczytajPchr);
+
+            // Only the protected-memory area is listed for an online printer; the list came in parts (LeLC).
+            Assert.Equal(new[] { "globalindex.json", "logo.bmp", "paragon_0001.index", "paragon_0001.json" },
+                PlikiDrzewa(okno.trvMvProt.Nodes).Select(p => p.LocalName).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Contains(drukarka.Drukarka.Historia, h => h == "LeLC");
+            Assert.True(File.Exists(Path.Combine(MvFolder, "local.dat")));
+        }
+
+        [Fact]
+        public void ReceiptsOfADayAreDownloadedAndShownByNumberRange()
+        {
+            PamiecChroniona();
+            drukarka.Drukarka.Pchr.BajtowNaCzesc = 100;
+            Polacz();
+            Action<Form> zakres(string od, string @do) => f =>
+            {
+                W<ComboBox>(f, "cboZakres").SelectedIndex = 0;
+                W<TextBox>(f, "txtNrStart").Text = od;
+                W<TextBox>(f, "txtNrKoniec").Text = @do;
+                W<Button>(f, "btnOK").PerformClick();
+            };
+
+            Kliknij(okno.btnParagonPM, zakres("11", "11"));
+
+            string zrodlo = Path.Combine(folder, "pchr/2024/paragon_0001.json"), kopia = Path.Combine(MvFolder, "2024/paragon_0001.json");
+            Assert.Equal(File.ReadAllBytes(zrodlo), File.ReadAllBytes(kopia));
+            Assert.Contains("PARAGON FISKALNY", okno.rtfMvOutput.Text);
+            Assert.Contains("CHLEB", okno.rtfMvOutput.Text);
+            Assert.DoesNotContain("MASLO", okno.rtfMvOutput.Text);
+
+            // A local copy cut short is resumed from its length (hex), then nothing matches the range.
+            File.WriteAllBytes(kopia, File.ReadAllBytes(zrodlo).Take(150).ToArray());
+            Kliknij(okno.btnParagonPM, zakres("50", "60"));
+
+            Assert.Contains("LeBRAW\n0:\\pchr/2024/paragon_0001.json\n96", drukarka.Drukarka.Historia);
+            Assert.Equal(File.ReadAllBytes(zrodlo), File.ReadAllBytes(kopia));
+            Assert.DoesNotContain("CHLEB", okno.rtfMvOutput.Text);
+            Assert.Equal("Brak dokumentów w wybranym zakresie", okno.labMvStatus.Text);
+        }
+
+        [Fact]
+        public void EventReportCommandCarriesTheDialogsRange()
+        {
+            Polacz();
+            okno.tabControl.SelectedTab = okno.tabPage_raporty;
+
+            Kliknij(okno.btnRaportZdarzen, f =>
+            {
+                W<ComboBox>(f, "cboZakres").SelectedIndex = 1;
+                W<TextBox>(f, "txtNrStart").Text = "5";
+                W<TextBox>(f, "txtNrKoniec").Text = "7";
+                W<ComboBox>(f, "cboTypZdarzen").SelectedIndex = 10;
+                W<Button>(f, "btnOK").PerformClick();
+            });
+
+            Assert.Equal("Un5^7^date_change", drukarka.Drukarka.Historia.Last());
+        }
+
+        static void Zapisz(byte[] rekord, int offset, long wartosc, int bajtow)
+        {
+            for (int i = 0; i < bajtow; i++) rekord[offset + i] = (byte)(wartosc >> (8 * i));
+        }
+
+        [Fact]
+        public void FiscalMemoryDumpIsReportedFromTheTreeMenu()
+        {
+            // events.bin: VAT change #1 (A 23 %, B 8 %); daily.bin: day 7 with receipt sales in A.
+            uint czas = (uint)(new DateTime(2024, 3, 7, 9, 5, 0) - new DateTime(2000, 1, 1)).TotalSeconds;
+            byte[] zdarzenia = new byte[64];
+            zdarzenia[0] = 7;
+            Zapisz(zdarzenia, 2, 1, 2);
+            Zapisz(zdarzenia, 4, czas, 4);
+            Zapisz(zdarzenia, 10, 2300, 2); Zapisz(zdarzenia, 12, 1, 2);
+            Zapisz(zdarzenia, 14, 800, 2); Zapisz(zdarzenia, 16, 1, 2);
+            byte[] dobowe = new byte[1024];
+            Zapisz(dobowe, 2, 7, 2);
+            Zapisz(dobowe, 8, czas, 4); Zapisz(dobowe, 12, czas + 3600, 4); Zapisz(dobowe, 20, czas + 3600, 4);
+            Encoding.ASCII.GetBytes("PLN").CopyTo(dobowe, 160);
+            Zapisz(dobowe, 188, 1, 2);
+            Zapisz(dobowe, 256, 10000, 4);
+            Zapisz(dobowe, 320, 2300, 4);
+            Zapisz(dobowe, 400, 12300, 8);
+            Plik("events.bin", zdarzenia);
+            Plik("daily.bin", dobowe);
+            Polacz(online: false);
+            Assert.Equal("07", okno.txtMvEjStatus.Text);
+
+            Kliknij(okno.btnMvOdczytajPchr);
+            foreach (TreeNode w in okno.trvMvProt.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(n => n.Tag != null))
+                w.Checked = true;
+            Kliknij(okno.btnMvEjLoad);
+            okno.cmsMV.Items[0].PerformClick();
+
+            Assert.Contains("RAPORT FISKALNY DOBOWY", okno.rtfMvOutput.Text);
+            Assert.Contains("000007", okno.rtfMvOutput.Text);
+            Assert.Contains("123", okno.rtfMvOutput.Text);
+        }
+    }
+}
