@@ -130,6 +130,7 @@ namespace Simple_Tool
 
             _Log.AsciiMode = _ConfigLogAscii;
             if (_ConfigLogVisibility) _Log.Show();
+            timerUpdateCheck.Start();
 
             START = false;
         }

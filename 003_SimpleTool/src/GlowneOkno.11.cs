@@ -631,10 +631,12 @@ namespace Simple_Tool
                                     b++;
                                 }
                                 // FF, which closes the upload, and the optional storage in memory
-                                // under a number are sent only when every packet has gone through.
+                                // under a number are sent only when every packet has gone through,
+                                // from this thread (wyslijDoDF would find it busy).
                                 if (b == paczkaDoWyslania.Length) // jeżeli nie nastąpiło przerwanie w poprzedniej pętli
                                 {
                                     CmdBuilder.BasicCommand("FF");
+                                    Odczytaj_zDF();
                                     // A number of 0 or less skips the #W1 store command, so the
                                     // graphic is only uploaded.
                                     if (_grafika.NrGrafikiPamNv > 0)
@@ -644,7 +646,8 @@ namespace Simple_Tool
                                         CmdBuilder.LF();
                                         CmdBuilder.Parameter(_grafika.NrGrafikiPamNv.ToString());
                                         CmdBuilder.LF();
-                                        wyslijDoDF();
+                                        CmdBuilder.ESCMFE();
+                                        Odczytaj_zDF();
                                     }
                                     UIThreadMsg(lang.getValue(2, 375));
                                 }

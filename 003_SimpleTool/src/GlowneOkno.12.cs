@@ -398,7 +398,7 @@ namespace Simple_Tool
         }
 
         public static string configFolderName = "Config" + System.IO.Path.DirectorySeparatorChar;
-        public static string logFolderName = @"Log\";
+        public static string logFolderName = "Log" + System.IO.Path.DirectorySeparatorChar;
 
         /// <summary>
         /// Funkcje do obsługi plików MV PROT
@@ -597,7 +597,7 @@ namespace Simple_Tool
             /// <summary>
             /// Ścieżka dostępu do pliku
             /// </summary>
-            private string path { get { return AppDomain.CurrentDomain.BaseDirectory + configFolderName + fileName; } }
+            private string path { get { return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, configFolderName + fileName); } }
 
             /// <summary>
             /// Czy jest wersja wewnętrzna

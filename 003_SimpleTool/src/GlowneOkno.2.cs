@@ -290,6 +290,8 @@ namespace Simple_Tool
                 // list still opens the dialog, with no lines.
                 if (np.Length != 0 && np.Length % 2 != 0) return;
 
+                // The status window is made and shown on the window's thread, as UIThreadMsg does.
+                Invoke(new MethodInvoker(() => {
                 oknoStatus SDF = new oknoStatus(OK);
                 SDF.NazwaOkna = lang.getValue(5, 252);
                 SDF.Width = 400;
@@ -302,6 +304,7 @@ namespace Simple_Tool
                     SDF.AddToStatus(str, true);
                 }
                 SDF.ShowDialog();
+                }));
 
             });
             _watek.Start();
@@ -343,6 +346,8 @@ namespace Simple_Tool
                 // with no dialog.
                 if (odp.Length % 4 != 0) return;
 
+                // The status window is made and shown on the window's thread, as UIThreadMsg does.
+                Invoke(new MethodInvoker(() => {
                 oknoStatus SDF = new oknoStatus(OK);
                 SDF.NazwaOkna = lang.getValue(5, 250);
                 SDF.Width = 200;
@@ -374,6 +379,7 @@ namespace Simple_Tool
                     SDF.AddToStatus(str, true);
                 }
                 SDF.ShowDialog();
+                }));
 
             });
             _watek.Start();
@@ -388,6 +394,8 @@ namespace Simple_Tool
 
                 // Everything shown here comes from daneDrukarki, which is already held in memory,
                 // so no printer command is sent.
+                // The status window is made and shown on the window's thread, as UIThreadMsg does.
+                Invoke(new MethodInvoker(() => {
                 oknoStatus SDF = new oknoStatus(OK);
                 SDF.NazwaOkna = lang.getValue(5, 251);
                 SDF.Width = 300;
@@ -406,6 +414,7 @@ namespace Simple_Tool
                     SDF.AddToStatus(lang.getValue(5, 240) + " : " + daneDrukarki.FontSize, true);
 
                 SDF.ShowDialog();
+                }));
 
 
 

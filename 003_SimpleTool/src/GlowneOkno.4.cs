@@ -815,10 +815,11 @@ namespace Simple_Tool
                             // unparsable n becomes 1, so at least one poll is made.
                             int.TryParse(_line.Split(';')[1], out Ms);
                             if (Ms == 0) Ms = 1;
-                            CmdBuilder.BasicCommand("LeS");
                             bool _brk = false;
                             for (int i = 0; i < Ms; i++)
                             {
+                                // Every send empties the builder, so each poll builds LeS anew.
+                                CmdBuilder.BasicCommand("LeS");
                                 _mOut = Odczytaj_zDF(4);
                                 if (_mOut == "ERROR")
                                 {

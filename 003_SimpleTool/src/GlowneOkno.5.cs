@@ -528,6 +528,7 @@ namespace Simple_Tool
             if (skanowanie.ShowDialog() == DialogResult.OK)
             {
                 TCP_Port = skanowanie.TcpPort;
+                initProtocol();
                 txtEthIP.Text = skanowanie.IP;
 
                 // The connection is dropped only when the scan picked a different address than

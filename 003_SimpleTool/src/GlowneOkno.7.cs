@@ -747,6 +747,9 @@ namespace Simple_Tool {
 			if (cms.Width > btn.Width) {
 				point.X -= (cms.Width - btn.Width) / 2;
 			}
+			// Mono's Show(Control, Point) leaves SourceControl empty, and the menus' handlers tell
+			// their buttons apart by it; there it is set as a right click on the control sets it.
+			typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(cms, new object[] { btn });
 			cms.Show(btn, point);
 		}
 

@@ -372,7 +372,7 @@ namespace Simple_Tool {
                     OKNO_JEDNA_WARTOSC oKNO_JEDNA_WARTOSC = new OKNO_JEDNA_WARTOSC(OK, Anuluj);
                     oKNO_JEDNA_WARTOSC.NazwaOkna = lang.getValue(4, 28);
                     oKNO_JEDNA_WARTOSC.Label = lang.getValue(4, 29);
-                    oKNO_JEDNA_WARTOSC.Textbox = GetPrinterTime().Remove(0, 10);
+                    oKNO_JEDNA_WARTOSC.Textbox = GetPrinterTime().Remove(0, 9);
                     oKNO_JEDNA_WARTOSC.Aktualizuj_Elementy_Okna();
                     DialogResult dialogResult = oKNO_JEDNA_WARTOSC.ShowDialog();
                     if (dialogResult == DialogResult.OK) {

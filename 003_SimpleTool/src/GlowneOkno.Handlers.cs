@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using Simple_Tool.SkUi;
@@ -333,7 +332,7 @@ namespace Simple_Tool
         #endregion
 
         #region Bez rozkazu
-        // Kod nie podaje, co te przyciski wysyłają ani jak (README, "Handlers with no command").
+        // Kod nie podaje, co te przyciski wysyłają ani jak (README, "Inferred commands").
         private void btnSerwisErrorIgnored_Click(object sender, EventArgs e) { }
         private void btnSerwisTestEnviroment_Click(object sender, EventArgs e) { }
         private void btnSerwisCertyfikat_Click(object sender, EventArgs e) { }

@@ -224,11 +224,12 @@ namespace Simple_Tool
                 System.Drawing.Color baseColor = rtfLog.ForeColor;
 
 
-                // The text decoded with the printer encoding is used for ASCII display and
+                // The text, decoded byte for byte (ISO-8859-1) so that ESC, MFB..MFE and every
+                // byte above 0x7F keep their value for parseLog's names and 0xNN forms (which
+                // SaveAsIn turns back into the same bytes), is used for ASCII display and
                 // colouring. HEX display uses the raw bytes, so it shows exactly what was passed
-                // in. Encoding.GetEncoding throws for an unknown encoding, and here that happens
-                // inside the lock.
-                string newLine = Encoding.GetEncoding(Protocol.PRINTER_ENCODING).GetString(newLineBinary);
+                // in.
+                string newLine = Encoding.GetEncoding(28591).GetString(newLineBinary);
                 // zabezpiecza przed wysypywaniem
                 if (rtfLog.InvokeRequired)
                 {
@@ -380,8 +381,8 @@ namespace Simple_Tool
             newLine = newLine.Replace(char.ToString(((char)0x1E)), " 0x1E ");
             newLine = newLine.Replace(char.ToString(((char)0x1F)), " 0x1F ");
 
-            // These compare the decoded char code, not the raw byte, so a byte that
-            // PRINTER_ENCODING maps outside U+0080 to U+00FF stays as its decoded character.
+            // These compare the decoded char code; binary lines are decoded byte for byte, so
+            // for them the char code is the raw byte.
             newLine = newLine.Replace(char.ToString(((char)0x80)), " 0x80 ");
             newLine = newLine.Replace(char.ToString(((char)0x81)), " 0x81 ");
             newLine = newLine.Replace(char.ToString(((char)0x82)), " 0x82 ");
@@ -648,13 +649,23 @@ namespace Simple_Tool
             get { return rtfLog.TextLength; }
         }
         
+        /// <summary>
+        /// Folder Log w bieżącym katalogu (tworzony, gdy go brak), z separatorem na końcu.
+        /// </summary>
+        private static string FolderLogu()
+        {
+            string folder = Path.Combine(Environment.CurrentDirectory, GlowneOkno.logFolderName);
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
         public void SaveLogAndClose()
         {
           
             try
             {
                 // A write failure is swallowed so that closing still goes ahead.
-                System.IO.File.WriteAllText(Environment.CurrentDirectory + GlowneOkno.logFolderName + @"lastLOG.txt", rtfLog.Text.Replace("\n", Environment.NewLine));
+                System.IO.File.WriteAllText(FolderLogu() + @"lastLOG.txt", rtfLog.Text.Replace("\n", Environment.NewLine));
             }
 
             catch
@@ -683,11 +694,9 @@ namespace Simple_Tool
                     try
                     {
                         // The name has minute resolution and WriteAllText overwrites, so two
-                        // archives in the same minute keep only the later one. The folder part is
-                        // concatenated directly, so logFolderName must carry its own separators.
-                        // RichTextBox text uses bare \n breaks, which are written out as
-                        // Environment.NewLine.
-                        System.IO.File.WriteAllText(Environment.CurrentDirectory + GlowneOkno.logFolderName + @"SimpleTool_Log_" + DateTime.Now.ToString("dd-MM-yyyy_HH.mm") + ".txt", rtfLog.Text.Replace("\n", Environment.NewLine));
+                        // archives in the same minute keep only the later one. RichTextBox text
+                        // uses bare \n breaks, which are written out as Environment.NewLine.
+                        System.IO.File.WriteAllText(FolderLogu() + @"SimpleTool_Log_" + DateTime.Now.ToString("dd-MM-yyyy_HH.mm") + ".txt", rtfLog.Text.Replace("\n", Environment.NewLine));
                     }
 
                     catch

@@ -153,7 +153,7 @@ namespace Simple_Tool
         private void btnFavorites_Click(object sender, EventArgs e)
         {
             List<string> lista = new List<string>();
-            string configFilePath = GlowneOkno.configFolderName + @"\fav";
+            string configFilePath = GlowneOkno.configFolderName + "fav";
             if (File.Exists(configFilePath))
             {
                 string[] fav = File.ReadAllLines(configFilePath);
@@ -178,7 +178,7 @@ namespace Simple_Tool
         private void btnAddFav_Click(object sender, EventArgs e)
         {
             List<string> lista = new List<string>();
-            string configFilePath = GlowneOkno.configFolderName + @"\fav";
+            string configFilePath = GlowneOkno.configFolderName + "fav";
             if (File.Exists(configFilePath))
             {
                 string[] fav = File.ReadAllLines(configFilePath);

@@ -198,9 +198,9 @@ namespace Simple_Tool
         /// </summary>
         string StawkaDlaDF(string stawka)
         {
-            // This checks the language the system was installed in, not the current culture. On an
-            // English install commas become dots before the match.
-            if (System.Globalization.CultureInfo.InstalledUICulture.TwoLetterISOLanguageName == "en")
+            // Where the current culture reads '.' as the decimal point, commas become dots before
+            // the match.
+            if (System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator == ".")
             {
                 stawka = stawka.Replace(',', '.');
             }

@@ -31,6 +31,10 @@ namespace PrinterStandIn
         public string NumerUnikatowy = "ZZZ00000001";
         public string NumerSeryjny = "SN0000001";
         public bool BrakPapieru;
+        /// <summary>Zworka serwisowa: bity 10 i 11 statusu wewnętrznego (ESC '+' 'f').</summary>
+        public bool Zworka;
+        /// <summary>Dane fiskalizacji z rozkazu Kf (treść po kodzie); null = drukarka niefiskalna.</summary>
+        public string Fiskalizacja;
         /// <summary>Pliki pamięci drukarki z folderu (--pchr).</summary>
         public readonly PamiecChroniona Pchr = new PamiecChroniona();
         /// <summary>Treść każdej ramki rozkazu (pola po MFB1/MFB2 po '^'), w kolejności przyjęcia.</summary>
@@ -40,6 +44,7 @@ namespace PrinterStandIn
             { "protocol.fp210.model", "STANDIN" }, { "code_page", "16" }, { "printer.paper", "0" }, { "printer.font.size", "0" },
             { "net.dhcp", "0" }, { "net.ip", "127.0.0.1" }, { "net.gateway", "127.0.0.1" }, { "net.primary.dns", "127.0.0.1" },
             { "net.secondary.dns", "127.0.0.1" }, { "graph.bhead_fiscal", "0" }, { "graph.bhead_inv", "0" }, { "graph.bhead_nonfiscal", "0" },
+            { "net.mac", "00:00:00:00:00:00" },
         };
         /// <summary>Wartości tylko do odczytu (Lc), poza ustawieniami.</summary>
         readonly Dictionary<string, string> stale = new Dictionary<string, string> {
@@ -80,6 +85,8 @@ namespace PrinterStandIn
                 { "LP", r => Dane(NumerUnikatowy) },
                 { "LG", r => Dane(Teraz.ToString("HHmmddMMyyss", CultureInfo.InvariantCulture)) },
                 { "LN", r => Dane("8" + string.Concat(stawki)) },
+                // Status online: pary nazwa#wartość ze stanu drukarki.
+                { "Lx", r => Dane("#fiskalna#" + (Fiskalizacja != null ? 1 : 0) + "#dokument#" + (dok != null ? 1 : 0) + "#papier#" + (BrakPapieru ? 0 : 1) + "#;") },
                 { "Ln", r => Dane(string.Join("\n", naglowek) + "\n") },
                 { "LT", r => Dane("+" + Licznik(r.Arg).PadLeft(10)) },
                 { "LO", Obroty },
@@ -88,13 +95,14 @@ namespace PrinterStandIn
                 { "Kg", r => Ack() },
                 { "Km", r => Blad(7, "Odmowa odblokowania pamieci fiskalnej") },
                 { "Ks", r => { NumerUnikatowy = r.Arg; return Ack(); } },
+                { "Kf", r => { if (Fiskalizacja != null) return Blad(12, "Drukarka jest juz fiskalna"); Fiskalizacja = r.Arg; return Ack(); } },
                 { "h", UstawNaglowek },
                 { "tS", r => { stopka = r.Arg.Split('\n').ToList(); return Ack(); } },
                 { "FG", r => { wgrywanaGrafika = new List<byte>(); return Ack(); } },
                 { "(LD", r => { if (wgrywanaGrafika == null) return Blad(8, "Brak rozpoczetej grafiki"); wgrywanaGrafika.AddRange(r.Dane); return Ack(); } },
                 { "#W", ZapiszGrafike },
                 { "(E", r => grafiki.Remove(r.Arg.Split('\n')[0]) ? Ack() : Blad(8, "Brak grafiki " + r.Arg) },
-                { "(P", r => grafiki.ContainsKey(r.Arg.Split('\n')[0]) ? Ack() : Blad(8, "Brak grafiki " + r.Arg) },
+                { "(P", r => grafiki.ContainsKey(r.Arg.Split('\n')[0]) ? Ack() : Blad(8, "Brak grafiki " + r.Arg.Split('\n')[0]) },
                 { "B", RaportDobowy },
                 { "C", OtworzDokument },
                 { "CR", r => Ack() },
@@ -107,6 +115,7 @@ namespace PrinterStandIn
                 { "T", Podsuma },
                 { "Q", r => Platnosc(r, Kwota(r.Pole(1)), true) },
                 { "R", Platnosc },
+                { "ce", PlatnoscWaluta },
                 { "E", Zamknij },
                 { "LeI", r => { Pchr.Inicjuj(); return Ack(); } },
                 { "LeLB", r => Dane(Pchr.Lista(true)) },
@@ -212,7 +221,7 @@ namespace PrinterStandIn
             switch (x)
             {
                 case ZAP_ID: return Dane(Id + ";" + Kraj);
-                case ZAP_STATUS_WEW: return DaneBin(new byte[20]);
+                case ZAP_STATUS_WEW: return DaneBin(new byte[] { 0, (byte)(Zworka ? 0x0C : 0) }.Concat(new byte[18]).ToArray());
                 case ZAP_DLUGI:
                     // 2 bajty flag (bit 0 = dokument otwarty), czas ssmmhh, data ddMMyy, spacja, numer
                     // ostatniego paragonu, data ostatniego raportu dobowego ddMMyy, X.
@@ -251,6 +260,9 @@ namespace PrinterStandIn
         {
             string[] nw = Arg1(r).Split(new[] { '\n' }, 2);
             if (!ustawienia.ContainsKey(nw[0]) || nw.Length < 2) return Blad(10, "Nieznany parametr " + nw[0]);
+            // Adresy sieciowe: a.b.c.d, przy net.ip z maską /n.
+            if (nw[0] != "net.dhcp" && nw[0] != "net.mac" && nw[0].StartsWith("net.") && !Regex.IsMatch(nw[1], @"^(\d{1,3}\.){3}\d{1,3}" + (nw[0] == "net.ip" ? "(/\\d{1,2})?$" : "$")))
+                return Blad(11, "Niepoprawny adres " + nw[1]);
             ustawienia[nw[0]] = nw[1];
             return Ack();
         }
@@ -274,7 +286,8 @@ namespace PrinterStandIn
 
         byte[] UstawNaglowek(Ramka r)
         {
-            var linie = r.Arg.Split('\n').ToList();
+            // Przedrostek formatu linii (0x10 <format|wyrównanie> albo 0x01..0x04) nie wraca w Ln.
+            var linie = r.Arg.Split('\n').Select(l => Regex.Replace(l, @"^(\x10[\s\S]|[\x01-\x04])", "")).ToList();
             if (linie.Count > int.Parse(stale["limit.header.maxln"])) return Blad(9, "Za duzo linii naglowka");
             naglowek = linie;
             return Ack();
@@ -361,10 +374,15 @@ namespace PrinterStandIn
             int s = Stawka(r, out blad);
             if (blad != null) return blad;
             string p1 = r.Pole(1);
-            decimal? k = p1.Length > 1 ? Kwota(p1.Substring(1).Split('\n')[0]) : null;
+            string[] kp = (p1.Length > 1 ? p1.Substring(1) : "").Split('\n');
+            decimal? k = Kwota(kp[0]);
             if (k == null) return Blad(3, "Niepoprawna kwota");
-            // U/u = narzut, A/D/d/E = rabat.
-            return Zmien(s, p1[0] == 'U' || p1[0] == 'u' ? k.Value : -k.Value);
+            // Procent po LF w polu 1 (SK) albo w polu 2 za stawką (PL): zmiana = wartość * procent / 100.
+            string proc = kp.Length > 1 ? kp[1] : r.Pole(2).Contains("\n") ? r.Pole(2).Split('\n')[1] : null;
+            if (proc != null) k = Math.Round(k.Value * (Kwota(proc) ?? 0) / 100, 2);
+            // U/u = narzut, A/D/d/E = rabat; korekta ('c' za NUL albo LF po nazwie) cofa zmianę.
+            bool korekta = (r.Arg.Split('\0', '\n').Skip(1).FirstOrDefault() ?? "").StartsWith("c");
+            return Zmien(s, (p1[0] == 'U' || p1[0] == 'u') != korekta ? k.Value : -k.Value);
         }
 
         byte[] Zmien(int s, decimal delta)
@@ -435,11 +453,21 @@ namespace PrinterStandIn
         byte[] Platnosc(Ramka r)
         {
             // PL: "R<kod><kwota>[\n<tekst>]" (kod jednoliterowy albo "+X"); SK: "R<p1>\n<p2>" + pole 1 "<a|c><kwota>".
-            // Bez kwoty to stopka predefiniowana.
+            // Dwucyfrowy kod (PL) albo brak kwoty to stopka predefiniowana.
+            if (r.Pola[1] == null && r.Arg.Length > 0 && char.IsDigit(r.Arg[0])) return Ack();
             string reszta = r.Arg.Length > 0 && r.Arg[0] == '+' ? r.Arg.Substring(Math.Min(2, r.Arg.Length)) : r.Arg.Length > 0 ? r.Arg.Substring(1) : "";
             decimal? k = r.Pola[1] != null ? Kwota(r.Pole(1)) : Kwota(reszta.Split('\n')[0]);
             if (k == null) return Ack();
             return Platnosc(r, k, false);
+        }
+
+        byte[] PlatnoscWaluta(Ramka r)
+        {
+            // "ce<*|/><przelicznik>\n<obca>-<podstawowa>\n<wpłata w walucie obcej>": wpłata przeliczona na walutę podstawową.
+            string[] l = r.Arg.Split('\n');
+            decimal? kurs = Kwota(r.Arg), wplata = l.Length > 2 ? Kwota(l[2]) : null;
+            if (kurs == null || wplata == null || kurs == 0) return Blad(3, "Niepoprawna kwota");
+            return Platnosc(r, Math.Round(r.Arg[0] == '*' ? wplata.Value * kurs.Value : wplata.Value / kurs.Value, 2), false);
         }
 
         byte[] Platnosc(Ramka r, decimal? k, bool calosc)

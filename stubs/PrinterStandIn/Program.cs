@@ -1,7 +1,7 @@
 // STAND-IN: a stand-in for the fiscal printer (a device), not the device. It listens on TCP
-// 127.0.0.1 only (a new connection per command, or several commands on one connection), answers
+// 127.0.0.1 or, with --host, another loopback address (a new connection per command, or several commands on one connection), answers
 // the LAN-scan UDP query on 127.0.0.1, and can offer a pseudo serial port through socat.
-//   mono stubs/PrinterStandIn/bin/Debug/net48/PrinterStandIn.exe --port 6090 --country PL [--udp 6000] [--serial /tmp/ttyFP0] [--pchr DIR]
+//   mono stubs/PrinterStandIn/bin/Debug/net48/PrinterStandIn.exe --port 6090 --country PL [--udp 6000] [--serial /tmp/ttyFP0] [--pchr DIR] [--host 127.0.0.2]
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -22,6 +22,8 @@ namespace PrinterStandIn
         public readonly Drukarka Drukarka = new Drukarka();
         public int Port { get; private set; }
         public int UdpPort { get; private set; }
+        /// <summary>Adres, na którym serwer słucha (TCP i UDP); domyślnie 127.0.0.1.</summary>
+        public IPAddress Adres = IPAddress.Loopback;
         TcpListener tcp;
         UdpClient udp;
         Process socat;
@@ -35,13 +37,13 @@ namespace PrinterStandIn
         public void Start(int port, int udpPort = -1, string serial = null)
         {
             dziala = true;
-            tcp = new TcpListener(IPAddress.Loopback, port);
+            tcp = new TcpListener(Adres, port);
             tcp.Start();
             Port = ((IPEndPoint)tcp.LocalEndpoint).Port;
             new Thread(Akceptuj) { IsBackground = true }.Start();
             if (udpPort >= 0)
             {
-                udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, udpPort));
+                udp = new UdpClient(new IPEndPoint(Adres, udpPort));
                 UdpPort = ((IPEndPoint)udp.Client.LocalEndPoint).Port;
                 new Thread(Skanowanie) { IsBackground = true }.Start();
             }
@@ -129,6 +131,7 @@ namespace PrinterStandIn
         public static int Main(string[] args)
         {
             int port = 6090, udpPort = -1;
+            var serwer = new Serwer();
             string kraj = "PL", serial = null, pchr = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
@@ -139,15 +142,15 @@ namespace PrinterStandIn
                     case "--country": kraj = args[i + 1].ToUpperInvariant(); break;
                     case "--serial": serial = args[i + 1]; break;
                     case "--pchr": pchr = args[i + 1]; break;
-                    default: Console.Error.WriteLine("usage: PrinterStandIn.exe [--port 6090] [--country PL|SK] [--udp 6000] [--serial /tmp/ttyFP0] [--pchr DIR]"); return 2;
+                    case "--host": serwer.Adres = IPAddress.Parse(args[i + 1]); break;
+                    default: Console.Error.WriteLine("usage: PrinterStandIn.exe [--port 6090] [--country PL|SK] [--udp 6000] [--serial /tmp/ttyFP0] [--pchr DIR] [--host 127.0.0.2]"); return 2;
                 }
             }
-            var serwer = new Serwer();
             serwer.Drukarka.Kraj = kraj;
             serwer.Drukarka.Pchr.Folder = pchr;
             serwer.Start(port, udpPort, serial);
-            Console.WriteLine("Printer stand-in (not a device): TCP 127.0.0.1:" + serwer.Port + ", country " + kraj
-                + (udpPort >= 0 ? ", UDP 127.0.0.1:" + serwer.UdpPort : "") + (serial != null ? ", serial " + serial : ""));
+            Console.WriteLine("Printer stand-in (not a device): TCP " + serwer.Adres + ":" + serwer.Port + ", country " + kraj
+                + (udpPort >= 0 ? ", UDP " + serwer.Adres + ":" + serwer.UdpPort : "") + (serial != null ? ", serial " + serial : ""));
             var koniec = new ManualResetEvent(false);
             Console.CancelKeyPress += (s, e) => { e.Cancel = true; koniec.Set(); };
             koniec.WaitOne();

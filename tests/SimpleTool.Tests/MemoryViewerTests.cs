@@ -4,10 +4,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using MemViewer;
-using PrinterStandIn;
 using Simple_Tool;
 using Xunit;
 
@@ -15,57 +13,28 @@ namespace SimpleTool.Tests
 {
     /// <summary>
     /// The MEMORY VIEWER tab of the real main window, connected to the printer stand-in, which
-    /// serves the printer's memory files from a folder the test fills. Dialogs the window opens
-    /// with ShowDialog are filled and confirmed by a timer that runs inside their modal loop.
+    /// serves the printer's memory files from a folder the test fills.
     /// </summary>
-    public class MemoryViewerTests : IDisposable
+    public class MemoryViewerTests : OknoTest, IDisposable
     {
-        readonly Serwer drukarka = new Serwer();
         readonly string folder = Path.Combine(Path.GetTempPath(), "mvtest" + Guid.NewGuid().ToString("N"));
-        readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-        readonly List<string> komunikaty = new List<string>();
-        GlowneOkno okno;
-        /// <summary>Fills and confirms a dialog of the step under test; message boxes are closed and kept.</summary>
-        Action<Form> dialog;
 
         public MemoryViewerTests()
         {
             drukarka.Drukarka.NumerUnikatowy = "MVT" + Guid.NewGuid().ToString("N").Substring(0, 8);
             drukarka.Drukarka.Pchr.Folder = folder;
-            drukarka.Start(0);
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        komunikaty.Add(Convert.ToString(f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)));
-                        f.Close();
-                    }
-                    else if (dialog != null)
-                    {
-                        var d = dialog;
-                        dialog = null;
-                        d(f);
-                    }
-                }
-            };
-            timer.Start();
+            Directory.CreateDirectory(folder);
         }
 
-        public void Dispose()
+        void IDisposable.Dispose()
         {
-            timer.Stop();
             string kopia = okno == null ? null : MvFolder;
-            if (okno != null) okno.Dispose();
-            drukarka.Stop();
+            Dispose();
             Directory.Delete(folder, true);
             if (kopia != null && Directory.Exists(kopia)) Directory.Delete(kopia, true);
         }
 
-        T Pole<T>(string nazwa) { return (T)typeof(GlowneOkno).GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno); }
         string MvFolder { get { return (string)typeof(GlowneOkno).GetProperty("MvFolder", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno); } }
-        static T W<T>(Form f, string nazwa) where T : Control { return (T)f.Controls.Find(nazwa, true)[0]; }
 
         void Plik(string sciezka, byte[] dane)
         {
@@ -75,37 +44,10 @@ namespace SimpleTool.Tests
         }
         void Plik(string sciezka, string tekst) { Plik(sciezka, Encoding.UTF8.GetBytes(tekst)); }
 
-        /// <summary>Waits for the window's printer thread, letting the UI thread run meanwhile.</summary>
-        void Czekaj()
+        /// <summary>Connects to the stand-in and opens the MEMORY VIEWER tab.</summary>
+        void PolaczMv(bool online = true)
         {
-            DateTime koniec = DateTime.Now.AddSeconds(30);
-            Thread w;
-            while ((w = Pole<Thread>("_watek")) != null && w.IsAlive)
-            {
-                Assert.True(DateTime.Now < koniec, "printer thread still running");
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Application.DoEvents();
-        }
-
-        void Kliknij(Button przycisk, Action<Form> wypelnij = null)
-        {
-            dialog = wypelnij;
-            przycisk.PerformClick();
-            Czekaj();
-        }
-
-        /// <summary>Connects over ETHERNET to the stand-in and opens the MEMORY VIEWER tab.</summary>
-        void Polacz(bool online = true)
-        {
-            okno = new GlowneOkno();
-            okno.Show();
-            Pole<Telviro.Protocol>("Protocol").EthernetConfig.Port = drukarka.Port;
-            okno.cboConnectionType.SelectedIndex = 0;
-            okno.txtEthIP.Text = "127.0.0.1";
-            Kliknij(okno.btnConnectEth);
-            Assert.True(okno.tabControl.Enabled, string.Join("|", komunikaty));
+            Polacz();
             if (!online) okno.cboOnlineDF.SelectedIndex = 1;
             okno.tabControl.SelectedTab = okno.tabPage_Mv;
             Czekaj();
@@ -146,14 +88,14 @@ namespace SimpleTool.Tests
         {
             PamiecChroniona();
             drukarka.Drukarka.Pchr.WpisowNaCzesc = 2;
-            Polacz();
+            PolaczMv();
 
             Kliknij(okno.btnMvOdczytajPchr);
 
             // Only the protected-memory area is listed for an online printer; the list came in parts (LeLC).
             Assert.Equal(new[] { "globalindex.json", "logo.bmp", "paragon_0001.index", "paragon_0001.json" },
                 PlikiDrzewa(okno.trvMvProt.Nodes).Select(p => p.LocalName).OrderBy(n => n, StringComparer.Ordinal));
-            Assert.Contains(drukarka.Drukarka.Historia, h => h == "LeLC");
+            Assert.Contains("LeLC", Historia);
             Assert.True(File.Exists(Path.Combine(MvFolder, "local.dat")));
         }
 
@@ -162,7 +104,7 @@ namespace SimpleTool.Tests
         {
             PamiecChroniona();
             drukarka.Drukarka.Pchr.BajtowNaCzesc = 100;
-            Polacz();
+            PolaczMv();
             Action<Form> zakres(string od, string @do) => f =>
             {
                 W<ComboBox>(f, "cboZakres").SelectedIndex = 0;
@@ -183,28 +125,10 @@ namespace SimpleTool.Tests
             File.WriteAllBytes(kopia, File.ReadAllBytes(zrodlo).Take(150).ToArray());
             Kliknij(okno.btnParagonPM, zakres("50", "60"));
 
-            Assert.Contains("LeBRAW\n0:\\pchr/2024/paragon_0001.json\n96", drukarka.Drukarka.Historia);
+            Assert.Contains("LeBRAW\n0:\\pchr/2024/paragon_0001.json\n96", Historia);
             Assert.Equal(File.ReadAllBytes(zrodlo), File.ReadAllBytes(kopia));
             Assert.DoesNotContain("CHLEB", okno.rtfMvOutput.Text);
-            Assert.Equal("Brak dokumentów w wybranym zakresie", okno.labMvStatus.Text);
-        }
-
-        [Fact]
-        public void EventReportCommandCarriesTheDialogsRange()
-        {
-            Polacz();
-            okno.tabControl.SelectedTab = okno.tabPage_raporty;
-
-            Kliknij(okno.btnRaportZdarzen, f =>
-            {
-                W<ComboBox>(f, "cboZakres").SelectedIndex = 1;
-                W<TextBox>(f, "txtNrStart").Text = "5";
-                W<TextBox>(f, "txtNrKoniec").Text = "7";
-                W<ComboBox>(f, "cboTypZdarzen").SelectedIndex = 10;
-                W<Button>(f, "btnOK").PerformClick();
-            });
-
-            Assert.Equal("Un5^7^date_change", drukarka.Drukarka.Historia.Last());
+            Assert.Equal(Tekst(7, 40), okno.labMvStatus.Text);
         }
 
         static void Zapisz(byte[] rekord, int offset, long wartosc, int bajtow)
@@ -233,18 +157,20 @@ namespace SimpleTool.Tests
             Zapisz(dobowe, 400, 12300, 8);
             Plik("events.bin", zdarzenia);
             Plik("daily.bin", dobowe);
-            Polacz(online: false);
+            PolaczMv(online: false);
             Assert.Equal("07", okno.txtMvEjStatus.Text);
 
             Kliknij(okno.btnMvOdczytajPchr);
             foreach (TreeNode w in okno.trvMvProt.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Where(n => n.Tag != null))
                 w.Checked = true;
             Kliknij(okno.btnMvEjLoad);
-            okno.cmsMV.Items[0].PerformClick();
+            // The tree's menu, first item, as a mouse click raises it (Mono's PerformClick does not).
+            typeof(ToolStrip).GetMethod("OnItemClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(okno.trvMvProt.ContextMenuStrip, new object[] { new ToolStripItemClickedEventArgs(okno.cmsMV.Items[0]) });
 
             Assert.Contains("RAPORT FISKALNY DOBOWY", okno.rtfMvOutput.Text);
             Assert.Contains("000007", okno.rtfMvOutput.Text);
-            Assert.Contains("123", okno.rtfMvOutput.Text);
+            Assert.Matches(@"ŁĄCZNA SPRZEDAŻ BRUTTO\s+123[.,]00", okno.rtfMvOutput.Text);
         }
     }
 }

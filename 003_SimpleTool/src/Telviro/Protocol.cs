@@ -514,9 +514,14 @@ namespace Telviro
         #endregion
 
         #region RS232
+        /// <summary>
+        /// Porty zgłaszane przez system i port z ustawień (SerialConfig.Port), gdy istnieje, a system
+        /// go nie zgłasza (np. pseudo port socat /tmp/ttyFP0 pod Mono).
+        /// </summary>
         public string[] GetAvailableComPorts()
         {
-            return SerialPort.GetPortNames();
+            string[] ports = SerialPort.GetPortNames();
+            return File.Exists(SerialConfig.Port) && !ports.Contains(SerialConfig.Port) ? ports.Concat(new[] { SerialConfig.Port }).ToArray() : ports;
         }
 
         /// <summary>
