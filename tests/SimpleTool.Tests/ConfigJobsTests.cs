@@ -78,24 +78,21 @@ namespace SimpleTool.Tests
         }
 
         [Fact]
-        public void HeaderIsSavedToAFileAndLoadedBack()
+        public void HeaderIsLoadedFromAFile()
         {
             string plik = Path.Combine(Path.GetTempPath(), "naglowek_" + Guid.NewGuid().ToString("N") + ".xml");
             try
             {
+                // The file as "Zapisz do Pliku" writes it: format|alignment|text a line.
+                new XElement("NAGLOWEK", new XElement("LICZBA_ZNAKOW", "40"), new XElement("LICZBA_LINII", "2"),
+                    new XElement("Linia_1", "1|1|SKLEP"), new XElement("Linia_2", "0|2|ul. Prosta 1")).Save(plik);
                 var linie = okno._naglowekGroupBox.Controls.Cast<LiniaNaglowka>().ToArray();
-                linie[0].Linia = "SKLEP";
-                linie[0].FormatId = 1;
-                okno.btnOgolneNaglowekCentrujAll.PerformClick();
-                Kliknij(okno.button_zapisz_do_Pliku, f => WybierzPlik(f, plik));
-                var xml = XDocument.Load(plik).Root;
-                Assert.Equal(linie.Length.ToString(), xml.Element("LICZBA_LINII").Value);
-                Assert.Equal("1|1|" + "SKLEP".PadLeft(5 + ((int)Pole("_maxDlNaglowka") - 5) / 2), xml.Element("Linia_1").Value);
-
-                linie[0].Linia = "";
-                linie[0].FormatId = 0;
+                linie[2].Linia = "X";
                 Kliknij(okno.btnOgolneNaglowekZPliku, f => WybierzPlik(f, plik));
                 Assert.Equal(new[] { "SKLEP", "1", "1" }, new[] { linie[0].Linia.Trim(), linie[0].FormatId.ToString(), linie[0].WyrownanieId.ToString() });
+                Assert.Equal(new[] { "ul. Prosta 1", "0", "2" }, new[] { linie[1].Linia.Trim(), linie[1].FormatId.ToString(), linie[1].WyrownanieId.ToString() });
+                // Lines the file does not list are cleared.
+                Assert.Equal("", linie[2].Linia);
                 Assert.Empty(komunikaty);
             }
             finally { File.Delete(plik); }

@@ -63,6 +63,10 @@ namespace SimpleTool.Tests
             timer.Stop();
             if (okno != null) okno.Dispose();
             drukarka.Stop();
+            // Mono's drawing library is not thread-safe: the finalizers of the window's drawing
+            // objects run now, while this (UI) thread waits, not later beside the next test's drawing.
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         protected object Pole(string nazwa) { return typeof(GlowneOkno).GetField(nazwa, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(okno); }

@@ -18,7 +18,7 @@ namespace SimpleTool.Tests
     /// </summary>
     public class ScriptsJobsTests : OknoTest
     {
-        readonly string katalog = Path.GetFullPath("ScriptsJobs");
+        readonly string katalog = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ScriptsJobs");
 
         public ScriptsJobsTests()
         {
@@ -44,6 +44,9 @@ namespace SimpleTool.Tests
             d = f => { if (jaki(f)) wypelnij(f); else dialog = d; };
             return d;
         }
+
+        /// <summary>Picks the file in the next file dialog.</summary>
+        Action<Form> Plikiem(string sciezka) { return Gdy(g => g.GetType().Name == "DialogForm", g => WybierzPlik(g, sciezka)); }
 
         static void Wpisz(TextBox t, string tekst)
         {
@@ -72,12 +75,13 @@ namespace SimpleTool.Tests
             foreach (var w in wiersze)
             {
                 var watek = (System.Threading.Thread)typeof(CFP_Printer).GetField("workThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(w);
-                while (watek != null && watek.IsAlive) { Assert.True(DateTime.Now < koniec); Application.DoEvents(); }
+                while (watek != null && watek.IsAlive) { Assert.True(DateTime.Now < koniec); Application.DoEvents(); System.Threading.Thread.Sleep(10); }
             }
             return wiersze;
         }
 
-        static Serwer Drukarka(string adres, int udp = -1)
+        /// <summary>A stand-in on the given loopback address and the port CFP connects to.</summary>
+        static Serwer DrukarkaNa(string adres, int udp = -1)
         {
             var s = new Serwer { Adres = System.Net.IPAddress.Parse(adres) };
             s.Start(6090, udp);
@@ -92,14 +96,14 @@ namespace SimpleTool.Tests
             string skrypt = Plik("paragon.in", "[Par]\nC\n\n  D'Chleb razowy' 2*1.50 ESC MFB1 a3.00 ESC MFB2 A\n*TOWAR\n*SUMM\nE\n*EJWAIT 1\n*LOOP [Par] 2\n*STOP\nB\n");
             int przed = Historia.Count;
 
-            Kliknij(okno.btnSerwisFpcIN, f => WybierzPlik(f, skrypt));
+            Kliknij(okno.btnSerwisFpcIN, Plikiem(skrypt));
 
             var h = Historia.Skip(przed).ToList();
             Assert.Equal(14, h.Count);
             Assert.Equal("C", h[0]);
             Assert.Equal("DChleb razowy2*1.50^a3.00^A", h[1]);
             Assert.Equal("LTtra.tot", h[3]);
-            Assert.StartsWith("Q^", h[4]);
+            Assert.StartsWith("Q^", h[4]); // the stand-in refuses a Q below the receipt's total
             Assert.Equal("E", h[5]);
             Assert.Equal("LeS", h[6]);
             Assert.DoesNotContain("B", h);
@@ -115,7 +119,7 @@ namespace SimpleTool.Tests
             string skrypt = Plik("blad.IN", "C\nC\nB\n");
             int przed = Historia.Count;
 
-            Kliknij(okno.btnSerwisFpcIN, f => WybierzPlik(f, skrypt));
+            Kliknij(okno.btnSerwisFpcIN, Plikiem(skrypt));
 
             Assert.Equal(new[] { "C", "C" }, Historia.Skip(przed));
             Assert.Equal(new[] { Tekst(1, 21) + "\nDokument juz otwarty!" }, komunikaty);
@@ -163,6 +167,7 @@ namespace SimpleTool.Tests
                 lista = ((ContextMenuStrip)typeof(OKNO_ROZKAZ).GetField("contextMenuStrip_Rozkazy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f))
                     .Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
                 Assert.Equal("ESC MFB KsXY0x5A ESC MFE", W<TextBox>(f, "textBox_rozkaz").Text);
+                Assert.False(W<Button>(f, "btnFavorites").Visible); // favourites: R&D level only
                 W<Button>(f, "button_anuluj").PerformClick();
             });
             Assert.Equal(new[] { "ESC MFB KsXY0x5A ESC MFE", "ESC MFB LP ESC MFE" }, lista);
@@ -228,7 +233,7 @@ namespace SimpleTool.Tests
             {
                 Wpisz(W<TextBox>(f, "txtNazwa"), "Skrypt");
                 W<TextBox>(f, "txtButtonText").Text = "Skrypt";
-                dialog = Gdy(g => g.Text == "Open", g => WybierzPlik(g, skrypt));
+                dialog = Plikiem(skrypt);
                 W<Button>(f, "btnLoadIN").PerformClick();
                 W<Button>(f, "btnOK").PerformClick();
             }));
@@ -236,7 +241,7 @@ namespace SimpleTool.Tests
             Assert.Equal("0007", drukarka.Drukarka.NumerUnikatowy);
 
             string zestaw = Path.Combine(katalog, "zestaw.stbts");
-            Kliknij(okno.btnRdSaveSet, f => WybierzPlik(f, zestaw));
+            Kliknij(okno.btnRdSaveSet, Plikiem(zestaw));
             foreach (string n in new[] { "Kasa", "Skrypt" })
                 Kliknij(okno.btnRdEditButton, f => { W<ComboBox>(f, "cboNazwa").SelectedItem = n; W<Button>(f, "btnDelete").PerformClick(); });
             Assert.Empty(okno.grpRDButtons.Controls);
@@ -244,9 +249,9 @@ namespace SimpleTool.Tests
 
             // A file that is not a button set is refused; the exported set brings both back.
             string zly = Plik("zly.stbts", "btnKasa.xml");
-            Kliknij(okno.btnRdLoadSet, f => WybierzPlik(f, zly));
+            Kliknij(okno.btnRdLoadSet, Plikiem(zly));
             Assert.Equal(new[] { "Niepoprawny zestaw przycisków" }, komunikaty);
-            Kliknij(okno.btnRdLoadSet, f => WybierzPlik(f, zestaw));
+            Kliknij(okno.btnRdLoadSet, Plikiem(zestaw));
             Assert.Equal(new[] { "Numer", "Skrypt" }, okno.grpRDButtons.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t));
             Kliknij(Przycisk("Kasa"), f => { W<TextBox>(f, "param1").Text = "XY"; W<Button>(f, "btnOK").PerformClick(); });
             Assert.Equal("KsXY", Historia.Last());
@@ -255,7 +260,7 @@ namespace SimpleTool.Tests
         [Fact]
         public void Cfp2FromTheServiceTabFindsThePrinterAndRunsTheScript()
         {
-            var druga = Drukarka("127.0.0.1", 6000);
+            var druga = DrukarkaNa("127.0.0.1", 6000);
             try
             {
                 Polacz("PL");
@@ -270,7 +275,7 @@ namespace SimpleTool.Tests
                 Kliknij(okno.btnSerwisCFP2, f => Potem(f, () =>
                 {
                     W<Button>(f, "btnScanLan").PerformClick();
-                    dialog = Gdy(g => g.Text == "Open", g => WybierzPlik(g, skrypt));
+                    dialog = Plikiem(skrypt);
                     W<Button>(f, "btnLoadIn").PerformClick();
                     W<CheckBox>(f, "chkSelectAll").Checked = true;
                     W<Button>(f, "btnStart").PerformClick();
@@ -289,18 +294,20 @@ namespace SimpleTool.Tests
         [Fact]
         public void Cfp2RunsTheScriptOnEveryTickedPrinterOfItsList()
         {
-            var a = Drukarka("127.0.0.2");
-            var b = Drukarka("127.0.0.3");
+            // Loopback addresses of their own, so that another test run's stand-ins do not hold them.
+            string siec = "127.1." + new Random().Next(1, 255) + ".";
+            var a = DrukarkaNa(siec + "2");
+            var b = DrukarkaNa(siec + "3");
             var cfp = new CFPWindow(false, true);
             try
             {
                 cfp.Show();
                 // The list of a standalone CFP: "IP;Model" lines, lines without an IP are skipped.
-                string lista = Plik("drukarki.csv", "127.0.0.2;FP-A\nnie IP;FP-X\n127.0.0.3;FP-B\n127.0.0.4;FP-C\n");
-                dialog = g => WybierzPlik(g, lista);
+                string lista = Plik("drukarki.csv", siec + "2;FP-A\nnie IP;FP-X\n" + siec + "3;FP-B\n" + siec + "4;FP-C\n");
+                dialog = Plikiem(lista);
                 W<Button>(cfp, "btnLoadPrinters").PerformClick();
                 string skrypt = Plik("cfp.in", "[Start]\nKs{nr;+;1;1}\n*LOOP [Start] 2\n*HOLD\nB\n");
-                dialog = g => WybierzPlik(g, skrypt);
+                dialog = Plikiem(skrypt);
                 W<Button>(cfp, "btnLoadIn").PerformClick();
                 W<CheckBox>(cfp, "chkSelectAll").Checked = true;
                 W<Button>(cfp, "btnStart").PerformClick();
@@ -309,12 +316,12 @@ namespace SimpleTool.Tests
                 Assert.Equal(new[] { "FP-A", "FP-B", "FP-C" }, wiersze.Select(w => w.Model));
                 Assert.Equal(new[] { "Ks1", "Ks2" }, a.Drukarka.Historia);
                 Assert.Equal(new[] { "Ks1", "Ks2" }, b.Drukarka.Historia);
-                // No printer at 127.0.0.4: that row turns red (purple while selected) and shows why.
+                // No printer at the third address: that row turns red (purple while selected) and shows why.
                 var bledne = new[] { Color.LightCoral, Color.MediumPurple };
                 Assert.Equal(new[] { false, false, true }, wiersze.Select(w => bledne.Contains(w.BackColor)));
                 Assert.Equal("NoConnection", W<TextBox>(wiersze[2], "txtCommand").Text);
             }
-            finally { cfp.Dispose(); a.Stop(); b.Stop(); }
+            finally { a.Stop(); b.Stop(); cfp.Dispose(); }
         }
 
         // A day exported as JPK JSON: a RAM clear, then one receipt.
