@@ -266,9 +266,10 @@ namespace MemViewer
                         forRemove = new List<jpkContent>();
                         foreach (var item in doWizualizacji)
                         {
-                            // For FISCAL_DAY, Numer is matched against day numbers; for DOC_NR,
-                            // against document numbers.
-                            if (item.Numer >= requestData.FiskalDayStart && item.Numer <= requestData.FiskalDayEnd) forRemove.Add(item);
+                            // Only the requested days were loaded. Events and daily reports carry
+                            // a day number in Numer and are matched against the range; other
+                            // documents carry their document number there and are all kept.
+                            if ((item.zdarzenie == null && item.rapDob == null) || (item.Numer >= requestData.FiskalDayStart && item.Numer <= requestData.FiskalDayEnd)) forRemove.Add(item);
                         }
                         doWizualizacji = forRemove;
                         break;

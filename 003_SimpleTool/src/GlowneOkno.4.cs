@@ -417,7 +417,12 @@ namespace Simple_Tool
             if (_rct == DialogResult.OK)
             {
                 CmdBuilder.BasicCommand("Kf" + _okno.GetStringParam(1));
-                wyslijDoDF();
+                // Przyjęty NIP trafia do raportu przeglądu technicznego (CreateIN), jak po fiskalizacji online.
+                if (!notBusy(true)) return;
+                string _nip = _okno.GetStringParam(1);
+                byte[] _rozkaz = Protocol.IsRS ? CmdBuilder.CommandNot64 : CmdBuilder.Command;
+                _watek = new Thread(() => { if (Odczytaj_zDF(_rozkaz) != "ERROR") { daneDrukarki.NumerNIP = _nip; daneDrukarki.DataFiskalizacji = DateTime.Today; } });
+                _watek.Start();
             }
         }
 

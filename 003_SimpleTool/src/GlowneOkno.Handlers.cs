@@ -195,7 +195,8 @@ namespace Simple_Tool
         {
             if (notBusy())
             {
-                _watek = new Thread(() => RunIn(string.Empty, CreateIN(1, inGenType.RaportPrzegladuTechnicznego)));
+                // Najpierw status nośnika (LeS, StatusEJ) dla zapełnienia w raporcie.
+                _watek = new Thread(() => { StatusEJ(); RunIn(string.Empty, CreateIN(1, inGenType.RaportPrzegladuTechnicznego)); });
                 _watek.Start();
             }
         }

@@ -74,7 +74,10 @@ namespace Simple_Tool
             string odp = Odczytaj_zDF(4);
             if (odp == "ERROR") return;
             string[] l = odp.Split('\n');
-            long rozmiar;
+            long rozmiar, wolne;
+            // Zapełnienie nośnika (pojemność, wolne miejsce) dla raportu przeglądu technicznego.
+            if (l.Length > 3 && long.TryParse(l[2], out rozmiar) && long.TryParse(l[3], out wolne) && rozmiar > 0)
+                daneDrukarki.SDPrc = (rozmiar - wolne) * 100.0 / rozmiar;
             Invoke(new MethodInvoker(() =>
             {
                 TextBox[] pola = { txtMvEjStatus, txtMvEjTotalSize, txtMvEjFreeSpace, txtMvEj0, txtMvEj1 };
@@ -248,7 +251,7 @@ namespace Simple_Tool
             JpkFileObject dokument = null;
             try { if (plik.IsJson) dokument = JsonConvert.DeserializeObject<JpkFileObject>(tekst); } catch (Exception) { }
             if (dokument != null && (dokument.JPK != null || dokument.JPK2 != null))
-                new ProtWizualizacja(rtfMvOutput).CompleteDoc(dokument);
+                new ProtWizualizacja(rtfMvOutput) { TypDrukarki = daneDrukarki.PrinterID }.CompleteDoc(dokument);
             else
                 rtfMvOutput.Text = tekst;
             tacMV.SelectedTab = tapView;
@@ -378,7 +381,7 @@ namespace Simple_Tool
                     SwitchDataBy.Filter.Content(ref zadanie, ref dokumenty);
                     Invoke(new MethodInvoker(() =>
                     {
-                        ProtWizualizacja wizualizacja = new ProtWizualizacja(rtfMvOutput);
+                        ProtWizualizacja wizualizacja = new ProtWizualizacja(rtfMvOutput) { TypDrukarki = daneDrukarki.PrinterID };
                         wizualizacja.Clear();
                         wizualizacja.Content(dokumenty);
                         tacMV.SelectedTab = tapView;
@@ -633,7 +636,7 @@ namespace Simple_Tool
                 {
                     List<FMStructs.NFMDailyRecord> dobowe = RekordyFM<FMStructs.NFMDailyRecord>(Memory.Daily.Filename, Memory.Daily.recordSize);
                     List<FMStructs.Events.NFMEventRecord> zdarzenia = RekordyFM<FMStructs.Events.NFMEventRecord>(Memory.Event.Filename, Memory.Event.recordSize);
-                    FMWizualizacja fm = new FMWizualizacja(rtfMvOutput);
+                    FMWizualizacja fm = new FMWizualizacja(rtfMvOutput) { TypDrukarki = daneDrukarki.PrinterID };
                     fm.allEvents = zdarzenia;
                     fm.extensions = RekordyFM<FMStructs.Extensions.NFMExtension>(Memory.Extension.Filename, Memory.Extension.recordSize);
                     fm.keyExtensions = RekordyFM<FMStructs.Extensions.NFMSpecialKeyExtension>(Memory.KeyExtension.Filename, Memory.KeyExtension.recordSize);

@@ -44,7 +44,7 @@ namespace PrinterStandIn
             { "protocol.fp210.model", "STANDIN" }, { "code_page", "16" }, { "printer.paper", "0" }, { "printer.font.size", "0" },
             { "net.dhcp", "0" }, { "net.ip", "127.0.0.1" }, { "net.gateway", "127.0.0.1" }, { "net.primary.dns", "127.0.0.1" },
             { "net.secondary.dns", "127.0.0.1" }, { "graph.bhead_fiscal", "0" }, { "graph.bhead_inv", "0" }, { "graph.bhead_nonfiscal", "0" },
-            { "net.mac", "00:00:00:00:00:00" },
+            { "net.mac", "00:00:00:00:00:00" }, { "net.ntp", "" },
         };
         /// <summary>Wartości tylko do odczytu (Lc), poza ustawieniami.</summary>
         readonly Dictionary<string, string> stale = new Dictionary<string, string> {
@@ -58,7 +58,7 @@ namespace PrinterStandIn
         List<byte> wgrywanaGrafika;
         readonly Dictionary<string, byte[]> grafiki = new Dictionary<string, byte[]>();
         readonly Dictionary<string, decimal> liczniki = new Dictionary<string, decimal>();
-        // Sumy per stawka A..G: paragony dobowo i narastająco, faktury dobowo i narastająco (LO0..LO3).
+        // Sumy dobowe per stawka A..G: paragony, paragony anulowane, faktury, faktury anulowane (LO0..LO3).
         readonly decimal[][] sumy = { new decimal[7], new decimal[7], new decimal[7], new decimal[7] };
         Dokument dok;
         int kodBledu;
@@ -224,10 +224,10 @@ namespace PrinterStandIn
                 case ZAP_STATUS_WEW: return DaneBin(new byte[] { 0, (byte)(Zworka ? 0x0C : 0) }.Concat(new byte[18]).ToArray());
                 case ZAP_DLUGI:
                     // 2 bajty flag (bit 0 = dokument otwarty), czas ssmmhh, data ddMMyy, spacja, numer
-                    // ostatniego paragonu, data ostatniego raportu dobowego ddMMyy, X.
+                    // ostatniego raportu dobowego, data ostatniego raportu dobowego ddMMyy, X.
                     var t = Teraz;
                     return DaneBin(new byte[] { (byte)(dok != null ? 1 : 0), 0 }.Concat(L1.GetBytes(t.ToString("ssmmHHddMMyy", CultureInfo.InvariantCulture) + " "
-                        + Licz("grn_n.rcpt_clos").ToString("00000") + (ostatniRaport ?? t).ToString("ddMMyy", CultureInfo.InvariantCulture) + "X")).ToArray());
+                        + Licz("grn_n.day_clos").ToString("00000") + (ostatniRaport ?? t).ToString("ddMMyy", CultureInfo.InvariantCulture) + "X")).ToArray());
                 case ZAP_ROZSZERZONY: return DaneBin(new byte[8]);
                 case ZAP_ZIARNO: return DaneBin(L1.GetBytes(NumerUnikatowy).Select(b => (byte)(b ^ (byte)Teraz.Second)).ToArray());
                 case ZAP_KOD_BLEDU: return DaneBin(new byte[] { (byte)(kodBledu >> 8), (byte)kodBledu });
@@ -261,7 +261,7 @@ namespace PrinterStandIn
             string[] nw = Arg1(r).Split(new[] { '\n' }, 2);
             if (!ustawienia.ContainsKey(nw[0]) || nw.Length < 2) return Blad(10, "Nieznany parametr " + nw[0]);
             // Adresy sieciowe: a.b.c.d, przy net.ip z maską /n.
-            if (nw[0] != "net.dhcp" && nw[0] != "net.mac" && nw[0].StartsWith("net.") && !Regex.IsMatch(nw[1], @"^(\d{1,3}\.){3}\d{1,3}" + (nw[0] == "net.ip" ? "(/\\d{1,2})?$" : "$")))
+            if (nw[0] != "net.dhcp" && nw[0] != "net.mac" && nw[0] != "net.ntp" && nw[0].StartsWith("net.") && !Regex.IsMatch(nw[1], @"^(\d{1,3}\.){3}\d{1,3}" + (nw[0] == "net.ip" ? "(/\\d{1,2})?$" : "$")))
                 return Blad(11, "Niepoprawny adres " + nw[1]);
             ustawienia[nw[0]] = nw[1];
             return Ack();
@@ -443,6 +443,7 @@ namespace PrinterStandIn
             {
                 Dodaj(dok.Faktura ? "day_n.inv_canc" : "day_n.rcpt_canc", 1);
                 Dodaj(dok.Faktura ? "day.inv_tot_canc" : "day.rcpt_tot_canc", dok.Suma);
+                for (int i = 0; i < 7; i++) sumy[dok.Faktura ? 3 : 1][i] += dok.Stawki[i];
                 dok = null;
                 return Ack();
             }
@@ -465,7 +466,7 @@ namespace PrinterStandIn
         {
             // "ce<*|/><przelicznik>\n<obca>-<podstawowa>\n<wpłata w walucie obcej>": wpłata przeliczona na walutę podstawową.
             string[] l = r.Arg.Split('\n');
-            decimal? kurs = Kwota(r.Arg), wplata = l.Length > 2 ? Kwota(l[2]) : null;
+            decimal? kurs = Kwota(l[0]), wplata = l.Length > 2 ? Kwota(l[2]) : null;
             if (kurs == null || wplata == null || kurs == 0) return Blad(3, "Niepoprawna kwota");
             return Platnosc(r, Math.Round(r.Arg[0] == '*' ? wplata.Value * kurs.Value : wplata.Value / kurs.Value, 2), false);
         }
@@ -486,7 +487,7 @@ namespace PrinterStandIn
             if (dok == null) return Blad(1, "Brak otwartego paragonu");
             if (dok.Platnosci > 0 && dok.Zaplacono < dok.Suma) return Blad(5, "Platnosc " + Format(dok.Zaplacono) + " mniejsza niz suma " + Format(dok.Suma));
             int d = dok.Faktura ? 2 : 0;
-            for (int i = 0; i < 7; i++) { sumy[d][i] += dok.Stawki[i]; sumy[d + 1][i] += dok.Stawki[i]; }
+            for (int i = 0; i < 7; i++) sumy[d][i] += dok.Stawki[i];
             string rodz = dok.Faktura ? "inv" : "rcpt";
             foreach (var n in new[] { "day.tot", "grn.tot", "day." + rodz + "_tot", "grn." + rodz + "_tot" }) Dodaj(n, dok.Suma);
             Dodaj("day_n." + rodz + "_clos", 1);
@@ -499,8 +500,7 @@ namespace PrinterStandIn
         byte[] RaportDobowy(Ramka r)
         {
             if (dok != null) return Blad(2, "Dokument otwarty");
-            sumy[0] = new decimal[7];
-            sumy[2] = new decimal[7];
+            for (int i = 0; i < 4; i++) sumy[i] = new decimal[7];
             foreach (var n in liczniki.Keys.Where(n => n.StartsWith("day")).ToList()) liczniki.Remove(n);
             Dodaj("grn_n.day_clos", 1);
             ostatniRaport = Teraz;

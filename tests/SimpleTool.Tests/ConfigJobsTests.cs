@@ -348,10 +348,22 @@ namespace SimpleTool.Tests
         [Fact]
         public void TechnicalInspectionReportIsPrinted()
         {
-            Serwis(AccessControl.AccessLevel.Service);
+            // After an offline fiscalization, with a quarter of the EJ medium in use.
+            string folder = Path.Combine(Path.GetTempPath(), "przeglad" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "ej.bin"), new byte[250]);
+            drukarka.Drukarka.Pchr.Folder = folder;
+            drukarka.Drukarka.Pchr.Pojemnosc = 1000;
+            drukarka.Drukarka.Zworka = true;
+            Serwis(AccessControl.AccessLevel.Service, false);
+            Kliknij(okno.btnSerwisFiskalizacjaOld, Wpisz("5260250274"));
             Kliknij(okno.btnSerwisPrzeglad);
+            Directory.Delete(folder, true);
+
             Assert.Equal("Z5001", Historia.First(h => h.StartsWith("Z50")));
             Assert.Contains(Historia, h => h.Contains("ZZZ00000001") && h.StartsWith("Z505B"));
+            Assert.Contains("Z505BNumer NIP: 5260250274", Historia);
+            Assert.Contains(Historia, h => h.StartsWith("Z505BZap") && h.EndsWith(" " + 25.0.ToString("F3") + "%"));
             Assert.Equal("N", Historia.Last());
             Assert.Empty(komunikaty);
         }

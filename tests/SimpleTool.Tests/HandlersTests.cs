@@ -50,7 +50,7 @@ namespace SimpleTool.Tests
         }
 
         [Fact]
-        public void SkMacDialogValueReachesThePrinterAsASavedSetting()
+        public void SkMacAndNtpDialogValuesReachThePrinterAsSavedSettings()
         {
             Polacz("SK");
             // SK printers open the service tab without a password.
@@ -64,6 +64,8 @@ namespace SimpleTool.Tests
             });
 
             Assert.Equal(new[] { "%s^net.mac\n0A:1B:2C:3D:4E:5F", "%c^s" }, Historia.Skip(Historia.Count - 2));
+            Kliknij(okno.btnSerwisSkNTP, f => { W<TextBox>(f, "txtParam1").Text = "ntp.lan"; W<Button>(f, "btnOK").PerformClick(); });
+            Assert.Equal(new[] { "%s^net.ntp\nntp.lan", "%c^s" }, Historia.Skip(Historia.Count - 2));
             Assert.Empty(komunikaty);
         }
 

@@ -131,6 +131,26 @@ namespace SimpleTool.Tests
             Assert.Equal(Tekst(7, 40), okno.labMvStatus.Text);
         }
 
+        [Fact]
+        public void FiscalizationReportIsRenderedForTheConnectedPrintersType()
+        {
+            PamiecChroniona();
+            Plik("pchr/2024/rapfisk_0001.json", "{\"JPK\":{" + Podmiot + ",\"content\":[{\"rapFisk\":{\"JPKID\":100,\"nrDok\":1,\"dataFisk\":\"2024-03-01T06:00:00Z\",\"katKasy\":[\"00\"]}}]}}");
+            PolaczMv();
+
+            Kliknij(okno.btnRapFiskPM, f =>
+            {
+                W<ComboBox>(f, "cboZakres").SelectedIndex = 0;
+                W<TextBox>(f, "txtNrStart").Text = "1";
+                W<TextBox>(f, "txtNrKoniec").Text = "1";
+                W<Button>(f, "btnOK").PerformClick();
+            });
+
+            // The stand-in identifies as a "TA" printer, whose every register category is a special one.
+            Assert.Contains("RAPORT FISKALNY FISKALIZACJI", okno.rtfMvOutput.Text);
+            Assert.Matches(@"Kategoria kasy:\s+kasa specjalna", okno.rtfMvOutput.Text);
+        }
+
         static void Zapisz(byte[] rekord, int offset, long wartosc, int bajtow)
         {
             for (int i = 0; i < bajtow; i++) rekord[offset + i] = (byte)(wartosc >> (8 * i));

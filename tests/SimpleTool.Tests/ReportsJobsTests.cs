@@ -137,8 +137,11 @@ namespace SimpleTool.Tests
         [Fact]
         public void StatusFlagsAreDecodedWithTheShippedTexts()
         {
+            lock (drukarka.Drukarka)
+                for (int i = 0; i < 2; i++) drukarka.Drukarka.Wykonaj(new Drukarka.Ramka { Pola = new[] { "B", null, null } });
             Status(okno.btnStatusDlugi);
             Assert.Contains("bit   0  =  0   Brak otwartego dokumentu", status);
+            Assert.Contains(Tekst(5, 38) + ": 00002", status);
             Assert.Contains(Tekst(5, 39) + ": " + DateTime.Now.ToString("dd-MM-yy"), status);
 
             drukarka.Drukarka.Zworka = true;
@@ -188,7 +191,8 @@ namespace SimpleTool.Tests
         public void DailyTotalsOfReceiptsAndInvoicesPerRate()
         {
             lock (drukarka.Drukarka)
-                foreach (var pola in new[] { new[] { "C", null, null }, new[] { "D", "a12,34", "B" }, new[] { "E", null, null } })
+                foreach (var pola in new[] { new[] { "C", null, null }, new[] { "D", "a12,34", "B" }, new[] { "E", null, null },
+                    new[] { "C", null, null }, new[] { "D", "a4,00", "A" }, new[] { "T", "c", null } })
                     drukarka.Drukarka.Wykonaj(new Drukarka.Ramka { Pola = pola });
 
             Wybierz(okno.btnTotParagon, okno.cmsTots, Tekst(5, 92));
@@ -199,6 +203,12 @@ namespace SimpleTool.Tests
             Wybierz(okno.btnTotFVat, okno.cmsTots, Tekst(5, 94));
             Assert.Equal("LO2", Historia.Last());
             Assert.Equal(2, komunikaty.Count);
+
+            // Cancelled receipts of the day, per rate.
+            Wybierz(okno.btnTotParagon, okno.cmsTots, Tekst(5, 93));
+            Assert.Equal("LO1", Historia.Last());
+            Assert.Contains(Tekst(6, 27) + " A  04,00", komunikaty.Last());
+            Assert.Contains(Tekst(6, 27) + " B  00,00", komunikaty.Last());
         }
 
         [Fact]

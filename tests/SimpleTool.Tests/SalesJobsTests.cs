@@ -146,6 +146,10 @@ namespace SimpleTool.Tests
             Action<Form> ok = f => W<Button>(f, "button_OK").PerformClick();
             Kliknij(okno.btnSprzedazOtwarcieParagonu);
             Kliknij(okno.btnSprzedazNowaPozycja, Pozycja("Kawa", "1", "100"));
+            // A payment with no rate is refused.
+            Kliknij(okno.btnSprzedazPlatnoscWalua, f => { W<TextBox>(f, "textBox_przelicznik").Text = ""; W<TextBox>(f, "textBox_wplata").Text = "10"; ok(f); });
+            Assert.Equal(new[] { Tekst(1, 21) + "\nNiepoprawna kwota!" }, komunikaty);
+            komunikaty.Clear();
             Kliknij(okno.btnSprzedazPrzeliczenieWaluty, ok);
             // 10 EUR at 4.3 pay 43,00; the rest in cash.
             Kliknij(okno.btnSprzedazPlatnoscWalua, f => { W<TextBox>(f, "textBox_wplata").Text = "10"; ok(f); });

@@ -218,7 +218,7 @@ namespace SimpleTool.Tests
                 Wpisz(W<TextBox>(f, "txtNazwa"), "btnKasa");
                 odrzucona = !W<GroupBox>(f, "grpContent").Enabled;
                 Wpisz(W<TextBox>(f, "txtNazwa"), "Kasa");
-                W<TextBox>(f, "txtButtonText").Text = "Numer";
+                W<TextBox>(f, "txtButtonText").Text = "Numer stały";
                 W<TextBox>(f, "txtRozkaz").Text = "ESC MFB Ks<numer> ESC MFE";
                 W<NumericUpDown>(f, "nupX").Value = 2;
                 W<Button>(f, "btnOK").PerformClick();
@@ -247,12 +247,12 @@ namespace SimpleTool.Tests
             Assert.Empty(okno.grpRDButtons.Controls);
             Assert.Empty(Directory.GetFiles(bts));
 
-            // A file that is not a button set is refused; the exported set brings both back.
+            // A file that is not a button set is refused; the exported set brings both back, Polish letters too.
             string zly = Plik("zly.stbts", "btnKasa.xml");
             Kliknij(okno.btnRdLoadSet, Plikiem(zly));
             Assert.Equal(new[] { "Niepoprawny zestaw przycisków" }, komunikaty);
             Kliknij(okno.btnRdLoadSet, Plikiem(zestaw));
-            Assert.Equal(new[] { "Numer", "Skrypt" }, okno.grpRDButtons.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t));
+            Assert.Equal(new[] { "Numer stały", "Skrypt" }, okno.grpRDButtons.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t));
             Kliknij(Przycisk("Kasa"), f => { W<TextBox>(f, "param1").Text = "XY"; W<Button>(f, "btnOK").PerformClick(); });
             Assert.Equal("KsXY", Historia.Last());
         }

@@ -169,6 +169,12 @@ namespace SimpleTool.Tests
             SwitchDataBy.Filter.Content(ref zakres, ref wynik);
             Assert.Equal(new long[] { 101, 102 }, wynik.ConvertAll(c => c.JPKID));
 
+            // A day request (invoices by day) keeps the loaded day's documents, whatever their numbers.
+            wynik = Dzien();
+            ProtMem.Request doba = new ProtMem.Request(ProtMem.JsonIndexType.INVOICESLIST, ProtMem.Request.RequestType.FISCAL_DAY, 12, 12);
+            SwitchDataBy.Filter.Content(ref doba, ref wynik);
+            Assert.Equal(new long[] { 101, 102, 103 }, wynik.ConvertAll(c => c.JPKID));
+
             wynik = Dzien();
             ProtMem.Request szukaj = new ProtMem.Request(ProtMem.JsonIndexType.PASSEDDOCUMENTSLIST, ProtMem.Request.RequestType.ALL);
             szukaj.advSearch = ProtMem.Request.AdvancedSearch.TAX_ITEM;
