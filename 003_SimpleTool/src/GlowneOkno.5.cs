@@ -594,6 +594,9 @@ namespace Simple_Tool
         }
         private void Load_naglowekGroupBox()
         {
+            // The connection thread calls this too; the header lines are controls, and creating
+            // them (fonts, text measuring) off the UI thread corrupts Mono's drawing library.
+            if (_naglowekGroupBox.InvokeRequired) { _naglowekGroupBox.Invoke(new MethodInvoker(Load_naglowekGroupBox)); return; }
 
             // Empty fields are set to "0" first, so only non-numeric text falls into the error
             // branch.
