@@ -83,6 +83,18 @@ namespace SimpleTool.Tests
             Plik("other/notes.txt", "not protected memory");
         }
 
+        /// <summary>Fills the range window (oknoPchrSelect) with a number range and confirms.</summary>
+        static Action<Form> Zakres(string od, string @do)
+        {
+            return f =>
+            {
+                W<ComboBox>(f, "cboZakres").SelectedIndex = 0;
+                W<TextBox>(f, "txtNrStart").Text = od;
+                W<TextBox>(f, "txtNrKoniec").Text = @do;
+                W<Button>(f, "btnOK").PerformClick();
+            };
+        }
+
         [Fact]
         public void FileListIsReadIntoTheTree()
         {
@@ -105,15 +117,8 @@ namespace SimpleTool.Tests
             PamiecChroniona();
             drukarka.Drukarka.Pchr.BajtowNaCzesc = 100;
             PolaczMv();
-            Action<Form> zakres(string od, string @do) => f =>
-            {
-                W<ComboBox>(f, "cboZakres").SelectedIndex = 0;
-                W<TextBox>(f, "txtNrStart").Text = od;
-                W<TextBox>(f, "txtNrKoniec").Text = @do;
-                W<Button>(f, "btnOK").PerformClick();
-            };
 
-            Kliknij(okno.btnParagonPM, zakres("11", "11"));
+            Kliknij(okno.btnParagonPM, Zakres("11", "11"));
 
             string zrodlo = Path.Combine(folder, "pchr/2024/paragon_0001.json"), kopia = Path.Combine(MvFolder, "2024/paragon_0001.json");
             Assert.Equal(File.ReadAllBytes(zrodlo), File.ReadAllBytes(kopia));
@@ -123,7 +128,7 @@ namespace SimpleTool.Tests
 
             // A local copy cut short is resumed from its length (hex), then nothing matches the range.
             File.WriteAllBytes(kopia, File.ReadAllBytes(zrodlo).Take(150).ToArray());
-            Kliknij(okno.btnParagonPM, zakres("50", "60"));
+            Kliknij(okno.btnParagonPM, Zakres("50", "60"));
 
             Assert.Contains("LeBRAW\n0:\\pchr/2024/paragon_0001.json\n96", Historia);
             Assert.Equal(File.ReadAllBytes(zrodlo), File.ReadAllBytes(kopia));
@@ -138,13 +143,7 @@ namespace SimpleTool.Tests
             Plik("pchr/2024/rapfisk_0001.json", "{\"JPK\":{" + Podmiot + ",\"content\":[{\"rapFisk\":{\"JPKID\":100,\"nrDok\":1,\"dataFisk\":\"2024-03-01T06:00:00Z\",\"katKasy\":[\"00\"]}}]}}");
             PolaczMv();
 
-            Kliknij(okno.btnRapFiskPM, f =>
-            {
-                W<ComboBox>(f, "cboZakres").SelectedIndex = 0;
-                W<TextBox>(f, "txtNrStart").Text = "1";
-                W<TextBox>(f, "txtNrKoniec").Text = "1";
-                W<Button>(f, "btnOK").PerformClick();
-            });
+            Kliknij(okno.btnRapFiskPM, Zakres("1", "1"));
 
             // The stand-in identifies as a "TA" printer, whose every register category is a special one.
             Assert.Contains("RAPORT FISKALNY FISKALIZACJI", okno.rtfMvOutput.Text);
