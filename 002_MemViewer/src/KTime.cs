@@ -103,8 +103,8 @@ namespace MemViewer
             ulong ulDays = default(ulong);
             uint dwTime = dwDateTime;
 
-            // Only this method shifts the raw value for "V2" before splitting it into days. The
-            // other getters use dwDateTime unchanged.
+            // For "V2" the raw value is shifted before it is split into days, as in month and
+            // year; the time-of-day getters use dwDateTime unchanged.
             if (printerType == "V2")
             {
                 if (dwDateTime > 946684800u)
@@ -149,7 +149,10 @@ namespace MemViewer
             {
                 // The day count since the epoch. get_month returns i directly, the first table
                 // entry greater than ulDays, which gives a value from 1 to 12.
-                ulong ulIn = (ulong)(dwDateTime / (24L * 3600L));
+                uint dwTime = dwDateTime;
+                if (printerType == "V2")
+                    dwTime = (dwDateTime > 946684800u) ? dwDateTime - 946684800u : dwDateTime + 2209075200u;
+                ulong ulIn = (ulong)(dwTime / (24L * 3600L));
                 if (meka_year(ulIn, ref ulYear, ref ulDays))
                 {
                     for (i = 0; ulDays >= yMTab2[i]; i++)
@@ -171,12 +174,15 @@ namespace MemViewer
             ulong ulDays = default(ulong);
 
             {
-                ulong ulIn = (ulong)(dwDateTime / (ulong)(24L * 3600L));
+                uint dwTime = dwDateTime;
+                if (printerType == "V2")
+                    dwTime = (dwDateTime > 946684800u) ? dwDateTime - 946684800u : dwDateTime + 2209075200u;
+                ulong ulIn = (ulong)(dwTime / (ulong)(24L * 3600L));
                 // Only ulYear is needed here; the leap flag and the day within the year are
                 // ignored.
                 meka_year(ulIn, ref ulYear, ref ulDays);
                 if (printerType == "V2")
-                    return (int)(ulYear + 1970);
+                    return (int)(ulYear + (dwDateTime > 946684800u ? 2000u : 1900u));
                 return (int)(ulYear + 2000);
             }
         } }
