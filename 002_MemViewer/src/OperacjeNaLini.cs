@@ -747,7 +747,7 @@ namespace MemViewer
             text = endPosition != -1 ? html.Substring(position, endPosition - position) : html.Substring(position);
             text = text.Trim();
 
-            int alignPosition = html.IndexOf("text-align");
+            int alignPosition = html.IndexOf("text-align", 0, position);
             if (alignPosition != -1)
             {
                 alignPosition += "text-align".Length;
