@@ -251,10 +251,16 @@ namespace MemViewer
                         Int32.TryParse(lch[2], out lchInt[2]) && Int32.TryParse(lch[3], out lchInt[3]) &&
                         Int32.TryParse(lch[4], out lchInt[4]) && Int32.TryParse(lch[5], out lchInt[5]))
                     {
-                        // Digits that parse but are out of range (month 13, hour 25) make this
-                        // constructor throw instead of falling back to the error state.
-                        date = new DateTime(lchInt[0], lchInt[1], lchInt[2], lchInt[3], lchInt[4], lchInt[5]);
-                        ok = true;
+                        // Digits that parse but are out of range (month 13, hour 25) fall back to
+                        // the error state.
+                        try
+                        {
+                            date = new DateTime(lchInt[0], lchInt[1], lchInt[2], lchInt[3], lchInt[4], lchInt[5]);
+                            ok = true;
+                        }
+                        catch (ArgumentOutOfRangeException)
+                        {
+                        }
                     }
                 }
                 // On any parse failure the entry stays listed but is marked: the name gets an
