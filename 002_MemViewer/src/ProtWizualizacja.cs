@@ -235,7 +235,7 @@ namespace MemViewer
             {
                 // Formats the date of the first content entry with this fixed pattern. Missing
                 // content gives an empty string.
-                return jpkDoc.JPK.content[0].DATA.ToString("yyyy-MM-ddThh-mm-ss-fffZ");
+                return jpkDoc.JPK.content[0].DATA.ToString("yyyy-MM-ddTHH-mm-ss-fffZ");
             }
             return String.Empty;
         }
