@@ -16,6 +16,7 @@ namespace MemViewer
 
 		public int nrDok { get; set; }
 
+		[JsonConverter(typeof(SingleOrArrayConverter<TPozycja>))]
 		public List<TPozycja> pozycja { get; set; }
 
 		[JsonConverter(typeof(SingleOrArrayConverter<TPtuList_items>))]
