@@ -178,7 +178,7 @@ namespace Simple_Tool.CFP2 {
                             // decimal comma turned into a dot and parsed with the invariant
                             // culture. For example, "...    123,45" gives 123.45. If parsing
                             // fails, sum stays 0.
-                            double.TryParse(odpowiedź.Substring(odpowiedź.Length - 10).Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out sum);
+                            double.TryParse(odpowiedź.Substring(Math.Max(0, odpowiedź.Length - 10)).Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out sum);
                             // The SUMM line is rewritten into an ordinary command and falls
                             // through to the normal send path below.
                             line = "ESC MFB Q ESC MFB1 " + sum.ToString("F2") + " ESC MFE";
@@ -202,7 +202,7 @@ namespace Simple_Tool.CFP2 {
                                     break;
                                 }
                                 string[] line_d = odpowiedź.Split('\n');
-                                if (line_d[1] == "07") break;
+                                if (line_d.Length > 1 && line_d[1] == "07") break;
                                 Thread.Sleep(500);
                             }
                             if (error) {
