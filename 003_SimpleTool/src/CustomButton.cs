@@ -195,6 +195,7 @@ namespace Simple_Tool
             nupX.Value = btn.GridX;
             nupY.Value = btn.GridY;
             inFlag = btn.inFile;
+            inPath = string.Empty;
             txtRozkaz.Text = btn.Command;
             // Setting Text from code does not raise KeyUp, so the parameter count is refreshed
             // here by hand.
