@@ -848,9 +848,11 @@ namespace Simple_Tool
                     button_rozlaczRS.Invoke((MethodInvoker)(() => { button_rozlaczRS.Enabled = true;}));
 
                 }
-                catch
+                catch(Exception ex)
                 {
-                    
+                    autoCzekaj = true;
+                    StopCzekaj();
+                    UIThreadMsg(lang.getValue(1, 18) + ex.Message);
                 }
 
             });
