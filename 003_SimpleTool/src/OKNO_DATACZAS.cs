@@ -132,8 +132,8 @@ namespace Simple_Tool
             _Godzina.Value=Convert.ToInt16(System.DateTime.Now.ToString("HH"));
             _Minuty.Value=Convert.ToInt16(System.DateTime.Now.ToString("mm"));
             _Sekundy.Value=Convert.ToInt16(System.DateTime.Now.ToString("ss"));
-            _Dzien.Value=Convert.ToInt16(System.DateTime.Now.ToString("dd"));
             _Miesiac.Value=Convert.ToInt16(System.DateTime.Now.ToString("MM"));
+            _Dzien.Value=Convert.ToInt16(System.DateTime.Now.ToString("dd"));
             // The year goes last so that _Rok_ValueChanged checks a February day against the final
             // year.
             _Rok.Value=Convert.ToInt16(System.DateTime.Now.ToString("yyyy"));
@@ -176,7 +176,7 @@ namespace Simple_Tool
 
         /// <summary>
         /// Wraps month 13 to 1 and month 0 to 12. On reaching February, a day above 28 is pulled
-        /// down to that month's last day.
+        /// down to that month's last day. On reaching a 30-day month, day 31 is pulled down to 30.
         /// </summary>
         private void _Miesiac_ValueChanged(object sender, EventArgs e)
         {
@@ -187,6 +187,10 @@ namespace Simple_Tool
             if (_Miesiac.Value == 0)
             {
                 _Miesiac.Value = 12;
+            }
+            if (_MiesiacMa30Dni() && (_Dzien.Value > 30))
+            {
+                _Dzien.Value = 30;
             }
             if ((_Miesiac.Value == 2) &&
                 (_Dzien.Value > 28))
@@ -245,8 +249,8 @@ namespace Simple_Tool
         }
 
         /// <summary>
-        /// Day 32, or a day past February's end, wraps to 1. Day 0 wraps to 29 or 28 in February
-        /// and to 31 in every other month.
+        /// Day 32, or a day past the end of February or a 30-day month, wraps to 1. Day 0 wraps to
+        /// 29 or 28 in February, to 30 in a 30-day month and to 31 in every other month.
         /// </summary>
         private void _Dzien_ValueChanged(object sender, EventArgs e)
         {
@@ -256,7 +260,8 @@ namespace Simple_Tool
                 (_Dzien.Value > 29)) ||
                 ((_Miesiac.Value == 2) &&
                 (_Rok.Value % 4 != 0) &&
-                (_Dzien.Value > 28)))
+                (_Dzien.Value > 28)) ||
+                (_MiesiacMa30Dni() && (_Dzien.Value > 30)))
             {
                 _Dzien.Value = 1;
             }
@@ -275,11 +280,21 @@ namespace Simple_Tool
                     
                 }
                 
+                else if (_MiesiacMa30Dni())
+                {
+                    _Dzien.Value = 30;
+                }
                 else
                 {
                     _Dzien.Value = 31;
                 }
             }
+        }
+
+        private bool _MiesiacMa30Dni()
+        {
+            return (_Miesiac.Value == 4) || (_Miesiac.Value == 6) ||
+                (_Miesiac.Value == 9) || (_Miesiac.Value == 11);
         }
 
         /// <summary>
