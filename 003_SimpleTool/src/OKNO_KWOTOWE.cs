@@ -97,7 +97,7 @@ namespace Simple_Tool
             comboBox_stawkaVat.Items.Clear();
             //A (23.00%), B (08.00%), C (05.00%), D (00.00%), E (niezdefiniowana), F (niezdefiniowana), G (zwolniona)
             comboBox_stawkaVat.Items.AddRange(new Object[] { "A (23.00%)", "B (08.00%)", "C (05.00%)", "D (00.00%)", "E (" + _niezdef + ")", "F (" + _niezdef + ")", "G (" + _zwol + ")" });
-            comboBox_korekta.SelectedIndex = 0;
+            comboBox_korekta.SelectedIndex = (Korekta == 'c') ? 1 : 0;
             comboBox_stawkaVat.SelectedIndex = 0;
             switch (StawkaVat)
             {
@@ -432,9 +432,9 @@ namespace Simple_Tool
             //a (Zastosuj), c (Korekta)
             comboBox_korekta.Items.Add("a" + " (" + _zastosujC + ")");
             comboBox_korekta.Items.Add("c" + " (" + _korektaC + ")");
-            // Selecting the first entry makes the default returned code 'a'. It also keeps Text
-            // from being empty.
-            comboBox_korekta.SelectedIndex = 0;
+            // A code 'c' set by the caller is shown; otherwise the first entry makes the returned
+            // code 'a'. Either way Text is not empty.
+            comboBox_korekta.SelectedIndex = (Korekta == 'c') ? 1 : 0;
             // Each label is the caller's Label text plus the rate letter. Set Label before this
             // call.
             labelA.Text = _label + " A";
