@@ -115,9 +115,9 @@ namespace Simple_Tool
                         // AddToLog_stream, starts in the base colour.
                         Colors("", baseColor);
                     });
-                    // Invoke is synchronous, so the calling thread waits, still holding LockKey,
-                    // until the UI thread has appended the line.
-                    rtfLog.Invoke(method);
+                    // BeginInvoke queues the append in call order and returns, so LockKey is not
+                    // held while waiting for the UI thread.
+                    rtfLog.BeginInvoke(method);
                 }
                 else
                 {
@@ -233,6 +233,7 @@ namespace Simple_Tool
                 // zabezpiecza przed wysypywaniem
                 if (rtfLog.InvokeRequired)
                 {
+                    string hexLine = BinaryToString(newLineBinary);
                     method = new MethodInvoker(() =>
                     {
                         Colors(newLine, baseColor, id); // kolorowanie
@@ -244,14 +245,14 @@ namespace Simple_Tool
                         }
                         else
                         {
-                            rtfLog.AppendText(timeStamp + BinaryToString(newLineBinary) + Environment.NewLine);
+                            rtfLog.AppendText(timeStamp + hexLine + Environment.NewLine);
                         }
 
                         rtfLog.ScrollToCaret(); // scroll
 
                         Colors("", baseColor); // czyszczenie
                     });
-                    rtfLog.Invoke(method);
+                    rtfLog.BeginInvoke(method);
                 }
                 else
                 {

@@ -312,6 +312,34 @@ namespace SimpleTool.Tests
         }
 
         [Fact]
+        public void LogLinesFromTheConnectionThreadAndTheWindowAtOnceDoNotLockUp()
+        {
+            // The log window on a thread of its own, so that a lock-up fails the test instead of hanging it.
+            string tekst = null;
+            var ui = new System.Threading.Thread(() =>
+            {
+                var protokol = new Telviro.Protocol();
+                var log = new OKNO_LOG(ref protokol);
+                log.Show();
+                var watek = new System.Threading.Thread(() => log.AddToLog("LP", 1));
+                watek.Start();
+                while ((watek.ThreadState & (System.Threading.ThreadState.WaitSleepJoin | System.Threading.ThreadState.Stopped)) == 0)
+                    System.Threading.Thread.Sleep(10);
+                log.AddToLog("+v", 0);
+                watek.Join();
+                for (int i = 0; i < 100 && !W<RichTextBox>(log, "rtfLog").Text.Contains("[DF]"); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                tekst = W<RichTextBox>(log, "rtfLog").Text;
+                log.Dispose();
+            }) { IsBackground = true };
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.Start();
+
+            Assert.True(ui.Join(10000));
+            Assert.Contains("[ST] : +v", tekst);
+            Assert.Contains("[DF] : 'LP'", tekst);
+        }
+
+        [Fact]
         public void ClearLogAsksFirst()
         {
             Polacz();
