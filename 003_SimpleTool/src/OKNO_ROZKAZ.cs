@@ -188,9 +188,9 @@ namespace Simple_Tool
             }
             if (this.textBox_rozkaz.Text != "")
             {
-                // The description prompt is skipped when any stored line contains the typed text,
-                // even as part of a longer line. New entries are stored as command;description.
-                if (!lista.Exists(x => x.Contains(this.textBox_rozkaz.Text)))
+                // The description prompt is skipped when a stored line already holds the typed
+                // text as its command. New entries are stored as command;description.
+                if (!lista.Exists(x => x == this.textBox_rozkaz.Text || x.StartsWith(this.textBox_rozkaz.Text + ";", StringComparison.Ordinal)))
                 {
                     oknoInput oB = new oknoInput("OK", "Anuluj");
                     oB.NazwaOkna = "Opis rozkazu";
