@@ -206,17 +206,18 @@ namespace Simple_Tool
             }
 
 
-            // Only the first run of digits is used, optionally with a comma and more digits, so
+            // Only the first run of digits is used, optionally with a comma or dot and more digits, so
             // "23,00%" gives "23,00" and the percent sign is dropped.
-            Regex regex = new Regex(@"[0-9]+\,[0-9]+|[0-9]+");
+            Regex regex = new Regex(@"[0-9]+[\,\.][0-9]+|[0-9]+");
             var match= regex.Match(stawka);
             
             if (match.Value != "")
             {
-                // The rate is turned into hundredths with the current culture's parsing and
-                // formatting. For example, "8,00" becomes 800. The result is four digits only for
+                // The rate is turned into hundredths, parsed with the invariant culture after a
+                // comma becomes a dot, and formatted with the current culture. For example, "8,00"
+                // becomes 800. The result is four digits only for
                 // rates below 100 with at most two decimals.
-                stawka = ((Convert.ToDouble(match.Value.ToString()))*100).ToString();
+                stawka = ((Convert.ToDouble(match.Value.ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture))*100).ToString();
 
                 // Shorter results are padded with zeros on the left, so 500 becomes "0500" and 0
                 // becomes "0000". Longer results are returned as they are.
