@@ -103,7 +103,7 @@ namespace Simple_Tool
                     return true;
                 else if (revi[0] == 2 && revi[1] > 6)
                     return true;
-                else if (revi[0] == 2 && revi[1] == 6 && revi[2] >= 0)
+                else if (revi[0] == 2 && revi[1] == 6 && (revi.Length < 3 || revi[2] >= 0))
                     return true;
 
                 return false;
@@ -129,7 +129,7 @@ namespace Simple_Tool
                     return true;
                 else if (revi[0] == 2 && revi[1] > 5)
                     return true;
-                else if (revi[0] == 2 && revi[1] == 5 && revi[2] >= 7016)
+                else if (revi[0] == 2 && revi[1] == 5 && revi.Length > 2 && revi[2] >= 7016)
                     return true;
 
                 return false;
@@ -204,7 +204,7 @@ namespace Simple_Tool
                     return true;
                 else if (revi[0] == 2 && revi[1] > 4)
                     return true;
-                else if (revi[0] == 2 && revi[1] == 4 && revi[2] >= 6187)
+                else if (revi[0] == 2 && revi[1] == 4 && revi.Length > 2 && revi[2] >= 6187)
                     return true;
 
                 return false;
