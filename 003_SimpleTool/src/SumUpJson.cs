@@ -51,6 +51,7 @@ namespace Simple_Tool
             raport.waluta = String.Empty;
 
 
+            bool ramCleared = false;
             try
             {
                 foreach (JpkFileObject dok in dokumentyJpk)
@@ -81,14 +82,16 @@ namespace Simple_Tool
                                 {
                                     if (breakOnRamClear)
                                     {
-                                        // Break leaves only the content loop of the current
-                                        // document, so any later documents in the list are still
-                                        // totalled.
+                                        // Stop reading this document and skip any later
+                                        // documents in the list.
+                                        ramCleared = true;
                                         break;
                                     }
                                 }
                             }
                         }
+                        if (ramCleared)
+                            break;
                     }
                 }
             }
