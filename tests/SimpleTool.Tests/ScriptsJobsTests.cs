@@ -112,6 +112,16 @@ namespace SimpleTool.Tests
         }
 
         [Fact]
+        public void InScriptLoopWithACountOfZeroRunsItsBodyOnce()
+        {
+            var skrypt = new Telviro.InTool.InTool();
+            Assert.True(skrypt.PassFile(new[] { "[A]", "Ks1", "*LOOP [A] 0", "Ks2" }));
+            var linie = new List<string>();
+            for (int i = 0; i < 20 && skrypt.CurrentLine < skrypt.LineCount; i++) linie.Add(skrypt.NextLine());
+            Assert.Equal(new[] { "ESC MFB Ks1 ESC MFE", "ESC MFB Ks2 ESC MFE" }, linie.Where(l => l != ""));
+        }
+
+        [Fact]
         public void InScriptStopsAtANakAndShowsThePrinterError()
         {
             Polacz("PL");

@@ -300,13 +300,13 @@ namespace Telviro.InTool
                                         currentLine = inl.Line;
                                         Msg = "InTool Infinite Loop: " + label;
                                     }
-                                    else if (inl.LoopCount == 1 || count == 1)
+                                    else if (inl.LoopCount == 1 || count <= 1)
                                     {
                                         // Counted loop: the body runs count times in total. For
                                         // *LOOP [A] 3 the first pass sets LoopCount to 2 and
                                         // jumps, the second lowers it to 1 and jumps, and the
                                         // third sees 1, resets it to -1 and falls through. A count
-                                        // of 1 never jumps.
+                                        // of 1 or 0 never jumps.
                                         inl.LoopCount = -1;
                                         currentLine++;
                                     }
