@@ -235,7 +235,7 @@ namespace Simple_Tool {
 						// The text is encoded with the encoding named in the XML declaration,
 						// otherwise with the system default code page.
 						var encoding = Encoding.Default;
-						if (doc.FirstChild.NodeType == XmlNodeType.XmlDeclaration) {
+						if (doc.FirstChild.NodeType == XmlNodeType.XmlDeclaration && !string.IsNullOrEmpty(((XmlDeclaration) doc.FirstChild).Encoding)) {
 							encoding = Encoding.GetEncoding(((XmlDeclaration) doc.FirstChild).Encoding);
 						}
 
