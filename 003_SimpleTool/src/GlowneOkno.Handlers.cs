@@ -87,6 +87,7 @@ namespace Simple_Tool
                 errorMsg1 = lang.getValue(1, 27),
                 errorMsg2 = lang.getValue(1, 28),
                 errorMsg4 = lang.getValue(6, 155),
+                accessRD = AccessLevel.IsRnD,
                 // Previous values
                 NIP = PreviousValue(prv + "Nip"),
                 KodUrzedu = PreviousValue(prv + "KodUS"),

@@ -164,7 +164,7 @@ namespace Simple_Tool
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            if (checkFields())
+            if (checkFields() && checkNip())
             {
                 DialogResult = DialogResult.OK;
                 Close();
