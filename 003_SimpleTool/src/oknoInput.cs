@@ -387,7 +387,7 @@ namespace Simple_Tool
             {
                 try
                 {
-                    if (inputs[i] != Type.CheckBox && inputs[i] != Type.chk && inputs[i] != Type.CheckBoxInternal && inputs[i] != Type.chkInt && inputs[i] != Type.Label && inputs[i] != Type.RadioButton)
+                    if (inputs[i] != Type.CheckBox && inputs[i] != Type.chk && inputs[i] != Type.CheckBoxInternal && inputs[i] != Type.chkInt && inputs[i] != Type.Label && inputs[i] != Type.RadioButton && inputs[i] != Type.RadioButtonLeft)
                     {
                         this.Controls.Find("labParam" + (i + 1).ToString(), false)[0].Text = labels[i];
                     }
