@@ -411,6 +411,11 @@ namespace Simple_Tool
                 ConfigItem tmp = parametry.Find(p => p.paramName == cboParametr.Text);
                 txtAccess.Text = tmp.access;
                 limitedChoice = tmp.limitedValues;
+                if (placeholder != string.Empty && txtWartosc.Text == placeholder)
+                {
+                    txtWartosc.Text = string.Empty;
+                    txtWartosc.ForeColor = Color.FromKnownColor(KnownColor.ControlText);
+                }
                 placeholder = tmp.placeholder;
                 if (limitedChoice)
                 {
