@@ -805,7 +805,7 @@ namespace Simple_Tool
                                 // decimal comma is converted to a point and parsed with the
                                 // invariant culture, so "   123,45" becomes 123.45. If parsing
                                 // fails, Val stays 0.
-                                double.TryParse(_mOut.Substring(_mOut.Length - 10).Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Val);
+                                double.TryParse(_mOut.Substring(Math.Max(0, _mOut.Length - 10)).Replace(',', '.'), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out Val);
 
                                 // SUMM is replaced by a payment command carrying the subtotal with
                                 // two decimals, for example "ESC MFB Q ESC MFB1 123.45 ESC MFE".
@@ -833,8 +833,8 @@ namespace Simple_Tool
                                 }
                                 var _rox = _mOut.Split('\n');
                                 // The second line of the "LeS" reply equals "07" when the wait is
-                                // over. The reply must have at least two lines here.
-                                if (_rox[1] == "07")
+                                // over. A reply of one line keeps the wait going.
+                                if (_rox.Length > 1 && _rox[1] == "07")
                                     break;
                                 Thread.Sleep(500);
                             }
