@@ -669,7 +669,7 @@ namespace Simple_Tool
         /// </summary>
         private PaczkaGrafiki[] przygotujGrafikeDoWysłania(byte[] monoBmp, int x, int y, int stride)
         {
-            //******************  (SP_BTS-115)  Gotowanie bmp do wysłania  *********************
+            //******************  Gotowanie bmp do wysłania  *********************
             long total = x * y / 8;
             // Only the low byte of the BMP pixel-data offset is read, so pixel data placed at
             // offset 256 or beyond would be misread.
@@ -723,7 +723,6 @@ namespace Simple_Tool
             if (ileZostałoWOstatniejPaczce > 0)
                 iloscPaczek++;  //+1 bo jedna będzie niepełna - będzie miała resztę z (d.Lenght mod 128)
 
-            //SPTOOLS-116
             PaczkaGrafiki[] paczkaDoWyslania = new PaczkaGrafiki[iloscPaczek];
             for (int k = 0; k < iloscPaczek; k++)
                 paczkaDoWyslania[k] = new PaczkaGrafiki(Protocol);
@@ -741,7 +740,7 @@ namespace Simple_Tool
                     paczkaDoWyslania[d].Add(bmpData[iterator]);
                 }
             }
-            //******************  (SP_BTS-115)  Gotowanie bmp do wysłania  *********************
+            //******************  Gotowanie bmp do wysłania  *********************
             return paczkaDoWyslania;
         }
 

@@ -9,7 +9,7 @@ namespace SimpleTool.Tests
 {
     /// <summary>
     /// The data files shipped in Config\ beside the exe, read through the program's own readers:
-    /// the configuration parameter list (CFG-11) and the status bit texts (REP-12).
+    /// the configuration parameter list and the status bit texts.
     /// </summary>
     public class DataFilesOknoTests
     {

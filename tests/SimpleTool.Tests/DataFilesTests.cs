@@ -5,7 +5,7 @@ using Xunit;
 namespace SimpleTool.Tests
 {
     /// <summary>
-    /// The error list (SRV-7) comes from the form's own resources; searching finds the codes the
+    /// The error list comes from the form's own resources; searching finds the codes the
     /// printer answers with (the stand-in's codes and 0x8004, which scripts retry).
     /// </summary>
     public class DataFilesTests

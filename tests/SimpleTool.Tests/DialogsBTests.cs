@@ -23,7 +23,7 @@ namespace SimpleTool.Tests
         [Fact]
         public void DateRangeComesBackInThePrintersReportFormat()
         {
-            // REP-3/REP-5: the caller puts Data_Poczatkowa and Data_Koncowa into "Hi", "Hk", "Hd".
+            // The caller puts Data_Poczatkowa and Data_Koncowa into "Hi", "Hk", "Hd".
             var okno = new oknoDoubleCalendarPicker("OK", "Anuluj") { LabelStart = "Od", LabelStop = "Do" };
             okno.Show();
             Pole<DateTimePicker>(okno, "dtpStart").Value = new DateTime(2024, 3, 5);
@@ -61,7 +61,7 @@ namespace SimpleTool.Tests
         [Fact]
         public void FavouriteIsPickedAndDeletedEntriesLeaveTheList()
         {
-            // SCR-2: OKNO_ROZKAZ writes oUR.lista back to Config\fav and puts kodRozkazu in the command box.
+            // OKNO_ROZKAZ writes oUR.lista back to Config\fav and puts kodRozkazu in the command box.
             var lista = new List<string> { "LP;numer unikatowy", "%r code_page;strona kodowa", "LG;zegar" };
             var okno = new oknoUlubioneRozkazy(lista);
             okno.Show();
@@ -78,7 +78,7 @@ namespace SimpleTool.Tests
         [Fact]
         public void FormTemplateGivesItsHexNumber()
         {
-            // SALE-8: "Z" + Hex + Numer; Hex is the template's place on the list, from 01.
+            // "Z" + Hex + Numer; Hex is the template's place on the list, from 01.
             var okno = new oknoFormatka("OK", "Anuluj");
             var nazwy = new string[74];
             for (int i = 0; i < nazwy.Length; i++) nazwy[i] = "Formatka " + (i + 1);
@@ -96,7 +96,7 @@ namespace SimpleTool.Tests
         [Fact]
         public void LanScanFindsTheStandInAndReturnsItsAddressAndTcpPort()
         {
-            // CONN-5: the caller takes IP into txtEthIP and TcpPort into TCP_Port. The scan address
+            // The caller takes IP into txtEthIP and TcpPort into TCP_Port. The scan address
             // comes from the setting LanScanAddress (App.config of the tests: 127.0.0.1).
             var drukarka = new PrinterStandIn.Serwer();
             drukarka.Start(0, 0);
