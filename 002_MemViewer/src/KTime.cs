@@ -15,9 +15,9 @@ namespace MemViewer
         /// </summary>
         private ulong[] yMTab = new ulong[13] {
             0,
-            (ulong)31.0,
-            (ulong)59.0,
-            (ulong)90.0,
+            31,
+            59,
+            90,
             120,
             151,
             181,
@@ -33,9 +33,9 @@ namespace MemViewer
         /// </summary>
         private ulong[] yMTab2 = new ulong[13] {
             0,
-            (ulong)31.0,
-            (ulong)60.0,
-            (ulong)91.0,
+            31,
+            60,
+            91,
             121,
             152,
             182,
@@ -72,7 +72,7 @@ namespace MemViewer
         {
             // Seconds within the minute. Only the remainder is used, so the epoch does not matter
             // here.
-            return (int)(dwDateTime % (ulong)60.0);
+            return (int)(dwDateTime % 60);
         } }
 
 		/// <summary>
@@ -80,7 +80,7 @@ namespace MemViewer
 		/// </summary>
 		public int minute { get
         {
-            return (int)((ulong)(dwDateTime / (ulong)60.0) % (ulong)60.0);
+            return (int)(dwDateTime / 60 % 60);
         } }
 
 		/// <summary>
@@ -90,7 +90,7 @@ namespace MemViewer
         {
             // Hour of the day. This assumes every day is exactly 86400 seconds, so leap seconds
             // are not counted.
-            return (int)((ulong)(dwDateTime / (ulong)3600L) % ((ulong)24.0));
+            return (int)(dwDateTime / 3600 % 24);
         } }
 
 		/// <summary>
@@ -118,7 +118,7 @@ namespace MemViewer
             }
 			
             {
-                ulong ulIn = (ulong)(dwTime / (ulong)(24L * 3600L));
+                ulong ulIn = (ulong)(dwTime / (24L * 3600L));
                 if (meka_year(ulIn, ref ulYear, ref ulDays))
                 {
                     // Stops at the first month boundary beyond ulDays, so i is the 1-based month.
@@ -177,7 +177,7 @@ namespace MemViewer
                 uint dwTime = dwDateTime;
                 if (printerType == "V2")
                     dwTime = (dwDateTime > 946684800u) ? dwDateTime - 946684800u : dwDateTime + 2209075200u;
-                ulong ulIn = (ulong)(dwTime / (ulong)(24L * 3600L));
+                ulong ulIn = (ulong)(dwTime / (24L * 3600L));
                 // Only ulYear is needed here; the leap flag and the day within the year are
                 // ignored.
                 meka_year(ulIn, ref ulYear, ref ulDays);
@@ -310,11 +310,11 @@ namespace MemViewer
                 dwDateTime = 0;
                 if (printerType == "V2")
                 {
-                    wYear -= ((ushort)1970);
+                    wYear -= 1970;
                 }
                 else
                 {
-                    wYear -= ((ushort)2000);
+                    wYear -= 2000;
                 }
                 // Days before the year offset. Each term adds a leap day for the multiples of 4,
                 // 100 and 400 below wYear. For example, wYear=5 gives 1825+2-1+1 = 1827, with
