@@ -98,16 +98,16 @@ namespace MemViewer
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
             public byte[] aPage1ECC;
             public byte iAlign1;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = FM_NUMBER_VAT_RATES)]
             public UInt32[] iNetR100;
             public UInt32 iFreeR100;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = FM_NUMBER_VAT_RATES)]
             public UInt32[] iNetI100;
             public UInt32 iFreeI100;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = FM_NUMBER_VAT_RATES)]
             public UInt32[] iTaxR100;
             public UInt32 iTaxSumR100;
-            [MarshalAs(UnmanagedType.ByValArray, SizeConst = 7)]
+            [MarshalAs(UnmanagedType.ByValArray, SizeConst = FM_NUMBER_VAT_RATES)]
             public UInt32[] iTaxI100;
             public UInt32 iTaxSumI100;
             public UInt16 iCountR;

@@ -232,7 +232,7 @@ namespace MemViewer
             op.BreakLine('-');
             // The rate-change banner appears only when a type-7 (VAT change) event has the same
             // fiscal day number as this report.
-            if (eventy.Exists(ev => ev.iFiscalDay == dR.iNumber && ev.iType == 7))
+            if (eventy.Exists(ev => ev.iFiscalDay == dR.iNumber && ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_VatChange))
             {
                 op.Line(op.DoSrodka("ZMIANA STAWEK PTU"));
             }
@@ -752,7 +752,7 @@ namespace MemViewer
             // several, the last one in the list wins.
             foreach (NFMEventRecord ev in eventy)
             {
-                if (ev.iType == 14)
+                if (ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Fiscalization)
                 {
                     daynumdate_start = ev.iDate;
                 }
@@ -784,7 +784,7 @@ namespace MemViewer
             op.Line(op.LewoPrawo(date, time));
             // The unique number is printed only if the full event list contains a fiscalization
             // event. allEvents must be assigned beforehand, otherwise this line is skipped.
-            if (allEvents != null) { if (allEvents.Exists(ev => ev.iType == 14)) { op.Line(op.DoSrodka("PLF " + NumerUnikatowy)); } }
+            if (allEvents != null) { if (allEvents.Exists(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Fiscalization)) { op.Line(op.DoSrodka("PLF " + NumerUnikatowy)); } }
         }
 
         private void eventNaglowek(int evType)
@@ -916,8 +916,7 @@ namespace MemViewer
                 case (int)FMStructs.Events.NFM_EventType.EVT_UpdateSource:  ExtendedEventUpdateSource(Event);                  break;
                 case (int)FMStructs.Events.NFM_EventType.EVT_KeyChange:     ExtendedEventKeyChange(Event);                     break;
                 case (int)FMStructs.Events.NFM_EventType.EVT_Survey:        ExtendedEventSurvey(Event);                        break; 
-                // 0x1B is matched by its number because it has no named constant in this switch.
-                case 0x1B:                                              ExtendedEventHeadStreet(Event, extensions);        break;
+                case (int)FMStructs.Events.NFM_EventType.EVT_HeadStreet:    ExtendedEventHeadStreet(Event, extensions);        break;
             }
         }
 
@@ -967,7 +966,7 @@ namespace MemViewer
                         // The rates shown at fiscalization are taken from the first VAT-change
                         // event (type 7, number 1). If there is none, Find returns null and the
                         // catch ends the output here.
-                        NFMEventRecord ev = allEvents.Find(evv => evv.iType == 7 && evv.iNumber == 1);
+                        NFMEventRecord ev = allEvents.Find(evv => evv.iType == (int)FMStructs.Events.NFM_EventType.EVT_VatChange && evv.iNumber == 1);
                         StawkiVat Stawki = GetStawkiVat(ev);
 
                         String Line;
@@ -1273,7 +1272,7 @@ namespace MemViewer
             List<Summary> Waluty;
             StawkiVat ZmianyStawek;
 
-            NFMEventRecord Fiskalizacja = eventy.Find(ev => ev.iType == 14);
+            NFMEventRecord Fiskalizacja = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Fiscalization);
 
             Summary RaportSumaryczny = SummaryCount(dailyRecords, eventy, out ZmianyStawek, out Waluty, out fiskDayFirst, out fiskDayLast);
 
@@ -1289,9 +1288,9 @@ namespace MemViewer
 
             // Technical inspections are listed only if they fall within the first and last
             // timestamps of the period, inclusive.
-            if (eventy.Exists(ev => ev.iType == 0x15 && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast))
+            if (eventy.Exists(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Survey && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast))
             {
-                List<NFMEventRecord> Przeglady = eventy.FindAll(ev => ev.iType == 0x15 && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast);
+                List<NFMEventRecord> Przeglady = eventy.FindAll(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Survey && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast);
                 op.BreakLine('-');
                 op.Line(op.DoSrodka("PRZEGLĄDY TECHNICZNE"), true);
                 foreach (NFMEventRecord ev in Przeglady)
@@ -1303,7 +1302,7 @@ namespace MemViewer
 
             if (czyRozliczeniowy) 
             {
-                NFMEventRecord IstotneSBIZ = eventy.Find(ev => ev.iType == 0x10);
+                NFMEventRecord IstotneSBIZ = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_EndOfLife);
                 op.Line(op.LewoPrawo("ZAMKNIĘCIE TRYBU FISKALNEGO", KDataIGodzinaYF(IstotneSBIZ.iDate, '-')));
             }
 
@@ -1511,10 +1510,10 @@ namespace MemViewer
         {
             return new NFMDailyRecord()
             {
-                iNetR100 = new uint[7],
-                iNetI100 = new uint[7],
-                iTaxR100 = new uint[7],
-                iTaxI100 = new uint[7],
+                iNetR100 = new uint[FMStructs.FM_NUMBER_VAT_RATES],
+                iNetI100 = new uint[FMStructs.FM_NUMBER_VAT_RATES],
+                iTaxR100 = new uint[FMStructs.FM_NUMBER_VAT_RATES],
+                iTaxI100 = new uint[FMStructs.FM_NUMBER_VAT_RATES],
                 aCurrency = new byte[4]
             };
         }
@@ -1526,12 +1525,12 @@ namespace MemViewer
         {
             return new FMStructs.Supporting.Summary()
             {
-                iNetR100 = new ulong[7],
-                iNetI100 = new ulong[7],
-                iTaxR100 = new ulong[7],
-                iTaxI100 = new ulong[7],
-                iFreeR100 = new ulong[7],
-                iFreeI100 = new ulong[7],
+                iNetR100 = new ulong[FMStructs.FM_NUMBER_VAT_RATES],
+                iNetI100 = new ulong[FMStructs.FM_NUMBER_VAT_RATES],
+                iTaxR100 = new ulong[FMStructs.FM_NUMBER_VAT_RATES],
+                iTaxI100 = new ulong[FMStructs.FM_NUMBER_VAT_RATES],
+                iFreeR100 = new ulong[FMStructs.FM_NUMBER_VAT_RATES],
+                iFreeI100 = new ulong[FMStructs.FM_NUMBER_VAT_RATES],
                 aCurrency = new byte[4]
             };
         }
@@ -1582,7 +1581,7 @@ namespace MemViewer
                 ZmianyStawek = GetStawkiChanges(eventy[SummaryTemp.pAssociatedVAT - 1], ZmianyStawek);
                 StawkiVat Stawki = GetStawkiVat(eventy[dR.pAssociatedVAT - 1]);
 
-                for (int i = 0; i < 7; i++)
+                for (int i = 0; i < FMStructs.FM_NUMBER_VAT_RATES; i++)
                 {
                     SummaryTemp.iNetR100[i] += dR.iNetR100[i];
                     SummaryTemp.iNetI100[i] += dR.iNetI100[i];
@@ -1659,7 +1658,7 @@ namespace MemViewer
             List<Summary> Waluty;
             StawkiVat ZmianyStawek;
 
-            NFMEventRecord Fiskalizacja = eventy.Find(ev => ev.iType == 14);
+            NFMEventRecord Fiskalizacja = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Fiscalization);
 
             Summary RaportSumaryczny = SummaryCount(dailyRecords, eventy, out ZmianyStawek, out Waluty, out fiskDayFirst, out fiskDayLast);
 
@@ -1672,9 +1671,9 @@ namespace MemViewer
                 op.Line(op.LewoPrawo("ZFISKALIZOWANA", KDataIGodzinaYF(Fiskalizacja.iDate, '-')));
             }
 
-            if (eventy.Exists(ev => ev.iType == 0x15 && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast))
+            if (eventy.Exists(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Survey && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast))
             {
-                List<NFMEventRecord> Przeglady = eventy.FindAll(ev => ev.iType == 0x15 && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast);
+                List<NFMEventRecord> Przeglady = eventy.FindAll(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_Survey && ev.iDate >= RaportSumaryczny.iDateFirst && ev.iDate <= RaportSumaryczny.iDateLast);
                 op.BreakLine('-');
                 op.Line(op.DoSrodka("PRZEGLĄDY TECHNICZNE"), true);
                 foreach (NFMEventRecord ev in Przeglady)
@@ -1686,7 +1685,7 @@ namespace MemViewer
 
             if (czyRozliczeniowy)
             {
-                NFMEventRecord IstotneSBIZ = eventy.Find(ev => ev.iType == 0x10);
+                NFMEventRecord IstotneSBIZ = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_EndOfLife);
                 op.Line(op.LewoPrawo("ZAMKNIĘCIE TRYBU FISKALNEGO", KDataIGodzinaYF(IstotneSBIZ.iDate, '-')));
             }
 
@@ -2005,8 +2004,8 @@ namespace MemViewer
             String bufor = "";
             try
             {
-                if (EventList.Exists(x => x.iType == 0x0D))
-                    bufor += Encoding.Default.GetString(FMStructs.Events.getEvent.Serialization(EventList.Find(x => x.iType == 0x0D)).szUniqueNr);
+                if (EventList.Exists(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_Serialization))
+                    bufor += Encoding.Default.GetString(FMStructs.Events.getEvent.Serialization(EventList.Find(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_Serialization)).szUniqueNr);
             }
             catch { }
 
@@ -2022,8 +2021,8 @@ namespace MemViewer
             String bufor = "";
             try
             {
-                if (EventList.Exists(x => x.iType == 0x0C))
-                    bufor += Encoding.Default.GetString(FMStructs.Events.getEvent.Initialization(EventList.Find(x => x.iType == 0x0C)).szFactoryNr);
+                if (EventList.Exists(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_Initialization))
+                    bufor += Encoding.Default.GetString(FMStructs.Events.getEvent.Initialization(EventList.Find(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_Initialization)).szFactoryNr);
             }
             catch { }
 
@@ -2039,8 +2038,8 @@ namespace MemViewer
             String bufor = "";
             try
             {
-                if (EventList.Exists(x => x.iType == 0x11 && x.iNumber == 1))
-                    bufor += Encoding.Default.GetString(FMStructs.Events.getEvent.PrgUpdate(EventList.Find(x => x.iType == 0x11 && x.iNumber == 1)).szVer);
+                if (EventList.Exists(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_PrgUpdate && x.iNumber == 1))
+                    bufor += Encoding.Default.GetString(FMStructs.Events.getEvent.PrgUpdate(EventList.Find(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_PrgUpdate && x.iNumber == 1)).szVer);
             }
             catch { }
 
@@ -2056,9 +2055,9 @@ namespace MemViewer
             String bufor = "";
             try
             {
-                if (EventList.Exists(x => x.iType == 0x0E && x.iNumber == 1))
+                if (EventList.Exists(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_Fiscalization && x.iNumber == 1))
                 {
-                    var aData = EventList.Find(x => x.iType == 0x0E && x.iNumber == 1).aData;
+                    var aData = EventList.Find(x => x.iType == (int)FMStructs.Events.NFM_EventType.EVT_Fiscalization && x.iNumber == 1).aData;
                     Console.WriteLine(" ");
                     for(int i = 0; i< aData.Length; i++)
                     {
