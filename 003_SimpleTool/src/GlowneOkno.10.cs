@@ -67,12 +67,12 @@ namespace Simple_Tool
 					// invariant-culture parse accepts it; for example "2,5 szt" becomes 2.5. If
 					// the field has no digits the match is empty, TryParse fails and the value
 					// stays 0, so the computed total prints as 0.00.
-					var array = new System.Text.RegularExpressions.Regex(@"[0-9]+\,[0-9]+|[0-9]+\.[0-9]+|[0-9]+");
-					var match = array.Match(okno.GetStringParam(2));
+					var wzorLiczby = new System.Text.RegularExpressions.Regex(@"[0-9]+\,[0-9]+|[0-9]+\.[0-9]+|[0-9]+");
+					var match = wzorLiczby.Match(okno.GetStringParam(2));
 
 					double.TryParse(match.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out ilosc);
 
-					match = array.Match(okno.GetStringParam(3));
+					match = wzorLiczby.Match(okno.GetStringParam(3));
 
 					double.TryParse(match.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out cena);
 
@@ -167,12 +167,12 @@ namespace Simple_Tool
 				{
 					double ilosc = 0;
 					double cena = 0;
-					var array = new System.Text.RegularExpressions.Regex(@"[0-9]+\,[0-9]+|[0-9]+\.[0-9]+|[0-9]+");
-					var match = array.Match(okno.Ilosc);
+					var wzorLiczby = new System.Text.RegularExpressions.Regex(@"[0-9]+\,[0-9]+|[0-9]+\.[0-9]+|[0-9]+");
+					var match = wzorLiczby.Match(okno.Ilosc);
 
 					double.TryParse(match.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out ilosc);
 
-					match = array.Match(okno.Cena);
+					match = wzorLiczby.Match(okno.Cena);
 
 					double.TryParse(match.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out cena);
 
@@ -290,12 +290,12 @@ namespace Simple_Tool
 					// Weryfikacja danych
 					double ilosc = 0;
 					double cena = 0;
-					var array = new System.Text.RegularExpressions.Regex(@"[0-9]+\,[0-9]+|[0-9]+\.[0-9]+|[0-9]+");
-					var match = array.Match(okno.GetStringParam(2));
+					var wzorLiczby = new System.Text.RegularExpressions.Regex(@"[0-9]+\,[0-9]+|[0-9]+\.[0-9]+|[0-9]+");
+					var match = wzorLiczby.Match(okno.GetStringParam(2));
 
 					double.TryParse(match.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out ilosc);
 
-					match = array.Match(okno.GetStringParam(3));
+					match = wzorLiczby.Match(okno.GetStringParam(3));
 
 					double.TryParse(match.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out cena);
 

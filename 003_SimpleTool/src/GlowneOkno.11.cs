@@ -716,10 +716,10 @@ namespace Simple_Tool
 
             // Example: 1000 data bytes give 7 full packets and 104 bytes left over, so 8 packets
             // are sent.
-            int iloscYesPaczekPełnych = bmpData.Length / 128;
+            int iloscPelnychPaczek = bmpData.Length / 128;
             int ileZostałoWOstatniejPaczce = bmpData.Length % 128;
 
-            int iloscPaczek = iloscYesPaczekPełnych;
+            int iloscPaczek = iloscPelnychPaczek;
             if (ileZostałoWOstatniejPaczce > 0)
                 iloscPaczek++;  //+1 bo jedna będzie niepełna - będzie miała resztę z (d.Lenght mod 128)
 

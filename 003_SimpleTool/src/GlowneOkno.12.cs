@@ -354,7 +354,7 @@ namespace Simple_Tool
 
             // Reading stops at the first "ERROR" reply. zwrot[0] becomes "OK" only when all five
             // values were read; slots that were not reached stay empty strings.
-            bool okPrintout = false;
+            bool odczytanoWszystko = false;
             // This wait bracket must be closed by StopCzekaj and autoCzekaj = true before
             // returning.
             autoCzekaj = false;
@@ -385,13 +385,13 @@ namespace Simple_Tool
                             if (odp != "ERROR")
                             {
                                 zwrot[5] = odp;
-                                okPrintout = true;
+                                odczytanoWszystko = true;
                             }
                         }
                     }
                 }
             }
-            if (okPrintout) zwrot[0] = "OK";
+            if (odczytanoWszystko) zwrot[0] = "OK";
             StopCzekaj();
             autoCzekaj = true;
             return zwrot;
@@ -1057,20 +1057,20 @@ namespace Simple_Tool
                 byte[] rozkaz = new byte[Length + 9];
 
                 byte ESC = 0x1B;
-                byte ESC1 = 0x80;
-                byte ESC2 = 0x83;
+                byte MFB = 0x80;
+                byte MFE = 0x83;
 
                 // The opening and closing bytes depend on the protocol's IsSK flag. An instance
                 // built with the parameterless constructor keeps czySK false and uses 0x80 and
                 // 0x83.
                 if (czySK)
                 {
-                    ESC1 = 0xB0;
-                    ESC2 = 0xB3;
+                    MFB = 0xB0;
+                    MFE = 0xB3;
                 }
 
                 rozkaz[0] = ESC;
-                rozkaz[1] = ESC1;
+                rozkaz[1] = MFB;
                 rozkaz[2] = (byte)0x28;
                 rozkaz[3] = (byte)0x4C;
                 rozkaz[4] = (byte)0x44;
@@ -1082,7 +1082,7 @@ namespace Simple_Tool
                     rozkaz[i + 7] = paczka[i];
                 }
                 rozkaz[rozkaz.Length - 2] = ESC;
-                rozkaz[rozkaz.Length - 1] = ESC2;
+                rozkaz[rozkaz.Length - 1] = MFE;
 
                 return rozkaz;
             }

@@ -157,9 +157,9 @@ namespace Simple_Tool
             };
 
             _okno.Aktualizuj_Elementy_Okna();
-            DialogResult _rct = _okno.ShowDialog();
+            DialogResult _wynik = _okno.ShowDialog();
 
-            if (_rct == DialogResult.OK)
+            if (_wynik == DialogResult.OK)
             {
                 // The fields go seconds, minutes, hours, then day, month, year, each padded to two
                 // digits. For example, 14:05:09 on 3 March gives "I09,05,14;03,03,..".
@@ -230,9 +230,9 @@ namespace Simple_Tool
                 }
 
                 _okno.Aktualizuj_Elementy_Okna();
-                DialogResult _rct = _okno.ShowDialog();
+                DialogResult _wynik = _okno.ShowDialog();
 
-                if (_rct == DialogResult.OK)
+                if (_wynik == DialogResult.OK)
                 {
                     #region Spacjuj
                     // Run the pass _maxLinii times so a filled gap can expose another gap above
@@ -400,7 +400,7 @@ namespace Simple_Tool
             _okno.Labels = new[] { "NIP :" };
             _okno.InputCollection = new[] { oknoInput.Type.txt };
 
-            var _rct = DialogResult.Cancel;
+            var _wynik = DialogResult.Cancel;
             bool _zworka = GetStatusZworki();
             // The NIP dialog opens only when the jumper status reads as set. Otherwise a message
             // is shown and nothing is sent.
@@ -408,13 +408,13 @@ namespace Simple_Tool
             {
                 UIThreadMsg(lang.getValue(1, 40));
             }
-            if (_zworka) _rct = _okno.ShowDialog();
+            if (_zworka) _wynik = _okno.ShowDialog();
             
 
 
 
             // Wykonanie polecenia
-            if (_rct == DialogResult.OK)
+            if (_wynik == DialogResult.OK)
             {
                 CmdBuilder.BasicCommand("Kf" + _okno.GetStringParam(1));
                 // Przyjęty NIP trafia do raportu przeglądu technicznego (CreateIN), jak po fiskalizacji online.
@@ -535,9 +535,9 @@ namespace Simple_Tool
                 // The Ctrl state is read at click time, before the file dialog opens, because it
                 // is usually released by then. Only Ctrl alone counts, since the modifier set must
                 // equal Keys.Control exactly.
-                var _xCtrl = false;
+                var _wcisnietyCtrl = false;
                 if (ModifierKeys == Keys.Control)
-                    _xCtrl = true;
+                    _wcisnietyCtrl = true;
 
                 int loopMax =1;
 
@@ -550,7 +550,7 @@ namespace Simple_Tool
 
                 if (opf.ShowDialog() == DialogResult.OK)
                 {
-                    if (_xCtrl)
+                    if (_wcisnietyCtrl)
                     {
                         var okno = new oknoInput(OK, Anuluj) { NazwaOkna = lang.getValue(6, 140) };
                         okno.Labels = new[] { string.Empty };
@@ -815,13 +815,13 @@ namespace Simple_Tool
 
                         if (_line.Contains("EJWAIT;"))
                         {
-                            int Ms = 0;
+                            int liczbaProb = 0;
                             // "EJWAIT;n" polls up to n times, 500 ms apart. A missing or
                             // unparsable n becomes 1, so at least one poll is made.
-                            int.TryParse(_line.Split(';')[1], out Ms);
-                            if (Ms == 0) Ms = 1;
+                            int.TryParse(_line.Split(';')[1], out liczbaProb);
+                            if (liczbaProb == 0) liczbaProb = 1;
                             bool _brk = false;
-                            for (int i = 0; i < Ms; i++)
+                            for (int i = 0; i < liczbaProb; i++)
                             {
                                 // Every send empties the builder, so each poll builds LeS anew.
                                 CmdBuilder.BasicCommand("LeS");
@@ -831,10 +831,10 @@ namespace Simple_Tool
                                     _brk = true;
                                     break;
                                 }
-                                var _rox = _mOut.Split('\n');
+                                var linieOdpowiedzi = _mOut.Split('\n');
                                 // The second line of the "LeS" reply equals "07" when the wait is
                                 // over. A reply of one line keeps the wait going.
-                                if (_rox.Length > 1 && _rox[1] == "07")
+                                if (linieOdpowiedzi.Length > 1 && linieOdpowiedzi[1] == "07")
                                     break;
                                 Thread.Sleep(500);
                             }
@@ -975,10 +975,10 @@ namespace Simple_Tool
             }
 
             _okno.Aktualizuj_Elementy_Okna();
-            DialogResult _rct = _okno.ShowDialog();
+            DialogResult _wynik = _okno.ShowDialog();
 
             // Wykonanie polecenia
-            if (_rct == DialogResult.OK)
+            if (_wynik == DialogResult.OK)
             {
                 // Rates A to G are sent in that fixed order with no separators.
                 CmdBuilder.BasicCommand("KD" + _okno.StawkaA + _okno.StawkaB + _okno.StawkaC + _okno.StawkaD + _okno.StawkaE + _okno.StawkaF + _okno.StawkaG);

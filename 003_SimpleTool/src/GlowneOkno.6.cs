@@ -327,12 +327,12 @@ namespace Simple_Tool
 
                 foreach (XmlNode cNode in Global)
                 {
-                    XmlNode Printer_Address = cNode.SelectSingleNode("CODE_PAGE");
+                    XmlNode codePageNode = cNode.SelectSingleNode("CODE_PAGE");
                     XmlNode Hash = cNode.SelectSingleNode("Hash");
                     XmlNode Connection = cNode.SelectSingleNode("CONNECTION");
                     XmlNode Language = cNode.SelectSingleNode("Language");
 
-                    Printer_Address.InnerText = _code_page;
+                    codePageNode.InnerText = _code_page;
                     // The hash is written back from memory; the dialog does not change it.
                     Hash.InnerText = _passHash.ToString();
                     Connection.InnerText = _poprzedniePołączenie;
@@ -415,10 +415,10 @@ namespace Simple_Tool
                         cNode.AppendChild(element);
                     }
 
-                    XmlNode policzCountry = cNode["Country"];
-                    if(policzCountry != null)
+                    XmlNode countryNode = cNode["Country"];
+                    if(countryNode != null)
                     {
-                        policzCountry.InnerText = daneDrukarki.Country;
+                        countryNode.InnerText = daneDrukarki.Country;
                     }
                     else
                     {
@@ -427,12 +427,12 @@ namespace Simple_Tool
                         cNode.AppendChild(xmlElement);
                     }
 
-                    XmlNode ForceHost = cNode["KeepConnection"];
-                    if(ForceHost != null)
+                    XmlNode keepConnectionNode = cNode["KeepConnection"];
+                    if(keepConnectionNode != null)
                     {
                         // Written inverted to match the load rule: a single connection is saved as
                         // "0", a kept connection as "1".
-                        ForceHost.InnerText = singleConnection ? "0" : "1";
+                        keepConnectionNode.InnerText = singleConnection ? "0" : "1";
                     }
                     else
                     {

@@ -346,8 +346,8 @@ namespace Simple_Tool {
 		/// bool
 		/// </returns>
 		private bool OpenConnection() { // czy połączenie zostało poprawnie otwarte
-			// With a persistent connection the port stays open, so success is reported without
-			// connecting.
+			// With a connection per command, Odczytaj_zDF connects for each command, so success is
+			// reported without connecting here.
 			if (singleConnection) {
 				return true;
             }
@@ -363,8 +363,8 @@ namespace Simple_Tool {
 		/// Zamyka połączenie w przypadku drugorzędnego połączenia; ignoruje komendę w przypadku połączenia ciągłego 
 		/// </summary>
 		private void CloseConnection() {
-			// With a persistent connection this call does nothing, so the port is never closed
-			// mid-session.
+			// With a connection per command, Odczytaj_zDF already disconnects after each command,
+			// so this call does nothing.
 			if (singleConnection) {
 				return;
 			}
@@ -650,8 +650,8 @@ namespace Simple_Tool {
 			if (e.Control && e.Alt && e.KeyCode == Keys.S) { // check presence and paper !!! MUST BE LAST HotKey !!!
 				if (notBusy()) {
 					_watek = new Thread(() => {
-						bool StatusPaper = GetStatusZworki();
-						if (StatusPaper) {
+						bool zworkaZalozona = GetStatusZworki();
+						if (zworkaZalozona) {
 							UIThreadMsg(lang.getValue(1, 58));
 						} else if (LastError == ConnectionErrorType.None) {
 							UIThreadMsg(lang.getValue(1, 40));

@@ -550,26 +550,26 @@ namespace Simple_Tool
                     if (dialogResult == DialogResult.OK)
                     {
                         double Wyliczone = 0;
-                        double Double = 0;
+                        double kwotaStawki = 0;
                         // Each field is parsed the same way: "1,50" becomes 1.5. A blank or
-                        // unparsable field sets Double to 0, so it adds nothing. For example,
+                        // unparsable field sets kwotaStawki to 0, so it adds nothing. For example,
                         // A="1,50", B="2", C..G empty gives Wyliczone = 3.5.
-                        double.TryParse(popUp.A.Replace(',','.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
+                        double.TryParse(popUp.A.Replace(',','.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
                         // The sum is only appended to the command after Korekta. The per-rate
                         // fields themselves are sent as the raw text the operator typed.
-                        Wyliczone += Double;
-                        double.TryParse(popUp.B.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.C.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.D.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.E.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.F.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.G.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.B.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.C.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.D.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.E.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.F.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.G.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
 
                         // ---------------------------------------------------------------
                         // Z + Total + CR + Quantity_a + ... + Quantity_g + Sign or %
@@ -660,23 +660,23 @@ namespace Simple_Tool
                     if (dialogResult == DialogResult.OK)
                     {
                         double Wyliczone = 0;
-                        double Double = 0;
+                        double kwotaStawki = 0;
                         // Parsing mirrors rabatKwotowySumy: each blank or unparsable field counts
                         // as 0. For example, A="0,75" and G="0,25" give 1.0.
-                        double.TryParse(popUp.A.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.B.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.C.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.D.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.E.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.F.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
-                        double.TryParse(popUp.G.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Double);
-                        Wyliczone += Double;
+                        double.TryParse(popUp.A.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.B.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.C.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.D.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.E.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.F.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
+                        double.TryParse(popUp.G.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out kwotaStawki);
+                        Wyliczone += kwotaStawki;
 
                         // ---------------------------------------------------------------
                         // Z + Total + CR + Quantity_a + ... + Quantity_g + Sign or %

@@ -23,13 +23,13 @@ namespace Simple_Tool
             {
                 if (daneDrukarki.IsOnline)
                 {
-                    bool Control_Alt = false;
+                    bool wcisnietyCtrl = false;
                     // This is an exact comparison with Keys.Control. Holding Ctrl together with
                     // any other modifier, such as Ctrl+Alt, does not count as Control and takes
                     // the normal branch.
-                    if (Form.ModifierKeys == Keys.Control) { Control_Alt = true; }
+                    if (Form.ModifierKeys == Keys.Control) { wcisnietyCtrl = true; }
 
-                    if (Control_Alt == false)
+                    if (wcisnietyCtrl == false)
                     {
                         CmdBuilder.BasicCommand("B", "c");
                     }
@@ -157,9 +157,9 @@ namespace Simple_Tool
             // that they are numbers or in order.
             obj.Textbox = "0";
             obj.Textbox2 = "0";
-            DialogResult siema = obj.ShowDialog();
+            DialogResult wynik = obj.ShowDialog();
 
-            if (siema == DialogResult.OK)
+            if (wynik == DialogResult.OK)
             {
                 // The frame order is start, first value, ESCMFB1 separator, second value, end. Any
                 // change to this order changes the command the printer gets.
@@ -234,9 +234,9 @@ namespace Simple_Tool
             obj.Label2 = lang.getValue(5, 256);
             obj.Textbox = "0";
             obj.Textbox2 = "0";
-            DialogResult siema = obj.ShowDialog();
+            DialogResult wynik = obj.ShowDialog();
 
-            if (siema == DialogResult.OK)
+            if (wynik == DialogResult.OK)
             {
                 CmdBuilder.ESCMFB(true);
                 CmdBuilder.Parameter("Hn");
@@ -482,9 +482,9 @@ namespace Simple_Tool
                 obj.Label2 = lang.getValue(5, 256);
                 obj.Textbox = "0";
                 obj.Textbox2 = "0";
-                DialogResult siema = obj.ShowDialog();
+                DialogResult wynik = obj.ShowDialog();
 
-                if (siema == DialogResult.OK)
+                if (wynik == DialogResult.OK)
                 {
                     CmdBuilder.ESCMFB(true);
                     CmdBuilder.Parameter("Hl");

@@ -283,8 +283,8 @@ namespace Simple_Tool
                     "+N (" + lang.getValue(4, 150) + ")",
                     "+O (" + lang.getValue(4, 152) + ")",
                     };
-                    DialogResult yesODNO = okno.ShowDialog();
-                    if (yesODNO == DialogResult.OK)
+                    DialogResult wynik = okno.ShowDialog();
+                    if (wynik == DialogResult.OK)
                     {
                         CmdBuilder.ESCMFB(true);
                         CmdBuilder.Parameter("R" + okno.CommandChar + okno.Textbox);
@@ -486,14 +486,14 @@ namespace Simple_Tool
         {
             if (notBusy(true) == false) return;
 
-            bool test = false;
+            bool wcisnietyCtrl = false;
 
             if (ModifierKeys == Keys.Control)
             {
-                test = true;
+                wcisnietyCtrl = true;
             }
 
-            if (test == false)
+            if (wcisnietyCtrl == false)
             {
                 // The run happens on a new thread so the form stays responsive. _watek holds only
                 // the most recently started thread.
@@ -527,14 +527,14 @@ namespace Simple_Tool
         {
             if (notBusy(true) == false) return;
 
-            bool test = false;
+            bool wcisnietyCtrl = false;
 
             if (ModifierKeys == Keys.Control)
             {
-                test = true;
+                wcisnietyCtrl = true;
             }
 
-            if (test == false)
+            if (wcisnietyCtrl == false)
             {
                 _watek = new Thread(() => RunIn(string.Empty, CreateIN(1, inGenType.ParagonAnulowany)));
                 _watek.Start();
@@ -616,14 +616,14 @@ namespace Simple_Tool
         {
             if (notBusy(true) == false) return;
 
-            bool test = false;
+            bool wcisnietyCtrl = false;
 
             if (ModifierKeys == Keys.Control)
             {
-                test = true;
+                wcisnietyCtrl = true;
             }
 
-            if (test == false)
+            if (wcisnietyCtrl == false)
             {
                 _watek = new Thread(() => RunIn(string.Empty, CreateIN(1, inGenType.Faktura)));
                 _watek.Start();
@@ -652,14 +652,14 @@ namespace Simple_Tool
         {
             if (notBusy(true) == false) return;
 
-            bool test = false;
+            bool wcisnietyCtrl = false;
 
             if (ModifierKeys == Keys.Control)
             {
-                test = true;
+                wcisnietyCtrl = true;
             }
 
-            if (test == false)
+            if (wcisnietyCtrl == false)
             {
                 _watek = new Thread(() => RunIn(string.Empty, CreateIN(1, inGenType.FakturaAnulowana)));
                 _watek.Start();
