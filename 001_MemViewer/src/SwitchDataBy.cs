@@ -249,51 +249,50 @@ namespace MemViewer
             /// </summary>
             public static void Content(ref ProtMem.Request requestData, ref List<jpkContent> doWizualizacji)
             {
-                // Despite its name, forRemove collects the items that are kept.
-                List<jpkContent> forRemove = new List<jpkContent>();
+                List<jpkContent> pozostawione = new List<jpkContent>();
 
                 switch (requestData.Type)
                 {
                     case ProtMem.Request.RequestType.JPKID:
-                        forRemove = new List<jpkContent>();
+                        pozostawione = new List<jpkContent>();
                         foreach (var item in doWizualizacji)
                         {
-                            if (item.JPKID >= requestData.JPKIDFrom && item.JPKID <= requestData.JPKIDTo) forRemove.Add(item);
+                            if (item.JPKID >= requestData.JPKIDFrom && item.JPKID <= requestData.JPKIDTo) pozostawione.Add(item);
                         }
-                        doWizualizacji = forRemove;
+                        doWizualizacji = pozostawione;
                         break;
                     case ProtMem.Request.RequestType.FISCAL_DAY:
-                        forRemove = new List<jpkContent>();
+                        pozostawione = new List<jpkContent>();
                         foreach (var item in doWizualizacji)
                         {
                             // Only the requested days were loaded. Events and daily reports carry
                             // a day number in Numer and are matched against the range; other
                             // documents carry their document number there and are all kept.
-                            if ((item.zdarzenie == null && item.rapDob == null) || (item.Numer >= requestData.FiskalDayStart && item.Numer <= requestData.FiskalDayEnd)) forRemove.Add(item);
+                            if ((item.zdarzenie == null && item.rapDob == null) || (item.Numer >= requestData.FiskalDayStart && item.Numer <= requestData.FiskalDayEnd)) pozostawione.Add(item);
                         }
-                        doWizualizacji = forRemove;
+                        doWizualizacji = pozostawione;
                         break;
                     case ProtMem.Request.RequestType.DOC_NR:
-                        forRemove = new List<jpkContent>();
+                        pozostawione = new List<jpkContent>();
                         foreach (var item in doWizualizacji)
                         {
-                            if (item.Numer >= requestData.DocNrFrom && item.Numer <= requestData.DocNrTo) forRemove.Add(item);
+                            if (item.Numer >= requestData.DocNrFrom && item.Numer <= requestData.DocNrTo) pozostawione.Add(item);
                         }
-                        doWizualizacji = forRemove;
+                        doWizualizacji = pozostawione;
                         break;
                     case ProtMem.Request.RequestType.DATE:
-                        forRemove = new List<jpkContent>();
+                        pozostawione = new List<jpkContent>();
                         foreach (var item in doWizualizacji)
                         {
                             // DATALOCAL is preferred; a MinValue there means it is unset, and then
                             // DATA is used instead.
                             if (item.DATALOCAL != DateTime.MinValue)
                             {
-                                if (item.DATALOCAL >= requestData.StartDate && item.DATALOCAL <= requestData.EndDate) forRemove.Add(item);
+                                if (item.DATALOCAL >= requestData.StartDate && item.DATALOCAL <= requestData.EndDate) pozostawione.Add(item);
                             }
-                            else if (item.DATA >= requestData.StartDate && item.DATA <= requestData.EndDate) forRemove.Add(item);
+                            else if (item.DATA >= requestData.StartDate && item.DATA <= requestData.EndDate) pozostawione.Add(item);
                         }
-                        doWizualizacji = forRemove;
+                        doWizualizacji = pozostawione;
                         break;
                     default:
                         break;
@@ -301,27 +300,27 @@ namespace MemViewer
                 //jpkContent dla zdarzeń
                 if (requestData.EventType != -1)
                 {
-                    forRemove = new List<jpkContent>();
-                    EventTypes(doWizualizacji, out forRemove, requestData.EventType);
-                    doWizualizacji = forRemove;
+                    pozostawione = new List<jpkContent>();
+                    EventTypes(doWizualizacji, out pozostawione, requestData.EventType);
+                    doWizualizacji = pozostawione;
                 }
                 //jpkContent dla wyszukiwania zaawansowanego
                 switch (requestData.advSearch)
                 {
                     case ProtMem.Request.AdvancedSearch.NIP:
-                        forRemove = new List<jpkContent>();
-                        Nip(doWizualizacji, out forRemove, requestData.advParams.searchNIP);
-                        doWizualizacji = forRemove;
+                        pozostawione = new List<jpkContent>();
+                        Nip(doWizualizacji, out pozostawione, requestData.advParams.searchNIP);
+                        doWizualizacji = pozostawione;
                         break;
                     case ProtMem.Request.AdvancedSearch.TAX_ITEM:
-                        forRemove = new List<jpkContent>();
-                        Names(doWizualizacji, out forRemove, requestData.advParams.searchName);
-                        doWizualizacji = forRemove;
+                        pozostawione = new List<jpkContent>();
+                        Names(doWizualizacji, out pozostawione, requestData.advParams.searchName);
+                        doWizualizacji = pozostawione;
                         break;
                     case ProtMem.Request.AdvancedSearch.TAX_RATE:
-                        forRemove = new List<jpkContent>();
-                        Rates(doWizualizacji, out forRemove, requestData.advParams.searchRate);
-                        doWizualizacji = forRemove;
+                        pozostawione = new List<jpkContent>();
+                        Rates(doWizualizacji, out pozostawione, requestData.advParams.searchRate);
+                        doWizualizacji = pozostawione;
                         break;
                 }
             }

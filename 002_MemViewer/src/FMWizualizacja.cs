@@ -526,7 +526,7 @@ namespace MemViewer
             // This is the record's own print timestamp, not the current time.
             op.Line(op.LewoPrawo(KData(dR.iDatePrint, '-'), KGodzina(dR.iDatePrint)));
             // The first 20 bytes of the signature are printed as 40 uppercase hex characters.
-            op.Line(op.DoSrodka(GetBinaryString(dR.aSign, 0, 20)));
+            op.Line(op.DoSrodka(GetHexString(dR.aSign, 0, 20)));
             op.Line(op.DoSrodka("PLF " + GetDFId(eventy)));
         }
 
@@ -1092,7 +1092,7 @@ namespace MemViewer
                     op.Line(op.LewoPrawo("Nazwa i wersja PPK:", GetString(E.szVer)));
                     op.Line("Suma kontrolna:");
                     // The whole SHA-256 is printed as hex, 32 characters per line.
-                    op.MultiLine(GetBinaryString(E.aSHA256, 0, E.aSHA256.Length), 32, true);
+                    op.MultiLine(GetHexString(E.aSHA256, 0, E.aSHA256.Length), 32, true);
                 }
             }
             catch { }
@@ -1211,7 +1211,7 @@ namespace MemViewer
                 // iExtensionIdx is 1-based into keyExtensions. Only the first iKeySize bytes of
                 // the key are printed, 48 hex characters per line.
                 NFMSpecialKeyExtension E = keyExtensions[ec.iExtensionIdx - 1];
-                op.MultiLine(GetBinaryString(E.aKey, 0, (int)E.iKeySize), 48);
+                op.MultiLine(GetHexString(E.aKey, 0, (int)E.iKeySize), 48);
             }
             catch { }
         }
@@ -1302,8 +1302,8 @@ namespace MemViewer
 
             if (czyRozliczeniowy) 
             {
-                NFMEventRecord IstotneSBIZ = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_EndOfLife);
-                op.Line(op.LewoPrawo("ZAMKNIĘCIE TRYBU FISKALNEGO", KDataIGodzinaYF(IstotneSBIZ.iDate, '-')));
+                NFMEventRecord zakonczenieTrybuFiskalnego = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_EndOfLife);
+                op.Line(op.LewoPrawo("ZAMKNIĘCIE TRYBU FISKALNEGO", KDataIGodzinaYF(zakonczenieTrybuFiskalnego.iDate, '-')));
             }
 
             op.Line(op.LewoPrawo(fiskDayFirst.ToString("D5"), KDataIGodzinaYF(RaportSumaryczny.iDateFirst, '-')));
@@ -1685,8 +1685,8 @@ namespace MemViewer
 
             if (czyRozliczeniowy)
             {
-                NFMEventRecord IstotneSBIZ = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_EndOfLife);
-                op.Line(op.LewoPrawo("ZAMKNIĘCIE TRYBU FISKALNEGO", KDataIGodzinaYF(IstotneSBIZ.iDate, '-')));
+                NFMEventRecord zakonczenieTrybuFiskalnego = eventy.Find(ev => ev.iType == (int)FMStructs.Events.NFM_EventType.EVT_EndOfLife);
+                op.Line(op.LewoPrawo("ZAMKNIĘCIE TRYBU FISKALNEGO", KDataIGodzinaYF(zakonczenieTrybuFiskalnego.iDate, '-')));
             }
 
             op.Line(op.LewoPrawo(fiskDayFirst.ToString("D5"), KDataIGodzinaYF(RaportSumaryczny.iDateFirst, '-')));
@@ -1945,7 +1945,7 @@ namespace MemViewer
             {
                 op.Line(op.LewoPrawo(getSkrotTitle(J.iType), KDataIGodzinaYF(J.iDate, '-')));
                 op.Line(op.LewoPrawo("ŁĄCZNA NALEŻNOŚĆ", op.Zlote(J.iValue100)));
-                op.Line(op.DoSrodka(GetBinaryString(J.aSign, 0, 20)));
+                op.Line(op.DoSrodka(GetHexString(J.aSign, 0, 20)));
                 op.BreakLine('-');
             }
 
@@ -1980,13 +1980,13 @@ namespace MemViewer
         }
 
         /// <summary>
-        /// offset is a byte count, not an end index. Each byte becomes two uppercase hex digits, so
+        /// length is a byte count, not an end index. Each byte becomes two uppercase hex digits, so
         /// 20 bytes give 40 characters.
         /// </summary>
-        public static String GetBinaryString(byte[] array, int index, int offset)
+        public static String GetHexString(byte[] array, int index, int length)
         {
             String Return = "";
-            array = array.SubArray(index, offset);
+            array = array.SubArray(index, length);
             for (int i = 0; i < array.Length; i++)
             {
                 Return += array[i].ToString("X2");

@@ -219,7 +219,7 @@ namespace MemViewer
             {
                 byte[] decodedBytes = Convert.FromBase64String(base64Encoded);
                 // The decoded bytes are shown as uppercase hex, two characters per byte.
-                return GetBinaryString(decodedBytes, 0, decodedBytes.Length);
+                return GetHexString(decodedBytes, 0, decodedBytes.Length);
             }
             catch 
             {
@@ -227,10 +227,10 @@ namespace MemViewer
             }
         }
 
-        public static string GetBinaryString(byte[] array, int index, int offset)
+        public static string GetHexString(byte[] array, int index, int length)
         {
             string retVal = "";
-            array = array.SubArray(index, offset);
+            array = array.SubArray(index, length);
             for (int i = 0; i < array.Length; i++)
             {
                 retVal += array[i].ToString("X2");

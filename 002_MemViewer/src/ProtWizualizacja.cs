@@ -1198,15 +1198,15 @@ namespace MemViewer
                         }
 
                         tempString = tempString + " " + poz.towar.idStPTU;
-                        String TMP = (poz.towar.oper ? "STORNO " : "") + poz.towar.nazwa;
+                        String nazwaPozycji = (poz.towar.oper ? "STORNO " : "") + poz.towar.nazwa;
 
                         // A name that would not fit next to the amount is wrapped alone, and the
                         // amount is then put on its own right-aligned line.
-                        if (TMP.Length + tempString.Length < op.MaxDlugoscLini)
-                            op.Line(op.LewoPrawo(TMP, tempString));
+                        if (nazwaPozycji.Length + tempString.Length < op.MaxDlugoscLini)
+                            op.Line(op.LewoPrawo(nazwaPozycji, tempString));
                         else
                         {
-                            op.MultiLine(TMP, op.MaxDlugoscLini);
+                            op.MultiLine(nazwaPozycji, op.MaxDlugoscLini);
                             op.Line(op.DoPrawa(tempString));
                         }
 
@@ -1248,23 +1248,23 @@ namespace MemViewer
                             // Two trailing spaces keep amounts in line with the "  " padding used
                             // on the other amount rows.
                             tempString = op.DoPrawa(tempString);
-                            string wartoscRabatu = "";
+                            string opisRabatu = "";
 
                             if (!poz.towar.oper)
                             {
                                 switch (poz.towar.rabat.opis)
                                 {
                                     case "1":
-                                        wartoscRabatu = "OPUST ";
+                                        opisRabatu = "OPUST ";
                                         break;
                                     case "2":
-                                        wartoscRabatu = "OBNIŻKA ";
+                                        opisRabatu = "OBNIŻKA ";
                                         break;
                                     case "3":
-                                        wartoscRabatu = "NARZUT ";
+                                        opisRabatu = "NARZUT ";
                                         break;
                                     default:
-                                        wartoscRabatu = "";
+                                        opisRabatu = "";
                                         break;
                                 }
                             }
@@ -1273,16 +1273,16 @@ namespace MemViewer
                                 switch (poz.towar.rabat.opis)
                                 {
                                     case "1":
-                                        wartoscRabatu = "KOREKTA OPUSTU ";
+                                        opisRabatu = "KOREKTA OPUSTU ";
                                         break;
                                     case "2":
-                                        wartoscRabatu = "KOREKTA OBNIŻKI ";
+                                        opisRabatu = "KOREKTA OBNIŻKI ";
                                         break;
                                     case "3":
-                                        wartoscRabatu = "KOREKTA NARZUTU ";
+                                        opisRabatu = "KOREKTA NARZUTU ";
                                         break;
                                     default:
-                                        wartoscRabatu = "";
+                                        opisRabatu = "";
                                         break;
                                 }
 
@@ -1293,10 +1293,10 @@ namespace MemViewer
                                 if (poz.towar.rabat.nazwa == "kwotowy" && poz.towar.rabat.opis == "2")
                                     poz.towar.rabat.nazwa = "kwotowa";
 
-                                wartoscRabatu += poz.towar.rabat.nazwa;
+                                opisRabatu += poz.towar.rabat.nazwa;
                             }
 
-                            op.Line(op.WstawNaLewo(tempString, wartoscRabatu));
+                            op.Line(op.WstawNaLewo(tempString, opisRabatu));
                         }
                     }
 
@@ -1306,38 +1306,38 @@ namespace MemViewer
                         tempString = "";
                         tempString = tempString + op.Zlote(poz.rabat.wart) + "  ";
                         tempString = op.DoPrawa(tempString);
-                        string wartoscRabatu = "";
+                        string opisRabatu = "";
                         // Unlike item discounts, the correction wording here is chosen by the
                         // discount's own oper flag.
                         switch (poz.rabat.opis)
                         {
                             case "1":
                                 if (poz.rabat.oper)
-                                    wartoscRabatu = "KOREKTA OPUSTU ";
+                                    opisRabatu = "KOREKTA OPUSTU ";
                                 else
-                                    wartoscRabatu = "OPUST ";
+                                    opisRabatu = "OPUST ";
                                 break;
                             case "2":
                                 if (poz.rabat.oper)
-                                    wartoscRabatu = "KOREKTA OBNIŻKI ";
+                                    opisRabatu = "KOREKTA OBNIŻKI ";
                                 else
-                                    wartoscRabatu = "OBNIŻKA ";
+                                    opisRabatu = "OBNIŻKA ";
                                 break;
                             case "3":
                                 if (poz.rabat.oper)
-                                    wartoscRabatu = "KOREKTA NARZUTU ";
+                                    opisRabatu = "KOREKTA NARZUTU ";
                                 else
-                                    wartoscRabatu = "NARZUT ";
+                                    opisRabatu = "NARZUT ";
                                 break;
                             default:
-                                wartoscRabatu = "";
+                                opisRabatu = "";
                                 break;
                         }
 
                         if (poz.rabat.nazwa != null)
-                            wartoscRabatu += poz.rabat.nazwa;
+                            opisRabatu += poz.rabat.nazwa;
 
-                        op.Line(op.WstawNaLewo(tempString, wartoscRabatu));
+                        op.Line(op.WstawNaLewo(tempString, opisRabatu));
                     }
 
                     if (poz.zal != null)
@@ -1760,13 +1760,13 @@ namespace MemViewer
                         }
 
                         tempString = tempString + " " + poz.towar.idStPTU;
-                        String TMP = (poz.towar.oper ? "STORNO " : "") + poz.towar.nazwa;
+                        String nazwaPozycji = (poz.towar.oper ? "STORNO " : "") + poz.towar.nazwa;
 
-                        if (TMP.Length + tempString.Length < op.MaxDlugoscLini)
-                            op.Line(op.LewoPrawo(TMP, tempString));
+                        if (nazwaPozycji.Length + tempString.Length < op.MaxDlugoscLini)
+                            op.Line(op.LewoPrawo(nazwaPozycji, tempString));
                         else
                         {
-                            op.MultiLine(TMP, op.MaxDlugoscLini);
+                            op.MultiLine(nazwaPozycji, op.MaxDlugoscLini);
                             op.Line(op.DoPrawa(tempString));
                         }
 
@@ -1806,22 +1806,22 @@ namespace MemViewer
                             tempString += op.Zlote(poz.towar.rabat.wart);
                             tempString += "  ";
                             tempString = op.DoPrawa(tempString);
-                            string wartoscRabatu = "";
+                            string opisRabatu = "";
                             if (!poz.towar.oper)
                             {
                                 switch (poz.towar.rabat.opis)
                                 {
                                     case "1":
-                                        wartoscRabatu = "OPUST ";
+                                        opisRabatu = "OPUST ";
                                         break;
                                     case "2":
-                                        wartoscRabatu = "OBNIŻKA ";
+                                        opisRabatu = "OBNIŻKA ";
                                         break;
                                     case "3":
-                                        wartoscRabatu = "NARZUT ";
+                                        opisRabatu = "NARZUT ";
                                         break;
                                     default:
-                                        wartoscRabatu = "";
+                                        opisRabatu = "";
                                         break;
                                 }
                             }
@@ -1830,16 +1830,16 @@ namespace MemViewer
                                 switch (poz.towar.rabat.opis)
                                 {
                                     case "1":
-                                        wartoscRabatu = "KOREKTA OPUSTU ";
+                                        opisRabatu = "KOREKTA OPUSTU ";
                                         break;
                                     case "2":
-                                        wartoscRabatu = "KOREKTA OBNIŻKI ";
+                                        opisRabatu = "KOREKTA OBNIŻKI ";
                                         break;
                                     case "3":
-                                        wartoscRabatu = "KOREKTA NARZUTU ";
+                                        opisRabatu = "KOREKTA NARZUTU ";
                                         break;
                                     default:
-                                        wartoscRabatu = "";
+                                        opisRabatu = "";
                                         break;
                                 }
 
@@ -1850,10 +1850,10 @@ namespace MemViewer
                                 if (poz.towar.rabat.nazwa == "kwotowy" && poz.towar.rabat.opis == "2")
                                     poz.towar.rabat.nazwa = "kwotowa";
 
-                                wartoscRabatu += poz.towar.rabat.nazwa;
+                                opisRabatu += poz.towar.rabat.nazwa;
                             }
 
-                            op.Line(op.WstawNaLewo(tempString, wartoscRabatu));
+                            op.Line(op.WstawNaLewo(tempString, opisRabatu));
                         }
                     }
 
@@ -1863,36 +1863,36 @@ namespace MemViewer
                         tempString = "";
                         tempString = tempString + op.Zlote(poz.rabat.wart) + "  ";
                         tempString = op.DoPrawa(tempString);
-                        string wartoscRabatu = "";
+                        string opisRabatu = "";
                         switch (poz.rabat.opis)
                         {
                             case "1":
                                 if (poz.rabat.oper)
-                                    wartoscRabatu = "KOREKTA OPUSTU ";
+                                    opisRabatu = "KOREKTA OPUSTU ";
                                 else
-                                    wartoscRabatu = "OPUST ";
+                                    opisRabatu = "OPUST ";
                                 break;
                             case "2":
                                 if (poz.rabat.oper)
-                                    wartoscRabatu = "KOREKTA OBNIŻKI ";
+                                    opisRabatu = "KOREKTA OBNIŻKI ";
                                 else
-                                    wartoscRabatu = "OBNIŻKA ";
+                                    opisRabatu = "OBNIŻKA ";
                                 break;
                             case "3":
                                 if (poz.rabat.oper)
-                                    wartoscRabatu = "KOREKTA NARZUTU ";
+                                    opisRabatu = "KOREKTA NARZUTU ";
                                 else
-                                    wartoscRabatu = "NARZUT ";
+                                    opisRabatu = "NARZUT ";
                                 break;
                             default:
-                                wartoscRabatu = "";
+                                opisRabatu = "";
                                 break;
                         }
 
                         if (poz.rabat.nazwa != null)
-                            wartoscRabatu += poz.rabat.nazwa;
+                            opisRabatu += poz.rabat.nazwa;
 
-                        op.Line(op.WstawNaLewo(tempString, wartoscRabatu));
+                        op.Line(op.WstawNaLewo(tempString, opisRabatu));
                     }
 
                     if (poz.zal != null)
@@ -2791,7 +2791,7 @@ namespace MemViewer
             if (zdarzenieDane.info != "")
             {
 
-                DateTime adspa;
+                DateTime czasPrzedZmiana;
                 try
                 {
                     string input = zdarzenieDane.info;
@@ -2802,27 +2802,27 @@ namespace MemViewer
                     string replacement = "$2/$1/";
                     string manageinput = Regex.Replace(input, pattern, replacement);
                     zdarzenieDane.info = manageinput;
-                    adspa = DateTime.Parse(zdarzenieDane.info);
-                    int dataSet;
+                    czasPrzedZmiana = DateTime.Parse(zdarzenieDane.info);
+                    int rokPoczatkowy;
                     // For printer type "20" the reference start date is year 1970, otherwise 2000.
                     // A time equal to midnight of January 1 of that year is printed with
                     // DataIGodzina, not DataIGodzinaLocal.
                     if (TypDrukarki == "20")
                     {
-                        dataSet = 1970;
+                        rokPoczatkowy = 1970;
                     }
                     else
                     {
-                        dataSet = 2000;
+                        rokPoczatkowy = 2000;
                     }
                        
-                    if (adspa.Year == dataSet && adspa.Month == 1 && adspa.Day == 1 && adspa.Hour == 0)
+                    if (czasPrzedZmiana.Year == rokPoczatkowy && czasPrzedZmiana.Month == 1 && czasPrzedZmiana.Day == 1 && czasPrzedZmiana.Hour == 0)
                     {
-                        op.Line(op.LewoPrawo("Czas przed zmianą:", op.DataIGodzina(adspa)));
+                        op.Line(op.LewoPrawo("Czas przed zmianą:", op.DataIGodzina(czasPrzedZmiana)));
                     }
                     else
                     {
-                        op.Line(op.LewoPrawo("Czas przed zmianą:", op.DataIGodzinaLocal(adspa)));
+                        op.Line(op.LewoPrawo("Czas przed zmianą:", op.DataIGodzinaLocal(czasPrzedZmiana)));
                     }
                         
 

@@ -34,7 +34,7 @@ namespace Simple_Tool
         public static string ButtonFolderName { get { return btnPath; } }
         public static string FileDelimiter { get { return packFileDelimiter; } }
 
-        private GlowneOkno.ButtonAligment fix;
+        private GlowneOkno.ButtonAligment siatka;
         private bool editMode;
         private string paramsText;
         private string inPath = string.Empty;
@@ -75,7 +75,7 @@ namespace Simple_Tool
         {
             InitializeComponent();
 
-            fix = new GlowneOkno.ButtonAligment(3, 9);
+            siatka = new GlowneOkno.ButtonAligment(3, 9);
             btnOK.Text = ok;
             btnAnuluj.Text = anuluj;
 
@@ -137,22 +137,22 @@ namespace Simple_Tool
             switch (cboWyglad.SelectedIndex)
             {
                 case 1:
-                    fix.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.DoubleHeight, false, false);
+                    siatka.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.DoubleHeight, false, false);
                     break;
                 case 2:
-                    fix.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.DoubleWidth, false, false);
+                    siatka.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.DoubleWidth, false, false);
                     break;
                 case 3:
-                    fix.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.DoubleWidthHeight, false, false);
+                    siatka.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.DoubleWidthHeight, false, false);
                     break;
                 case 4:
-                    fix.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.Narrow, false, false);
+                    siatka.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.Narrow, false, false);
                     break;
                 case 5:
-                    fix.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.NarrowLow, false, false);
+                    siatka.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.NarrowLow, false, false);
                     break;
                 default:
-                    fix.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.Normal, false, false);
+                    siatka.AlignButton(btnExample, 0, 0, GlowneOkno.ButtonAligment.ButtonSize.Normal, false, false);
                     break;
             }
         }

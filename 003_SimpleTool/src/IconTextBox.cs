@@ -38,7 +38,7 @@ namespace Simple_Tool
         {
             set { this.label1.Size = value; }
         }
-        public CharacterCasing CharacterCasting
+        public CharacterCasing CharacterCasing
         {
             get { return this.textBox1.CharacterCasing; }
             set { this.textBox1.CharacterCasing = value; }

@@ -92,11 +92,11 @@ namespace Simple_Tool
                 PodwojnaWysokosc = lang.getValue(2, 1);
                 PodwojnaSzerokosc = lang.getValue(2, 2);
                 PodwojnaSzerokoscIWysokosc = lang.getValue(2, 3);
-                string WytluszczonaCzcionka = lang.getValue(2, 8);
+                string Grafika = lang.getValue(2, 8);
                 WysrodkowanaLinia = lang.getValue(2, 5);
                 WyrownanaDoLewejLinia = lang.getValue(2, 6);
                 WyrownanaDoPrawejLinia = lang.getValue(2, 7);
-                listaFormat = new string[] { NormalnaText, PodwojnaWysokosc, PodwojnaSzerokosc, PodwojnaSzerokoscIWysokosc, WytluszczonaCzcionka };
+                listaFormat = new string[] { NormalnaText, PodwojnaWysokosc, PodwojnaSzerokosc, PodwojnaSzerokoscIWysokosc, Grafika };
                 listaWyrownanie = new string[] { WyrownanaDoLewejLinia, WysrodkowanaLinia, WyrownanaDoPrawejLinia };
                 Pozycja(nrLini);
                 comboBox_format.DataSource = listaFormat;

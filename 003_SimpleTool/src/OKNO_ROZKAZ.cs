@@ -103,24 +103,24 @@ namespace Simple_Tool
 			{
                 // Holds the positions of apostrophes. It has one slot per apostrophe plus one
                 // spare, and the spare is trimmed after the loop.
-                int[] ileznakow = new int[1];
+                int[] pozycjeApostrofow = new int[1];
                 int j = 0;
 				for (int i = 0; i < rozkaz.Length; i++)
 				{
 					if(rozkaz[i]=='\'')
 					{
-						ileznakow[j] = i;
+						pozycjeApostrofow[j] = i;
 						j++;
-                        Array.Resize(ref ileznakow, ileznakow.Length+1);
+                        Array.Resize(ref pozycjeApostrofow, pozycjeApostrofow.Length+1);
 					}
 				}
 
-                Array.Resize(ref ileznakow, ileznakow.Length - 1);
-				if (ileznakow.Length == 0)
+                Array.Resize(ref pozycjeApostrofow, pozycjeApostrofow.Length - 1);
+				if (pozycjeApostrofow.Length == 0)
 					return rozkaz;
 				// An odd number of apostrophes returns "", which button_OK_Click reports with the
 				// error text.
-				if (ileznakow.Length % 2 != 0)
+				if (pozycjeApostrofow.Length % 2 != 0)
 				{
 					rozkaz = "";
 					return rozkaz;
@@ -128,10 +128,10 @@ namespace Simple_Tool
 				// Inside each quoted pair, spaces become '~'. Example: "AB 'x y' C" has
 				// apostrophes at 3 and 7 and becomes "AB 'x~y' C". Replace swaps one char for one,
 				// so the length and the later stored positions stay valid.
-				for (int i = 0; i < ileznakow.Length; i = i + 2)
+				for (int i = 0; i < pozycjeApostrofow.Length; i = i + 2)
 				{
-					int pozycja = ileznakow[i] + 1;
-					int dlugosc = ileznakow[i + 1] - ileznakow[i] - 1;
+					int pozycja = pozycjeApostrofow[i] + 1;
+					int dlugosc = pozycjeApostrofow[i + 1] - pozycjeApostrofow[i] - 1;
 					string substring = rozkaz.Substring(pozycja, dlugosc);
 					rozkaz = rozkaz.Remove(pozycja, dlugosc);
 					rozkaz = rozkaz.Insert(pozycja, substring.Replace(' ', '~'));
@@ -153,10 +153,10 @@ namespace Simple_Tool
         private void btnFavorites_Click(object sender, EventArgs e)
         {
             List<string> lista = new List<string>();
-            string configFilePath = GlowneOkno.configFolderName + "fav";
-            if (File.Exists(configFilePath))
+            string plikUlubionych = GlowneOkno.configFolderName + "fav";
+            if (File.Exists(plikUlubionych))
             {
-                string[] fav = File.ReadAllLines(configFilePath);
+                string[] fav = File.ReadAllLines(plikUlubionych);
                 for(int i=0;i<fav.Length;i++)
                     lista.Add(fav[i]);
                 
@@ -172,16 +172,16 @@ namespace Simple_Tool
             if(oUR.lista != null)
                 foreach (string str in oUR.lista)
                     text +=  str + Environment.NewLine;
-            File.WriteAllText(configFilePath, text);
+            File.WriteAllText(plikUlubionych, text);
         }
 
         private void btnAddFav_Click(object sender, EventArgs e)
         {
             List<string> lista = new List<string>();
-            string configFilePath = GlowneOkno.configFolderName + "fav";
-            if (File.Exists(configFilePath))
+            string plikUlubionych = GlowneOkno.configFolderName + "fav";
+            if (File.Exists(plikUlubionych))
             {
-                string[] fav = File.ReadAllLines(configFilePath);
+                string[] fav = File.ReadAllLines(plikUlubionych);
                 for (int i = 0; i < fav.Length; i++)
                     lista.Add(fav[i]);
 
@@ -210,7 +210,7 @@ namespace Simple_Tool
                 string text = "";
                 foreach (string str in lista)
                     text += str + Environment.NewLine;
-                File.WriteAllText(configFilePath, text);
+                File.WriteAllText(plikUlubionych, text);
             }
         }
 

@@ -92,7 +92,7 @@ namespace Simple_Tool
 
 			ictKod = new Simple_Tool.IconTextbox(txtSzukajKod_.Location, "txtSzukajKod", txtSzukajKod_.Size);
 			ictKod.TextChanged += new EventHandler(txtSzukajKod_TextChanged);
-			ictKod.CharacterCasting = CharacterCasing.Upper;
+			ictKod.CharacterCasing = CharacterCasing.Upper;
 			this.Controls.Add(ictKod);
 			this.Controls.RemoveByKey("txtSzukajKod_");
 		}
@@ -190,12 +190,12 @@ namespace Simple_Tool
 			AdjustSize();
 		}
 
-		private void SzukajOpisu(string kod)
+		private void SzukajOpisu(string fraza)
 		{
 			rtfLista.Clear();
 			List<Blad> erList = new List<Blad>();
 			// Case-sensitive match first; the lowercased query is tried only if nothing is shown.
-			erList.AddRange(lista.FindAll(b => b.opis.Contains(kod)));
+			erList.AddRange(lista.FindAll(b => b.opis.Contains(fraza)));
 			foreach (var error in erList)
 			{
 				rtfLista.AppendText(LewoPrawo(error.opis, error.kod) + System.Environment.NewLine);
@@ -203,7 +203,7 @@ namespace Simple_Tool
 			}
 			if (string.IsNullOrWhiteSpace(rtfLista.Text))
 			{
-				erList.AddRange(lista.FindAll(b => b.opis.Contains(kod.ToLower())));
+				erList.AddRange(lista.FindAll(b => b.opis.Contains(fraza.ToLower())));
 				foreach (var error in erList)
 				{
 					rtfLista.AppendText(LewoPrawo(error.opis, error.kod) + System.Environment.NewLine);
@@ -236,7 +236,7 @@ namespace Simple_Tool
 
 		private void AdjustSize()
 		{
-			int maxSize = 201;
+			int minSize = 201;
 			int orginalSize = 595;
 			int size = orginalSize;
 			// Below 34 lines, height is 14 per line plus 117, never under 201: 10 lines give 257,
@@ -245,9 +245,9 @@ namespace Simple_Tool
 			{
 				size = rtfLista.Lines.Length * 14 + 117;
 			}
-			if (size < maxSize)
+			if (size < minSize)
 			{
-				size = maxSize;
+				size = minSize;
 			}
 
 			this.Size = new System.Drawing.Size(this.Size.Width, size);

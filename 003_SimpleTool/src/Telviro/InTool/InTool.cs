@@ -650,53 +650,53 @@ namespace Telviro.InTool
                                     return "";
                                 int step;
                                 if (!Int32.TryParse(commandParams[3], out step)) return "";
-                                InAutoVariable invariable;
+                                InAutoVariable zmienna;
                                 int value;
                                 // A non-numeric start uses its first character as a char code, and
                                 // the result is then printed as a character.
                                 if (Int32.TryParse(commandParams[2], out value))
                                 {
-                                    invariable = new InAutoVariable(commandParams[0], value, step, false);
+                                    zmienna = new InAutoVariable(commandParams[0], value, step, false);
                                 }
                                 else
                                 {
-                                    invariable = new InAutoVariable(commandParams[0], commandParams[2][0], step, true);
-                                    value = invariable.value;
+                                    zmienna = new InAutoVariable(commandParams[0], commandParams[2][0], step, true);
+                                    value = zmienna.value;
                                 }
                                 // The first use only stores the start value and returns it. Later
                                 // uses ignore the start field, take the new step and apply the
                                 // operator to the stored value, so {c;+;5;1} yields 5, 6, 7 on
                                 // successive reads. "n" leaves the value unchanged.
-                                if (inVariables.Exists(inv => inv.label == invariable.label))
+                                if (inVariables.Exists(inv => inv.label == zmienna.label))
                                 {
-                                    invariable = inVariables.Find(inv => inv.label == invariable.label);
-                                    invariable.step = step;
-                                    inVariables.Remove(inVariables.Find(inv => inv.label == invariable.label));
+                                    zmienna = inVariables.Find(inv => inv.label == zmienna.label);
+                                    zmienna.step = step;
+                                    inVariables.Remove(inVariables.Find(inv => inv.label == zmienna.label));
                                     if (commandParams[1] == "++" || commandParams[1] == "+")
                                     {
-                                        invariable.value += step;
+                                        zmienna.value += step;
                                     }
                                     if (commandParams[1] == "--" || commandParams[1] == "-")
                                     {
-                                        invariable.value -= step;
+                                        zmienna.value -= step;
                                     }
                                     if (commandParams[1] == "*")
                                     {
-                                        invariable.value *= step;
+                                        zmienna.value *= step;
                                     }
                                     if (commandParams[1] == "r" || commandParams[1] == "R")
                                     {
-                                        invariable.value = invariable.OrginalValue;
+                                        zmienna.value = zmienna.OrginalValue;
                                     }
                                 }
                                 // "R" resets like "r" but does not store the variable again, so
                                 // its next use starts over from the start field of that line.
                                 if (commandParams[1] != "R")
-                                    inVariables.Add(invariable);
-                                if (invariable.isChar)
-                                    return ((char)invariable.value).ToString();
+                                    inVariables.Add(zmienna);
+                                if (zmienna.isChar)
+                                    return ((char)zmienna.value).ToString();
                                 else
-                                    return invariable.value.ToString();
+                                    return zmienna.value.ToString();
                             }
 
                     }
