@@ -1547,8 +1547,8 @@ namespace MemViewer
 
             Summary Summary = this.InitEmptySummary();
             // Starts at the uint maximum so that the first record always lowers it.
-            Summary.iDateFirst = 4294967295;
-            fiskDayFirst = 65535;
+            Summary.iDateFirst = UInt32.MaxValue;
+            fiskDayFirst = UInt16.MaxValue;
             fiskDayLast = 0;
 
             ZmianyStawek = new StawkiVat();

@@ -457,7 +457,7 @@ namespace Simple_Tool
                 // Ln asks for the stored header. Only the lines that WypełnioneLinieNaglowka
                 // counts as filled are copied, and format and alignment are reset to 0.
                 CmdBuilder.BasicCommand("Ln");
-                _naglowek = Odczytaj_zDF(4);
+                _naglowek = Odczytaj_zDF(paramType.NormalParam);
                 if (_naglowek != "ERROR")
                 {
                     string[] lines = _naglowek.Split(new char[] { '\n' });
@@ -509,11 +509,11 @@ namespace Simple_Tool
                     // each step is answered with OK. If setting it fails, nothing is saved and the
                     // local code page stays as it was.
                     CmdBuilder.ConfigSet("code_page", wartosc.ToString(), true);
-                    odp = Odczytaj_zDF(4);
+                    odp = Odczytaj_zDF(paramType.NormalParam);
                     if (odp == "OK")
                     {
                         CmdBuilder.ConfigSave(true);
-                        odp = Odczytaj_zDF(4);
+                        odp = Odczytaj_zDF(paramType.NormalParam);
                         if (odp == "OK")
                         {
                             Protocol.SetCodePage(wartosc);
@@ -903,12 +903,12 @@ namespace Simple_Tool
             _watek = new Thread(delegate ()
             {
                 CmdBuilder.ConfigSet("printer.paper", input.Param1, true);
-                string odpowiedz = Odczytaj_zDF(4);
+                string odpowiedz = Odczytaj_zDF(paramType.NormalParam);
                 // The setting is saved unless the answer is exactly "ERROR".
                 if (odpowiedz != "ERROR")
                 {
                     CmdBuilder.ConfigSave(true);
-                    odpowiedz = Odczytaj_zDF(4);
+                    odpowiedz = Odczytaj_zDF(paramType.NormalParam);
                 }
             });
             _watek.Start();

@@ -27,10 +27,10 @@ namespace Simple_Tool
                 // Param1 is read inside the thread after the dialog has closed, so it holds the
                 // confirmed choice.
                 CmdBuilder.ConfigSet("printer.font.size", oknoInput.Param1, true);
-                if (Odczytaj_zDF(4) != "ERROR")
+                if (Odczytaj_zDF(paramType.NormalParam) != "ERROR")
                 {
                     CmdBuilder.ConfigSave(true);
-                    Odczytaj_zDF(4);
+                    Odczytaj_zDF(paramType.NormalParam);
                 }
             }
             );
@@ -290,7 +290,7 @@ namespace Simple_Tool
                 StartCzekaj(false);
                 string odp;
                 CmdBuilder.ConfigSet("net.dhcp", "0", true);
-                odp = Odczytaj_zDF(4);
+                odp = Odczytaj_zDF(paramType.NormalParam);
                 // Each following setting is sent only if every earlier reply was not "ERROR". An
                 // empty field is skipped, leaving that printer setting unchanged.
                 if (odp != "ERROR")
@@ -299,21 +299,21 @@ namespace Simple_Tool
                     if (oknoInput.GetStringParam(2) != string.Empty)
                     {
                         CmdBuilder.ConfigSet("net.ip", oknoInput.GetStringParam(2), true);
-                        odp = Odczytaj_zDF(4);
+                        odp = Odczytaj_zDF(paramType.NormalParam);
                         if (odp == "ERROR")
                             blad = true;
                     }
                     if (!blad && oknoInput.GetStringParam(3) != string.Empty)
                     {
                         CmdBuilder.ConfigSet("net.gateway", oknoInput.GetStringParam(3), true);
-                        odp = Odczytaj_zDF(4);
+                        odp = Odczytaj_zDF(paramType.NormalParam);
                         if (odp == "ERROR")
                             blad = true;
                     }
                     if (!blad && oknoInput.GetStringParam(4) != string.Empty)
                     {
                         CmdBuilder.ConfigSet("net.primary.dns", oknoInput.GetStringParam(4), true);
-                        odp = Odczytaj_zDF(4);
+                        odp = Odczytaj_zDF(paramType.NormalParam);
                         if (odp == "ERROR")
                             blad = true;
                     }
@@ -321,7 +321,7 @@ namespace Simple_Tool
                     if (!blad && oknoInput.GetStringParam(5) != string.Empty)
                     {
                         CmdBuilder.ConfigSet("net.secondary.dns", oknoInput.GetStringParam(5), true);
-                        odp = Odczytaj_zDF(4);
+                        odp = Odczytaj_zDF(paramType.NormalParam);
                         if (odp == "ERROR")
                             blad = true;
                     }
@@ -331,7 +331,7 @@ namespace Simple_Tool
                     if (!blad)
                     {
                         CmdBuilder.ConfigSave(true);
-                        odp = Odczytaj_zDF(4);
+                        odp = Odczytaj_zDF(paramType.NormalParam);
                     }
                 }
                 StopCzekaj();
@@ -361,27 +361,27 @@ namespace Simple_Tool
             StartCzekaj(false);
             string odp;
             CmdBuilder.ConfigRead("net.dhcp", true);
-            odp = Odczytaj_zDF(4);
+            odp = Odczytaj_zDF(paramType.NormalParam);
             if (odp != "ERROR")
             {
                 zwrot[1] = odp;
                 CmdBuilder.ConfigRead("net.ip", true);
-                odp = Odczytaj_zDF(4);
+                odp = Odczytaj_zDF(paramType.NormalParam);
                 if (odp != "ERROR")
                 {
                     zwrot[2] = odp;
                     CmdBuilder.ConfigRead("net.gateway", true);
-                    odp = Odczytaj_zDF(4);
+                    odp = Odczytaj_zDF(paramType.NormalParam);
                     if (odp != "ERROR")
                     {
                         zwrot[3] = odp;
                         CmdBuilder.ConfigRead("net.primary.dns", true);
-                        odp = Odczytaj_zDF(4);
+                        odp = Odczytaj_zDF(paramType.NormalParam);
                         if (odp != "ERROR")
                         {
                             zwrot[4] = odp;
                             CmdBuilder.ConfigRead("net.secondary.dns", true);
-                            odp = Odczytaj_zDF(4);
+                            odp = Odczytaj_zDF(paramType.NormalParam);
                             if (odp != "ERROR")
                             {
                                 zwrot[5] = odp;

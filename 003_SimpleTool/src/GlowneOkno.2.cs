@@ -29,7 +29,7 @@ namespace Simple_Tool
             CmdBuilder.ESC();
             CmdBuilder.Char('+');
             CmdBuilder.Char('f');
-            odp = Odczytaj_zDF(4);
+            odp = Odczytaj_zDF(paramType.NormalParam);
             if (odp != "ERROR")
             {
 
@@ -278,7 +278,7 @@ namespace Simple_Tool
             _watek = new Thread(() =>
             {
                 CmdBuilder.BasicCommand("Lx");
-                string odp = Odczytaj_zDF(4);
+                string odp = Odczytaj_zDF(paramType.NormalParam);
                 // The online status reply is a '#'-separated list that alternates name and value.
                 string[] lista = odp.Split('#');
 
@@ -333,7 +333,7 @@ namespace Simple_Tool
                 // The reply to "LN" is one digit giving the count, followed by fixed 4-character
                 // fields, one per rate.
                 CmdBuilder.BasicCommand("LN");
-                string odp = Odczytaj_zDF(4);
+                string odp = Odczytaj_zDF(paramType.NormalParam);
                 if (odp == "ERROR") return;
 
                 Byte il_stawek = 0;
@@ -508,7 +508,7 @@ namespace Simple_Tool
 
                 // The reply must hold at least 70 characters: seven 10-digit fields for rates A to
                 // G. A shorter reply makes Substring throw.
-                string odp = Odczytaj_zDF(4);
+                string odp = Odczytaj_zDF(paramType.NormalParam);
                 if (odp == "ERROR") return;
 
                 string stawka_a = "";
@@ -1146,7 +1146,7 @@ namespace Simple_Tool
                 CmdBuilder.Parameter(ui.GetStringParam(1));
                 CmdBuilder.ESCMFE();
 
-                string odp = Odczytaj_zDF(4);
+                string odp = Odczytaj_zDF(paramType.NormalParam);
                 if (odp == "ERROR") return;
                 UIThreadMsg(odp);
 

@@ -120,7 +120,7 @@ namespace Simple_Tool
             // "Kg" is sent and its reply checked first. Only if it succeeds is the binary ESC '+'
             // 's' reply read and turned into the key sent with "Km".
             CmdBuilder.BasicCommand("Kg");
-            _odp = Odczytaj_zDF(4);
+            _odp = Odczytaj_zDF(paramType.NormalParam);
             if (_odp != "ERROR")
             {
                 CmdBuilder.New();
@@ -128,7 +128,7 @@ namespace Simple_Tool
                 CmdBuilder.Char('+');
                 CmdBuilder.Char('s');
                 // A null reply means the read failed, and then no unlock command is sent.
-                byte[] _bin = OdczytajBin_zDF(4);
+                byte[] _bin = OdczytajBin_zDF(paramType.NormalParam);
                 if (_bin != null)
                 {
                     var tmp = new FM_Keygen(_bin);
@@ -294,7 +294,7 @@ namespace Simple_Tool
         {
             string[] _grp1 = new string[1];
             CmdBuilder.BasicCommand("Ln");
-            string _odp = Odczytaj_zDF(4);
+            string _odp = Odczytaj_zDF(paramType.NormalParam);
             if (_odp != "ERROR")
             {
                 // The printer returns header lines separated by '\n'. On "ERROR" a one-element
@@ -433,7 +433,7 @@ namespace Simple_Tool
             CmdBuilder.Char('+');
             CmdBuilder.Char('f');
 
-            byte[] bin = OdczytajBin_zDF(4);
+            byte[] bin = OdczytajBin_zDF(paramType.NormalParam);
 
             if (bin != null)
             {
@@ -456,7 +456,7 @@ namespace Simple_Tool
             CmdBuilder.Char('+');
             CmdBuilder.Char('f');
 
-            byte[] bin = OdczytajBin_zDF(4);
+            byte[] bin = OdczytajBin_zDF(paramType.NormalParam);
 
             if (bin != null)
             {
@@ -475,7 +475,7 @@ namespace Simple_Tool
             CmdBuilder.ESC();
             CmdBuilder.Parameter("+f");
             
-            byte[] bin = OdczytajBin_zDF(4);
+            byte[] bin = OdczytajBin_zDF(paramType.NormalParam);
 
             if (bin != null)
             {
@@ -502,7 +502,7 @@ namespace Simple_Tool
             CmdBuilder.Char('+');
             CmdBuilder.Char('f');
 
-            byte[] bin = OdczytajBin_zDF(4);
+            byte[] bin = OdczytajBin_zDF(paramType.NormalParam);
             
             if (bin != null)
             {
@@ -793,7 +793,7 @@ namespace Simple_Tool
                         {
                             double Val = 0.0;
                             CmdBuilder.BasicCommand("LTtra.tot");
-                            _mOut = Odczytaj_zDF(4);
+                            _mOut = Odczytaj_zDF(paramType.NormalParam);
                             if (_mOut == "ERROR")
                             {
                                 InError();
@@ -825,7 +825,7 @@ namespace Simple_Tool
                             {
                                 // Every send empties the builder, so each poll builds LeS anew.
                                 CmdBuilder.BasicCommand("LeS");
-                                _mOut = Odczytaj_zDF(4);
+                                _mOut = Odczytaj_zDF(paramType.NormalParam);
                                 if (_mOut == "ERROR")
                                 {
                                     _brk = true;
@@ -871,7 +871,7 @@ namespace Simple_Tool
                         }
                         else
                         {
-                            _mOut = Odczytaj_zDF(_line, 4);
+                            _mOut = Odczytaj_zDF(_line, paramType.NormalParam);
                             // On error code 0x8004 the same line is resent up to twice, 2.5 s
                             // apart. The busy indicator is restarted before each retry.
                             if (LastErrorCode == 0x8004)
@@ -880,7 +880,7 @@ namespace Simple_Tool
                                 {
                                     StartCzekaj(true);
                                     Thread.Sleep(2500);
-                                    _mOut = Odczytaj_zDF(_line, 4);
+                                    _mOut = Odczytaj_zDF(_line, paramType.NormalParam);
                                     if (LastErrorCode != 0x8004)
                                         break;
                                 }

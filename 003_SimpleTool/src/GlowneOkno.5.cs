@@ -572,7 +572,7 @@ namespace Simple_Tool
         {
             String datetimeFromPrinter = "";
             CmdBuilder.BasicCommand("LG");
-            datetimeFromPrinter = Odczytaj_zDF(4);
+            datetimeFromPrinter = Odczytaj_zDF(paramType.NormalParam);
 
 
             if (datetimeFromPrinter == "ERROR") return "";

@@ -890,7 +890,7 @@ namespace Simple_Tool
             _watek.Start();
         }
 
-        private string Odczytaj_zDF(string Rozkaz, int remove = 4)
+        private string Odczytaj_zDF(string Rozkaz, int remove = paramType.NormalParam)
         {
             // The text command is parsed to bytes first; remove is passed through unchanged to the
             // byte overload.

@@ -16,7 +16,7 @@ namespace Simple_Tool {
 		/// </summary>
 		/// <param name="Rozkaz">TELVIRO command byte code</param>
 		/// <param name="remove">Ile pierwszych bajtów zostanie pominiętych przy wyświetlaniu stringa</param>
-		private string Odczytaj_zDF(byte[] Rozkaz, int remove = 4) {
+		private string Odczytaj_zDF(byte[] Rozkaz, int remove = paramType.NormalParam) {
 			Protocol.Result result = Protocol.Result.Unknown;
 			LastError = ConnectionErrorType.Undefined;
 			LastErrorCode = 0;
@@ -266,7 +266,7 @@ namespace Simple_Tool {
 		/// <param name="remove">
 		/// Ile pierwszych bajtów zostanie pominiętych przy wyświetlaniu stringa
 		/// </param>
-		private string Odczytaj_zDF(int remove = 4) {
+		private string Odczytaj_zDF(int remove = paramType.NormalParam) {
 			// Over a serial link the CommandNot64 form of the built command is sent; otherwise the
 			// Command form is sent.
 			if (Protocol.IsRS) {
@@ -289,7 +289,7 @@ namespace Simple_Tool {
 		/// <returns>
 		/// null w przypadku wystąpienia błędu
 		/// </returns>
-		private byte[] OdczytajBin_zDF(string Rozkaz, int remove = 4) {
+		private byte[] OdczytajBin_zDF(string Rozkaz, int remove = paramType.NormalParam) {
 			byte[] str = null;
 			if (Odczytaj_zDF(Rozkaz) != "ERROR") {
 				str = Protocol.GetResponse();
@@ -310,7 +310,7 @@ namespace Simple_Tool {
 		/// <returns>
 		/// null w przypadku wystąpienia błędu
 		/// </returns>
-		private byte[] OdczytajBin_zDF(byte[] Rozkaz, int remove = 4) {
+		private byte[] OdczytajBin_zDF(byte[] Rozkaz, int remove = paramType.NormalParam) {
 			byte[] str = null;
 			// Every result except ERROR, a bare ACK included, yields the raw response buffer,
 			// which is sliced by remove separately from the string trimming.
@@ -330,7 +330,7 @@ namespace Simple_Tool {
 		/// <returns>
 		/// null w przypadku wystąpienia błędu
 		/// </returns>
-		private byte[] OdczytajBin_zDF(int remove = 4) {
+		private byte[] OdczytajBin_zDF(int remove = paramType.NormalParam) {
 			if (Protocol.IsRS) {
 				return OdczytajBin_zDF(CmdBuilder.CommandNot64, remove);
 			} else {

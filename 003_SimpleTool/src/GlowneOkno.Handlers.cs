@@ -54,7 +54,7 @@ namespace Simple_Tool
             {
                 foreach (string _rozkaz in _rozkazy)
                 {
-                    string _odp = Odczytaj_zDF(_rozkaz, 4);
+                    string _odp = Odczytaj_zDF(_rozkaz, paramType.NormalParam);
                     if (_odp == "ERROR") return;
                     if (_rozkaz.Contains("%r")) UIThreadMsg(_odp);
                 }
@@ -289,10 +289,10 @@ namespace Simple_Tool
             _watek = new Thread(() =>
             {
                 CmdBuilder.ConfigSet(parametr, _wartosc, true);
-                if (Odczytaj_zDF(4) != "ERROR")
+                if (Odczytaj_zDF(paramType.NormalParam) != "ERROR")
                 {
                     CmdBuilder.ConfigSave(true);
-                    Odczytaj_zDF(4);
+                    Odczytaj_zDF(paramType.NormalParam);
                 }
             });
             _watek.Start();

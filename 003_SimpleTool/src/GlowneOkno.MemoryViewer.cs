@@ -71,7 +71,7 @@ namespace Simple_Tool
         private void StatusEJ()
         {
             CmdBuilder.BasicCommand("LeS");
-            string odp = Odczytaj_zDF(4);
+            string odp = Odczytaj_zDF(paramType.NormalParam);
             if (odp == "ERROR") return;
             string[] l = odp.Split('\n');
             long rozmiar, wolne;

@@ -69,11 +69,11 @@ namespace Simple_Tool
                 switch (id)
                 {
                 
-                    case 0:
+                    case LogType.ToSERIAL:
                         endpoint_name = "ST";
                         break;
 
-                    case 1:
+                    case LogType.FromSERIAL:
                         endpoint_name = "DF";
                         break;
 
@@ -81,7 +81,7 @@ namespace Simple_Tool
                         endpoint_name = "IN";
                         break;
 
-                    case 4:
+                    case LogType.Warning:
                         endpoint_name = "INFO";
                         break;
 
@@ -184,11 +184,11 @@ namespace Simple_Tool
                 // funkcja zalicza dane binarne jako id = 3 = out, przyporzadkowanie id -> string
                 switch (id)
                 {
-                    case 0:
+                    case LogType.ToSERIAL:
                         endpoint_name = "ST";
                         break;
 
-                    case 1:
+                    case LogType.FromSERIAL:
                         endpoint_name = "DF";
                         break;
 
@@ -200,7 +200,7 @@ namespace Simple_Tool
                         endpoint_name = "ST";
                         break;
 
-                    case 4:
+                    case LogType.Warning:
                         endpoint_name = "INFO";
                         break;
 
@@ -212,7 +212,7 @@ namespace Simple_Tool
                 // The endpoint name is chosen before this remap, so id 0 keeps the "ST" label
                 // while parseLog and Colors treat it as id 3: no quoting, but spaces still become
                 // SP.
-                if (id == 0)
+                if (id == LogType.ToSERIAL)
                 {
                     // ustawia kolor zielony dla transmisji binarnej
                     id = 3;
@@ -282,17 +282,17 @@ namespace Simple_Tool
         {
             if (newLine == "ACK" || newLine == "\u0006")
             {
-                if (id == 1) { rtfLog.SelectionColor = System.Drawing.Color.GreenYellow; }
+                if (id == LogType.FromSERIAL) { rtfLog.SelectionColor = System.Drawing.Color.GreenYellow; }
             }
 
             if (newLine == "NAK" || newLine == "\u0015")
             {
-                if (id == 1) { rtfLog.SelectionColor = System.Drawing.Color.FromArgb(220, 0, 0); }
+                if (id == LogType.FromSERIAL) { rtfLog.SelectionColor = System.Drawing.Color.FromArgb(220, 0, 0); }
             }
 
             if (id == 2) { rtfLog.SelectionColor = System.Drawing.Color.Orange; } // kolorowanie dla danych wejsciowych
 
-            if (id == 4) { rtfLog.SelectionColor = System.Drawing.Color.LightGray; } // kolorowanie dla informacji
+            if (id == LogType.Warning) { rtfLog.SelectionColor = System.Drawing.Color.LightGray; } // kolorowanie dla informacji
 
             // Checked last, so an empty line resets the colour whatever the id.
             if (newLine == "") { rtfLog.SelectionColor = baseColor; } // czyszczenie kolorowania
@@ -326,13 +326,13 @@ namespace Simple_Tool
             // Quoting must run before any control byte is replaced by a name, or the letters of
             // ESC, ACK and the 0xNN labels would be quoted too. Example for id 1: "A B" becomes
             // "'A' 'B'" here and "'A' SP 'B'" below.
-            if ((id != 0) && (id != 2) && (id != 3) && (id != 4) && (newLine != "ACK") && (newLine != "NAK")) // dodanie bialych spacji dla komunikatow
+            if ((id != LogType.ToSERIAL) && (id != 2) && (id != 3) && (id != LogType.Warning) && (newLine != "ACK") && (newLine != "NAK")) // dodanie bialych spacji dla komunikatow
             {
                 newLine = QuoteMarks(newLine); // komunikaty obustronnie w cudzyslow
             }
             // Spaces become SP before the named bytes are handled, because those replacements add
             // their own padding spaces, and those must stay plain spaces.
-            if ((id != 0) && (id != 2) && (id != 4)) // dodaje SP dla innych danych nie wejsciowych
+            if ((id != LogType.ToSERIAL) && (id != 2) && (id != LogType.Warning)) // dodaje SP dla innych danych nie wejsciowych
             {
                 newLine = newLine.Replace(char.ToString(' '), " SP ");
             }

@@ -105,7 +105,7 @@ namespace PrinterStandIn
                 var od = new IPEndPoint(IPAddress.Any, 0);
                 byte[] z;
                 try { z = udp.Receive(ref od); } catch { if (dziala) continue; return; }
-                if (z.Length != 3 || z[0] != 0x1B || z[1] != 0x2B || z[2] != 0x76) continue;
+                if (z.Length != 3 || z[0] != Drukarka.ESC || z[1] != (byte)'+' || z[2] != Drukarka.ZAP_ID) continue;
                 string odp;
                 lock (Drukarka) odp = Drukarka.Model + ";" + Drukarka.NumerSeryjny + ";" + Drukarka.NumerUnikatowy + ";" + Port;
                 var b = Encoding.ASCII.GetBytes(odp);
