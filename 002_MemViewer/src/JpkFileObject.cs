@@ -139,9 +139,7 @@ namespace MemViewer
         /// </summary>
         public jpkContent SzukajNumerWydruku(int numerWydruku)
         {
-            jpkContent temp = SzukajNumerDokumentu(numerWydruku);
-
-            return temp;
+            return SzukajNumerDokumentu(numerWydruku);
         }
         /// <summary>
         /// Returns every entry whose own date falls on the same calendar day as TDataCzas; the time

@@ -662,7 +662,7 @@ namespace Simple_Tool
 
             if (wynik == DialogResult.OK)
             {
-                zapiszNaglowekDoPliku(plik.FileName.ToString(), textBox__naglowekLiczbaZnakow.Text, _maxLnNaglowka.ToString(), naglowekGroupBoxString);
+                zapiszNaglowekDoPliku(plik.FileName, textBox__naglowekLiczbaZnakow.Text, _maxLnNaglowka.ToString(), naglowekGroupBoxString);
             }
         }
         private void zapiszNaglowekDoPliku(String Plik, String Liczba_Znakow, String Liczba_Linii, String[] naglowek)

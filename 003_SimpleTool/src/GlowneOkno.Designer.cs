@@ -458,7 +458,6 @@ namespace Simple_Tool {
         }
 
         private void RefreshCmsRabat() {
-            bool flag = true;
             cmsRabat.Items.Clear();
             string country = daneDrukarki.Country;
             if (country != null && country == "SK") {
@@ -467,8 +466,7 @@ namespace Simple_Tool {
                 cmsRabat.Items.Add(lang.getValue(4, 18));
                 cmsRabat.Items.Add(lang.getValue(4, 19));
             } else {
-                bool flag2 = _czyFaktura;
-                if (!flag2) {
+                if (!_czyFaktura) {
                     cmsRabat.Items.Add(lang.getValue(4, 16));
                     cmsRabat.Items.Add(lang.getValue(4, 17));
                     cmsRabat.Items.Add(lang.getValue(4, 18));
@@ -492,7 +490,7 @@ namespace Simple_Tool {
 
                     btnSprzedazRabatPodw.Text = lang.getValue(4, 129) + "\n" + lang.getValue(4, 130) + dots;
                     btnSprzedazAnulujPozycje.Visible = true;
-                } else if (flag2 == flag) {
+                } else {
                     cmsRabat.Items.Add(lang.getValue(4, 16));
                     btnSprzedazRabatPodw.Text = lang.getValue(4, 129) + dots;
                     btnSprzedazAnulujPozycje.Visible = false;

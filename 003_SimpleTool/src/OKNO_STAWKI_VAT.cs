@@ -217,7 +217,7 @@ namespace Simple_Tool
                 // comma becomes a dot, and formatted with the current culture. For example, "8,00"
                 // becomes 800. The result is four digits only for
                 // rates below 100 with at most two decimals.
-                stawka = ((Convert.ToDouble(match.Value.ToString().Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture))*100).ToString();
+                stawka = ((Convert.ToDouble(match.Value.Replace(',', '.'), System.Globalization.CultureInfo.InvariantCulture))*100).ToString();
 
                 // Shorter results are padded with zeros on the left, so 500 becomes "0500" and 0
                 // becomes "0000". Longer results are returned as they are.

@@ -138,9 +138,7 @@ namespace Simple_Tool.CFP2 {
         }
         private void RunIn(string[] inLines) {
             var intool = new Telviro.InTool.InTool();
-            bool result = false;
-            result = intool.PassFile(inLines);
-            if (result) {
+            if (intool.PassFile(inLines)) {
                 // The flag is cleared only once the script has been accepted. A stop left from an
                 // earlier run cannot end this one, and a rejected script leaves the flag as it
                 // was.

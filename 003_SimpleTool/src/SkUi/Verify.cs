@@ -7,33 +7,28 @@ namespace Simple_Tool.SkUi
     {
         static public bool Dic(string DIC)
         {
-            Match m = Regex.Match(DIC, @"^[0-9]{10}$");
-            return m.Success;
+            return Regex.IsMatch(DIC, @"^[0-9]{10}$");
         }
 
         static public bool IcDph(string IcDph)
         {
             // Needs an uppercase "SK" followed by 8 to 10 digits; a lowercase prefix fails.
-            Match m = Regex.Match(IcDph, @"^SK[0-9]{8,10}$");
-            return m.Success;
+            return Regex.IsMatch(IcDph, @"^SK[0-9]{8,10}$");
         }
 
         static public bool Ico(string Ico)
         {
-            Match m = Regex.Match(Ico, @"^[0-9]{8,12}$");
-            return m.Success;
+            return Regex.IsMatch(Ico, @"^[0-9]{8,12}$");
         }
 
         static public bool PostCode(string PostCode)
         {
-            Match m = Regex.Match(PostCode, @"^[0-9]{5}$");
-            return m.Success;
+            return Regex.IsMatch(PostCode, @"^[0-9]{5}$");
         }
 
         static public bool CashRegisterCode(string CashRegisterCode)
         {
-            Match m = Regex.Match(CashRegisterCode, @"^[0-9]{16,17}$");
-            return m.Success;
+            return Regex.IsMatch(CashRegisterCode, @"^[0-9]{16,17}$");
         }
 
         static public bool TimeFrame(DateTime pritnerTime, DateTime time)
