@@ -119,7 +119,7 @@ namespace MemViewer
 			
             {
                 ulong ulIn = (ulong)(dwTime / (24L * 3600L));
-                if (meka_year(ulIn, ref ulYear, ref ulDays))
+                if (year_from_days(ulIn, ref ulYear, ref ulDays))
                 {
                     // Stops at the first month boundary beyond ulDays, so i is the 1-based month.
                     // For example, ulDays 59 in a common year stops at i = 3, and the result is 59
@@ -153,7 +153,7 @@ namespace MemViewer
                 if (printerType == "V2")
                     dwTime = (dwDateTime > 946684800u) ? dwDateTime - 946684800u : dwDateTime + 2209075200u;
                 ulong ulIn = (ulong)(dwTime / (24L * 3600L));
-                if (meka_year(ulIn, ref ulYear, ref ulDays))
+                if (year_from_days(ulIn, ref ulYear, ref ulDays))
                 {
                     for (i = 0; ulDays >= yMTab2[i]; i++)
                         ;
@@ -180,7 +180,7 @@ namespace MemViewer
                 ulong ulIn = (ulong)(dwTime / (24L * 3600L));
                 // Only ulYear is needed here; the leap flag and the day within the year are
                 // ignored.
-                meka_year(ulIn, ref ulYear, ref ulDays);
+                year_from_days(ulIn, ref ulYear, ref ulDays);
                 if (printerType == "V2")
                     return (int)(ulYear + (dwDateTime > 946684800u ? 2000u : 1900u));
                 return (int)(ulYear + 2000);
@@ -192,7 +192,7 @@ namespace MemViewer
         /// year. Returns whether that year offset is a leap year. Day 0 is taken as the first day
         /// of a 400-year Gregorian cycle, which begins with a leap year.
         /// </summary>
-        private bool meka_year(ulong ulIn, ref ulong ulYear, ref ulong ulDays)
+        private bool year_from_days(ulong ulIn, ref ulong ulYear, ref ulong ulDays)
         {
             ulong i;
             ulong v;
@@ -321,7 +321,7 @@ namespace MemViewer
                 // years 0 and 4 as leap years.
                 dwDateTime = (uint)(wYear * 365 + (wYear + 3) / 4 - (wYear + 99) / 100 + (wYear + 399) / 400);
                 x = (int)yMTab[yMonth - 1];
-                // The leap test uses the offset year, as meka_year does. The extra day applies
+                // The leap test uses the offset year, as year_from_days does. The extra day applies
                 // only from March onward.
                 if ((wYear % 4) == 0)
                 {
