@@ -355,7 +355,7 @@ namespace Simple_Tool
         {
             // XmlTextWriter replaces any existing file of that name. The encoding is written into
             // the declaration, so the loader reads it back the same way; it is CP1250, as the
-            // button set export and import in GlowneOkno.3.cs read and write these files.
+            // button set export and import in GlowneOkno.PrzyciskiRd.cs read and write these files.
             XmlTextWriter writer = new XmlTextWriter(btnFullPath + "btn" + btn.Name + ".xml", System.Text.Encoding.GetEncoding("windows-1250"));
 			writer.WriteStartDocument(true);
 			writer.Formatting = Formatting.Indented;

@@ -37,7 +37,7 @@ namespace SimpleTool.Tests
         [Fact]
         public void UniqueNumberFieldStepsTheNumberPartKeepingItsDigits()
         {
-            // Service "Numer Unikatowy" in production mode (GlowneOkno.4.cs): a split box 3 + 10 with +/-.
+            // Service "Numer Unikatowy" in production mode (GlowneOkno.SerwisFunkcje.cs): a split box 3 + 10 with +/-.
             var okno = new oknoInput("OK", "Anuluj");
             okno.InputCollection = new[] { oknoInput.Type.IncDecDTextbox };
             okno.SetDoubleTextboxSize(1, 30, -1);
