@@ -11,7 +11,7 @@ namespace SimpleTool.Tests
     public class LanguageTests
     {
         static string Repo([CallerFilePath] string p = "") { return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(p), "..", "..")); }
-        static string Src { get { return Path.Combine(Repo(), "003_SimpleTool", "src"); } }
+        static string Src { get { return Path.Combine(Repo(), "Simple_Tool"); } }
 
         // Every (section, index) the program reads: literal indexes, Lang.kod.Common (section 6),
         // the x++ runs of setLang*, and the loops over 2/49-122, 4/59-106 and 4/166-174.
