@@ -1319,10 +1319,10 @@ namespace MemViewer
 
             op.Line(op.DoPrawa(nrKasy));
 
-            DateTime fiscDate = DateTime.Now;
+            DateTime teraz = DateTime.Now;
             // "yyy" prints at least three year digits, so it gives the full four-digit year for
             // current dates.
-            op.Line(op.LewoPrawo(fiscDate.ToString("yyy-MM-dd"), fiscDate.ToString("HH:mm")));
+            op.Line(op.LewoPrawo(teraz.ToString("yyy-MM-dd"), teraz.ToString("HH:mm")));
             op.Line(op.DoSrodka("PLF " + GetDFId(eventy)));
         }
 
@@ -1653,7 +1653,7 @@ namespace MemViewer
         {
             ushort fiskDayFirst;
             ushort fiskDayLast;
-            int changedIndex;
+            int poprzedniIndeksVat;
 
             List<Summary> Waluty;
             StawkiVat ZmianyStawek;
@@ -1695,7 +1695,7 @@ namespace MemViewer
             // -1 never equals a valid index, so the rate table is always printed before the first
             // record. After that it is printed again only when a record's VAT index differs from
             // the previous record's.
-            changedIndex = -1;
+            poprzedniIndeksVat = -1;
             foreach (NFMDailyRecord R in dailyRecords)
             {
                 StawkiVat Stawki = GetStawkiVat(eventy[R.pAssociatedVAT - 1]);
@@ -1703,7 +1703,7 @@ namespace MemViewer
                 op.Line(op.LewoPrawo(R.iNumber.ToString("D5"), KDataIGodzina(R.iDateFirst, '.') + " - " + KDataIGodzina(R.iDateLast, '.')));
                 op.BreakLine('-');
                 
-                if (changedIndex != R.pAssociatedVAT)
+                if (poprzedniIndeksVat != R.pAssociatedVAT)
                 {
                     op.Line(op.DoSrodka("ZMIANA STAWEK PTU"), true);
                     // The change is dated with the fiscal day and time of the VAT-change event,
@@ -1738,7 +1738,7 @@ namespace MemViewer
 
                     op.BreakLine('-');
                 }
-                changedIndex = R.pAssociatedVAT;
+                poprzedniIndeksVat = R.pAssociatedVAT;
 
                 String TitleBase = "SPRZEDAŻ OPOD. PTU ";
 
@@ -1928,8 +1928,8 @@ namespace MemViewer
 
             op.Line(op.DoPrawa(nrKasy));
 
-            DateTime fiscDate = DateTime.Now;
-            op.Line(op.LewoPrawo(fiscDate.ToString("yyy-MM-dd"), fiscDate.ToString("HH:mm")));
+            DateTime teraz = DateTime.Now;
+            op.Line(op.LewoPrawo(teraz.ToString("yyy-MM-dd"), teraz.ToString("HH:mm")));
             op.Line(op.DoSrodka("PLF " + GetDFId(eventy)));
         }
 

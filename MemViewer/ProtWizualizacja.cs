@@ -386,9 +386,9 @@ namespace MemViewer
                             double dstawkaPTU = stawkaPTU / 100.0;
                             // towar.brutto has already had the discount subtracted above, so the
                             // VAT and net here are for the amount after the discount.
-                            long vatBit = this.CalculateVat(towar.brutto, dstawkaPTU);
-                            op.Line(op.LewoPrawo(tempString, op.Zlote(vatBit)));
-                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.brutto - vatBit)));
+                            long kwotaVat = this.CalculateVat(towar.brutto, dstawkaPTU);
+                            op.Line(op.LewoPrawo(tempString, op.Zlote(kwotaVat)));
+                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.brutto - kwotaVat)));
                         }
                         else
                         {
@@ -457,9 +457,9 @@ namespace MemViewer
                             double dstawkaPTU = stawkaPTU / 100.0;
                             // VAT for the discount line is taken from the discount value itself,
                             // at the same item rate.
-                            long vatBit = this.CalculateVat(towar.rabat.wart, dstawkaPTU);
-                            op.Line(op.LewoPrawo(tempString, op.Zlote(vatBit)));
-                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.rabat.wart - vatBit)));
+                            long kwotaVat = this.CalculateVat(towar.rabat.wart, dstawkaPTU);
+                            op.Line(op.LewoPrawo(tempString, op.Zlote(kwotaVat)));
+                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.rabat.wart - kwotaVat)));
                                 
 
 
@@ -494,15 +494,15 @@ namespace MemViewer
 
             if (faktura.podsum.sumaOpust != 0)
             {
-                long bruttoWith = faktura.podsum.sumaOpust;
+                long sumaOpustow = faktura.podsum.sumaOpust;
                 //Sprawdza czy wiersz ma dodawać podatek VAT 
                 if (isOldVer(faktura.wersjaKasaJPK))
                 {
-                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(bruttoWith)));
+                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(sumaOpustow)));
                 }
                 else
                 {
-                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(bruttoWith)));
+                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(sumaOpustow)));
                 }
 
 
@@ -838,9 +838,9 @@ namespace MemViewer
                         if (towar.rabat != null) // Korigowanie rabatów i obniżek
                         {
                             double dstawkaPTU = stawkaPTU / 100.0;
-                            long vatBit = this.CalculateVat(towar.brutto, dstawkaPTU);
-                            op.Line(op.LewoPrawo(tempString, op.Zlote(vatBit)));
-                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.brutto - vatBit)));
+                            long kwotaVat = this.CalculateVat(towar.brutto, dstawkaPTU);
+                            op.Line(op.LewoPrawo(tempString, op.Zlote(kwotaVat)));
+                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.brutto - kwotaVat)));
                         }
                         else
                         {
@@ -904,9 +904,9 @@ namespace MemViewer
                                     tempString += " ZW"; // Specjalna obsługa dla ND(Nie Dotyczy)
                             }
                             double dstawkaPTU = stawkaPTU / 100.0;
-                            long vatBit = this.CalculateVat(towar.rabat.wart, dstawkaPTU);
-                            op.Line(op.LewoPrawo(tempString, op.Zlote(vatBit)));
-                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.rabat.wart - vatBit)));
+                            long kwotaVat = this.CalculateVat(towar.rabat.wart, dstawkaPTU);
+                            op.Line(op.LewoPrawo(tempString, op.Zlote(kwotaVat)));
+                            op.Line(op.LewoPrawo("Netto:", op.Zlote(towar.rabat.wart - kwotaVat)));
                             
 
                             tempString = "";
@@ -936,15 +936,15 @@ namespace MemViewer
 
             if (faktura.podsum.sumaOpust != 0)
             {
-                long bruttoWith = faktura.podsum.sumaOpust;
+                long sumaOpustow = faktura.podsum.sumaOpust;
                 //Sprawdza czy wiersz ma dodawać podatek VAT 
                 if (isOldVer(faktura.wersjaKasaJPK))
                 {
-                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(bruttoWith)));
+                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(sumaOpustow)));
                 }
                 else
                 {
-                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(bruttoWith)));
+                    op.Line(op.LewoPrawo("Suma Opustów, Narzutów, Obniżek ", op.Zlote(sumaOpustow)));
                 }
 
 
@@ -1376,16 +1376,16 @@ namespace MemViewer
                 
                 if (paragon.podsum.sumaOpust != 0)
                 {
-                    long bruttoWith = paragon.podsum.sumaOpust;
+                    long sumaOpustow = paragon.podsum.sumaOpust;
                     //Sprawdza czy wiersz ma dodawać podatek VAT 
                     if (isOldVer(paragon.wersjaKasaJPK))
                     {
-                        tempString = op.DoPrawa(op.Zlote(bruttoWith) + "  ");
+                        tempString = op.DoPrawa(op.Zlote(sumaOpustow) + "  ");
                         op.Line(op.WstawNaLewo(tempString, "Suma Opustów, Narzutów, Obniżek "));
                     }
                     else
                     {
-                        tempString = op.DoPrawa(op.Zlote(bruttoWith) + "  ");
+                        tempString = op.DoPrawa(op.Zlote(sumaOpustow) + "  ");
                         op.Line(op.WstawNaLewo(tempString, "Suma Opustów, Narzutów, Obniżek "));
                     }
 
@@ -1928,16 +1928,16 @@ namespace MemViewer
 
                 if (paragon.podsum.sumaOpust != 0)
                 {
-                    long bruttoWith = paragon.podsum.sumaOpust;
+                    long sumaOpustow = paragon.podsum.sumaOpust;
                     //Sprawdza czy wiersz ma dodawać podatek VAT 
                     if (isOldVer(paragon.wersjaKasaJPK))
                     {
-                        tempString = op.DoPrawa(op.Zlote(bruttoWith) + "  ");
+                        tempString = op.DoPrawa(op.Zlote(sumaOpustow) + "  ");
                         op.Line(op.WstawNaLewo(tempString, "Suma Opustów, Narzutów, Obniżek "));
                     }
                     else
                     {
-                        tempString = op.DoPrawa(op.Zlote(bruttoWith) + "  ");
+                        tempString = op.DoPrawa(op.Zlote(sumaOpustow) + "  ");
                         op.Line(op.WstawNaLewo(tempString, "Suma Opustów, Narzutów, Obniżek "));
                     }
 

@@ -765,9 +765,9 @@ namespace Simple_Tool {
 			grpOffline.Visible = true;
 			grpOffline.BringToFront();
 
-			ButtonAligment btn = new ButtonAligment(5, 30);
-			btn.HideAll(grpOffline.Controls);
-			btn.AlignButton(btnOffSumJson, 0, 0, ButtonAligment.ButtonSize.Normal);
+			ButtonAligment uklad = new ButtonAligment(5, 30);
+			uklad.HideAll(grpOffline.Controls);
+			uklad.AlignButton(btnOffSumJson, 0, 0, ButtonAligment.ButtonSize.Normal);
 		}
 
 		private void btnOffSumJson_Click(object sender, EventArgs e) {
@@ -792,22 +792,22 @@ namespace Simple_Tool {
 				UIThreadMsg(lang.getValue(1, 26));
 				return;
 			}
-			oknoInput ok = new oknoInput(OK, Anuluj);
-			ok.NazwaOkna = lang.getValue(2, 142);
-			ok.Labels = new string[] { lang.getValue(2, 143), lang.getValue(2, 144) };
-			ok.InputCollection = new oknoInput.Type[] {
+			oknoInput oknoOpcji = new oknoInput(OK, Anuluj);
+			oknoOpcji.NazwaOkna = lang.getValue(2, 142);
+			oknoOpcji.Labels = new string[] { lang.getValue(2, 143), lang.getValue(2, 144) };
+			oknoOpcji.InputCollection = new oknoInput.Type[] {
 				oknoInput.Type.RadioButtonLeft,
 				oknoInput.Type.RadioButtonLeft
 			};
-			ok.SetInputChecked(1, true);
-			if (ok.ShowDialog() != DialogResult.OK) {
+			oknoOpcji.SetInputChecked(1, true);
+			if (oknoOpcji.ShowDialog() != DialogResult.OK) {
 				// nic
 				return;
 			}
 			StartCzekaj(false);
 			SumUpJson sumUpJson = new SumUpJson();
 			// The first option is preset as checked, and its state becomes breakOnRamClear.
-			sumUpJson.breakOnRamClear = ok.GetBoolParam(1);
+			sumUpJson.breakOnRamClear = oknoOpcji.GetBoolParam(1);
 			sumUpJson.ParseJson(JsonToLoad);
 			StopCzekaj();
 			if (!sumUpJson.GetResult()) {

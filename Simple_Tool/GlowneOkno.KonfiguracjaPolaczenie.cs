@@ -702,11 +702,11 @@ namespace Simple_Tool
                 odp = this.Odczytaj_zDF();
                 if(odp == "ERROR") { break; }
 
-                Regex digits2 = new Regex(@"[0-9]+\.[0-9]+\.[0-9]+");
-                Match number2 = digits2.Match(odp);
+                Regex wzor = new Regex(@"[0-9]+\.[0-9]+\.[0-9]+");
+                Match wersja = wzor.Match(odp);
 
                 // When no x.y.z version is found, Value is the empty string.
-                daneDrukarki.WersjaProgramuKasy = number2.Value;
+                daneDrukarki.WersjaProgramuKasy = wersja.Value;
 
                 // Reloaded after the version is stored, so the online state and version flags used
                 // below follow this printer's firmware.
@@ -718,10 +718,10 @@ namespace Simple_Tool
                     odp = this.Odczytaj_zDF();
                     if (odp == "ERROR") { break; }
 
-                    digits2 = new Regex(@"[0-9]+");
-                    Match number3 = digits2.Match(odp);
+                    wzor = new Regex(@"[0-9]+");
+                    Match build = wzor.Match(odp);
 
-                    daneDrukarki.Build = number3.Value;
+                    daneDrukarki.Build = build.Value;
                 }
 
                 // A non-SK device is accepted here without the IP and clock reads, so the status
@@ -742,10 +742,10 @@ namespace Simple_Tool
 
                     // A reply without a dotted address leaves PrinterIP unset without failing the
                     // connect.
-                    Match ippp = Regex.Match(odp, @"\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}");
-                    if(ippp.Success)
+                    Match adresIp = Regex.Match(odp, @"\d{1,3}\.\d{1,3}\.\d{1,3}\.\d{1,3}");
+                    if(adresIp.Success)
                     {
-                        daneDrukarki.PrinterIP = ippp.Value;
+                        daneDrukarki.PrinterIP = adresIp.Value;
                     }
                 }
 

@@ -11,13 +11,13 @@ namespace Simple_Tool
     {
         private void SetPaperFont()
         {
-            SkUi.oknoSkInput oknoInput = new SkUi.oknoSkInput(OK, Anuluj);
-            oknoInput.SetSingleCombo();
-            oknoInput.NazwaOkna = lang.getValue(2, 28); //Ustaw rozmiar czcionki dla wydruków tekstowych
-            oknoInput.LabParam1 = lang.getValue(2, 30); //Rozmiar czcionki:
-            oknoInput.ParamValuesCombo1 = new string[] { "0 - " + lang.getValue(2, 33), "1 - " + lang.getValue(2, 34) }; //Standardowy (małe liter/duże cyfry), Wysoki (duże litery - komunikaty serwisowe)
+            SkUi.oknoSkInput oknoCzcionki = new SkUi.oknoSkInput(OK, Anuluj);
+            oknoCzcionki.SetSingleCombo();
+            oknoCzcionki.NazwaOkna = lang.getValue(2, 28); //Ustaw rozmiar czcionki dla wydruków tekstowych
+            oknoCzcionki.LabParam1 = lang.getValue(2, 30); //Rozmiar czcionki:
+            oknoCzcionki.ParamValuesCombo1 = new string[] { "0 - " + lang.getValue(2, 33), "1 - " + lang.getValue(2, 34) }; //Standardowy (małe liter/duże cyfry), Wysoki (duże litery - komunikaty serwisowe)
 
-            if (oknoInput.ShowDialog() != DialogResult.OK) return;
+            if (oknoCzcionki.ShowDialog() != DialogResult.OK) return;
 
             // The printer exchange runs off the UI thread so the form stays responsive. The
             // settings are saved only after the font size was not rejected with "ERROR".
@@ -26,7 +26,7 @@ namespace Simple_Tool
             {
                 // Param1 is read inside the thread after the dialog has closed, so it holds the
                 // confirmed choice.
-                CmdBuilder.ConfigSet("printer.font.size", oknoInput.Param1, true);
+                CmdBuilder.ConfigSet("printer.font.size", oknoCzcionki.Param1, true);
                 if (Odczytaj_zDF(paramType.NormalParam) != "ERROR")
                 {
                     CmdBuilder.ConfigSave(true);

@@ -33,12 +33,12 @@ namespace Simple_Tool
             this.grpRDButtons.Controls.Clear();
 
             // The path is built by plain concatenation, so configFolderName and ButtonFolderName
-            // must carry their own separators. Every later "dirx + name" relies on that.
-            string dirx = configFolderName + CustomButton.ButtonFolderName;
+            // must carry their own separators. Every later "folderPrzyciskow + name" relies on that.
+            string folderPrzyciskow = configFolderName + CustomButton.ButtonFolderName;
 
             // With no button folder there is nothing to edit or export, so both buttons are
             // disabled. grpRDButtons has already been cleared above.
-            if (!System.IO.Directory.Exists(dirx))
+            if (!System.IO.Directory.Exists(folderPrzyciskow))
             {
                 this.btnRdEditButton.Enabled = false;
                 this.btnRdSaveSet.Enabled = false;
@@ -47,7 +47,7 @@ namespace Simple_Tool
 
             // load btnXX.xml
             var btn_names =  System.IO.Directory
-                .EnumerateFiles(dirx, "btn*.xml")
+                .EnumerateFiles(folderPrzyciskow, "btn*.xml")
                 .Select(fullFilename => System.IO.Path.GetFileName(fullFilename));
 
             // przygotuj pozycje na guziki
@@ -62,7 +62,7 @@ namespace Simple_Tool
             foreach(string filenameBtn in btn_names)
             {   // utwórz guziki na ekranie
                 CustomButton.CustomButtonData btnFromXml = CustomButton.LoadBtnFromXML(
-                    dirx + filenameBtn);
+                    folderPrzyciskow + filenameBtn);
 
                 // Files whose loaded data has an empty Name get no button. They are still counted
                 // by btn_names.Count() below.
@@ -161,17 +161,17 @@ namespace Simple_Tool
             // removed, then the control is removed by key.
             if (res == DialogResult.Abort)
             {
-                // fk has no extension, so the same stem names both files of the pair.
-                string fk = configFolderName + CustomButton.ButtonFolderName + "btn" + window.currentButton.Name;
+                // sciezkaBezRozszerzenia has no extension, so the same stem names both files of the pair.
+                string sciezkaBezRozszerzenia = configFolderName + CustomButton.ButtonFolderName + "btn" + window.currentButton.Name;
 
-                if (System.IO.File.Exists(fk+".xml"))
+                if (System.IO.File.Exists(sciezkaBezRozszerzenia+".xml"))
                 {
-                    System.IO.File.Delete(fk + ".xml");
+                    System.IO.File.Delete(sciezkaBezRozszerzenia + ".xml");
                 }
 
-                if (System.IO.File.Exists(fk + ".in"))
+                if (System.IO.File.Exists(sciezkaBezRozszerzenia + ".in"))
                 {
-                    System.IO.File.Delete(fk + ".in");
+                    System.IO.File.Delete(sciezkaBezRozszerzenia + ".in");
                 }
 
                 // RemoveByKey matches on the control Name, which is why Name must equal the stored
@@ -217,8 +217,8 @@ namespace Simple_Tool
             {// przycisk debug
                 // The debug keyword is checked before notBusy, so this window opens even when the
                 // printer is busy or absent.
-                var _adbgXX = new DebugUI.AdditionalUI();
-                _adbgXX.Show();
+                var oknoDebug = new DebugUI.AdditionalUI();
+                oknoDebug.Show();
                 return;
             }
 
@@ -253,38 +253,38 @@ namespace Simple_Tool
             // zastąp stringi komendy rozszerzeniami
             // string>0x4B00<
             // string:0x4B00
-            var _rx = System.Text.RegularExpressions.Regex
+            var znaczniki = System.Text.RegularExpressions.Regex
                 .Matches(data.Command, @"<[^<>]+>");
 
-            if (_rx.Count > 0)
+            if (znaczniki.Count > 0)
             {
                 // Every occurrence goes into par, duplicates included. A placeholder used twice is
                 // therefore asked for twice.
-                string[] par = _rx.OfType<System.Text.RegularExpressions.Match>()
+                string[] par = znaczniki.OfType<System.Text.RegularExpressions.Match>()
                     .Select(m => m.Value)
                     .ToArray();
 
-                oknoInput ocp = new oknoInput(
+                oknoInput oknoParametrow = new oknoInput(
                     this.OK, this.Anuluj);
 
-                ocp.NazwaOkna = "Podaj parametry";
-                ocp.Labels = par;
-                ocp.InputCollection = par.Select(p => oknoInput.Type.txt).ToArray();
+                oknoParametrow.NazwaOkna = "Podaj parametry";
+                oknoParametrow.Labels = par;
+                oknoParametrow.InputCollection = par.Select(p => oknoInput.Type.txt).ToArray();
 
-                if (ocp.ShowDialog() != DialogResult.OK)
+                if (oknoParametrow.ShowDialog() != DialogResult.OK)
                 {   // anulowanie
                     return;
                 }
 
-                string xdata = data.Command;
+                string rozkaz = data.Command;
                 // Field i + 1 holds the answer for par[i]. Replace swaps every occurrence, so for a
                 // duplicated placeholder the first answer wins.
                 for (int i = 0; i < par.Length; i++)
-                    xdata = xdata.Replace(par[i], ocp.GetStringParam(i + 1));
+                    rozkaz = rozkaz.Replace(par[i], oknoParametrow.GetStringParam(i + 1));
 
                 // Every "0x" gets "=" in front, including any typed into the parameter values. For
                 // example "4B0x1" becomes "4B=0x1".
-                this.wyslijDoDF(xdata.Replace("0x", "=0x"));
+                this.wyslijDoDF(rozkaz.Replace("0x", "=0x"));
                 return;
             }
 
@@ -305,10 +305,10 @@ namespace Simple_Tool
                     return;
             }
 
-            var ofXX = new OpenFileDialog();
-            ofXX.Filter = "ST Buttons|*.stbts|All Files|*.*";
+            var dialogOtworz = new OpenFileDialog();
+            dialogOtworz.Filter = "ST Buttons|*.stbts|All Files|*.*";
 
-            if (ofXX.ShowDialog() != DialogResult.OK)
+            if (dialogOtworz.ShowDialog() != DialogResult.OK)
                 return;
 
             string dstDir = configFolderName + CustomButton.ButtonFolderName;
@@ -320,7 +320,7 @@ namespace Simple_Tool
             }
 
             // The set file is read as one string in the default encoding.
-            string dataBtns = System.IO.File.ReadAllText(ofXX.FileName);
+            string dataBtns = System.IO.File.ReadAllText(dialogOtworz.FileName);
 
             // check for delimiter
             if (!dataBtns.Contains(CustomButton.FileDelimiter))
@@ -418,10 +418,10 @@ namespace Simple_Tool
         /// </summary>
         private void btnRdSaveSet_Click(object sender, EventArgs e)
         {
-            string dirx = configFolderName + CustomButton.ButtonFolderName;
+            string folderPrzyciskow = configFolderName + CustomButton.ButtonFolderName;
 
             // With no folder, nothing is exported and no dialog is shown.
-            if (!System.IO.Directory.Exists(dirx))
+            if (!System.IO.Directory.Exists(folderPrzyciskow))
             {
                 return;
             }
@@ -439,7 +439,7 @@ namespace Simple_Tool
 
             // xml
             var btn_names = System.IO.Directory
-                .EnumerateFiles(dirx, "btn*.xml")
+                .EnumerateFiles(folderPrzyciskow, "btn*.xml")
                 .Select(fullFilename => System.IO.Path.GetFileName(fullFilename));
 
             foreach (string filenameBtn in btn_names)
@@ -450,7 +450,7 @@ namespace Simple_Tool
                 finalTxt += CustomButton.FileDelimiter;
 
                 // XML - ENCODING : CP1250
-                finalTxt += System.IO.File.ReadAllText(dirx + filenameBtn,
+                finalTxt += System.IO.File.ReadAllText(folderPrzyciskow + filenameBtn,
                     System.Text.Encoding.GetEncoding("windows-1250"));
 
                 finalTxt += CustomButton.FileDelimiter;
@@ -459,7 +459,7 @@ namespace Simple_Tool
 
             // in
             btn_names = System.IO.Directory
-                .EnumerateFiles(dirx, "btn*.in")
+                .EnumerateFiles(folderPrzyciskow, "btn*.in")
                 .Select(fullFilename => System.IO.Path.GetFileName(fullFilename));
 
             foreach (string filenameBtn in btn_names)
@@ -468,7 +468,7 @@ namespace Simple_Tool
                 finalTxt += CustomButton.FileDelimiter;
 
                 // .in files use the default encoding on both save and load.
-                finalTxt += System.IO.File.ReadAllText(dirx + filenameBtn);
+                finalTxt += System.IO.File.ReadAllText(folderPrzyciskow + filenameBtn);
                 finalTxt += CustomButton.FileDelimiter;
             }
 

@@ -190,7 +190,7 @@ namespace Simple_Tool
             if (notBusy())
             {
                 string[] _naglowekDF = this.serwisNaglowek();
-                string serwisNaglowek = "SerwisNaglowek";
+                string kluczPoprzednich = "SerwisNaglowek";
                 const int _maxLinii = 4;
 
                 OKNO_NAGLOWEK _okno =
@@ -219,12 +219,12 @@ namespace Simple_Tool
 
                 /////////////////
                 // Previous values
-                if (PreviousExists(serwisNaglowek + 0))
+                if (PreviousExists(kluczPoprzednich + 0))
                 {
                     string[] __prev = new string[_maxLnNaglowka];
                     for (i = 0; i < _maxLnNaglowka; i++)
                     {
-                        __prev[i] = PreviousValue(serwisNaglowek + i, "");
+                        __prev[i] = PreviousValue(kluczPoprzednich + i, "");
                     }
                     _okno.Poprzedni = __prev;
                 }
@@ -284,7 +284,7 @@ namespace Simple_Tool
                         // This saves only after a confirmed send. Each line is stored under its
                         // own key ("SerwisNaglowek0", "SerwisNaglowek1", ...), the same keys the
                         // dialog reloads above.
-                        PreviousSave(_okno.Poprzedni[i], serwisNaglowek + i);
+                        PreviousSave(_okno.Poprzedni[i], kluczPoprzednich + i);
                     }
                 }
             }
@@ -292,17 +292,17 @@ namespace Simple_Tool
 
         private string[] serwisNaglowek()
         {
-            string[] _grp1 = new string[1];
+            string[] linie = new string[1];
             CmdBuilder.BasicCommand("Ln");
             string _odp = Odczytaj_zDF(paramType.NormalParam);
             if (_odp != "ERROR")
             {
                 // The printer returns header lines separated by '\n'. On "ERROR" a one-element
                 // array holding null is returned instead.
-                _grp1 = _odp.Split('\n');
+                linie = _odp.Split('\n');
             }
 
-            return _grp1;
+            return linie;
         }
         #endregion
 

@@ -254,24 +254,24 @@ namespace Simple_Tool {
                 }
                 DialogResult dialogResult = oKNO_POZYCJI_SPRZEDAZY.ShowDialog();
                 if (dialogResult == DialogResult.OK) {
-                    double result = 0.0;
-                    double result2 = 0.0;
+                    double ilosc = 0.0;
+                    double cena = 0.0;
                     Regex regex = new Regex("[0-9]+\\,[0-9]+|[0-9]+\\.[0-9]+|[0-9]+");
                     System.Text.RegularExpressions.Match match = regex.Match(oKNO_POZYCJI_SPRZEDAZY.Ilosc);
                     double.TryParse(match.Value.Replace(',', '.'), System.Globalization.NumberStyles.Float, 
-                        System.Globalization.CultureInfo.InvariantCulture, out result);
+                        System.Globalization.CultureInfo.InvariantCulture, out ilosc);
                     match = regex.Match(oKNO_POZYCJI_SPRZEDAZY.Cena);
                     double.TryParse(match.Value.Replace(',', '.'), System.Globalization.NumberStyles.Float, 
-                        System.Globalization.CultureInfo.InvariantCulture, out result2);
+                        System.Globalization.CultureInfo.InvariantCulture, out cena);
                     string country = daneDrukarki.Country;
                     if (country != null && country == "SK") {
                         CmdBuilder.ESCMFB(true);
                         CmdBuilder.Parameter("D" + oKNO_POZYCJI_SPRZEDAZY.Nazwa);
-                        CmdBuilder.LF(result.ToString("F2"));
-                        CmdBuilder.LF(result2.ToString("F2"));
+                        CmdBuilder.LF(ilosc.ToString("F2"));
+                        CmdBuilder.LF(cena.ToString("F2"));
                         CmdBuilder.LF(oKNO_POZYCJI_SPRZEDAZY.Komentarz1);
                         CmdBuilder.ESCMFB1();
-                        CmdBuilder.Parameter("a" + (result * result2).ToString("F2"));
+                        CmdBuilder.Parameter("a" + (ilosc * cena).ToString("F2"));
                         CmdBuilder.ESCMFB2();
                         CmdBuilder.Parameter(oKNO_POZYCJI_SPRZEDAZY.StawkaVAT);
                         CmdBuilder.ESCMFE();
@@ -280,13 +280,13 @@ namespace Simple_Tool {
                         CmdBuilder.Parameter("D" + oKNO_POZYCJI_SPRZEDAZY.Nazwa);
                         CmdBuilder.LF(oKNO_POZYCJI_SPRZEDAZY.Ilosc);
                         CmdBuilder.Parameter(" * ");
-                        CmdBuilder.Parameter(result2.ToString("F2"));
+                        CmdBuilder.Parameter(cena.ToString("F2"));
                         CmdBuilder.LFCR();
                         CmdBuilder.Parameter(oKNO_POZYCJI_SPRZEDAZY.Komentarz1);
                         CmdBuilder.LFCR();
                         CmdBuilder.Parameter(oKNO_POZYCJI_SPRZEDAZY.Komentarz2);
                         CmdBuilder.ESCMFB1();
-                        CmdBuilder.Parameter("a" + (result * result2).ToString("F2"));
+                        CmdBuilder.Parameter("a" + (ilosc * cena).ToString("F2"));
                         CmdBuilder.ESCMFB2();
                         CmdBuilder.Char(oKNO_POZYCJI_SPRZEDAZY.StawkaVAT);
                         CmdBuilder.ESCMFE();

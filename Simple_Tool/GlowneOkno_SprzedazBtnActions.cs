@@ -89,7 +89,7 @@ namespace Simple_Tool
                 match2 = numeric.Match(okno.Cena);
                 double.TryParse(match2.Value.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out Cena);
 
-                string DataString = string.Empty;
+                string kwotaAnulowania = string.Empty;
                 switch (daneDrukarki.Country)
                 {
                     case "SK":
@@ -106,8 +106,8 @@ namespace Simple_Tool
                         // leading "c-". For example, quantity 2 and price 10,00 give "c-20.00". F2
                         // uses the current culture, so the decimal separator follows the machine
                         // settings.
-                        DataString = "c-" + (Ilosc * Cena).ToString("F2");
-                        CmdBuilder.Parameter(DataString);
+                        kwotaAnulowania = "c-" + (Ilosc * Cena).ToString("F2");
+                        CmdBuilder.Parameter(kwotaAnulowania);
                         CmdBuilder.ESCMFB2();
                         CmdBuilder.Parameter(okno.StawkaVAT);
                         CmdBuilder.ESCMFE();
@@ -124,8 +124,8 @@ namespace Simple_Tool
                         CmdBuilder.LFCR();
                         CmdBuilder.Parameter(okno.Komentarz2);
                         CmdBuilder.ESCMFB1();
-                        DataString = "c-" + (Ilosc * Cena).ToString("F2");
-                        CmdBuilder.Parameter(DataString);
+                        kwotaAnulowania = "c-" + (Ilosc * Cena).ToString("F2");
+                        CmdBuilder.Parameter(kwotaAnulowania);
                         CmdBuilder.ESCMFB2();
                         CmdBuilder.Parameter(okno.StawkaVAT);
                         CmdBuilder.ESCMFE();

@@ -5,7 +5,7 @@ namespace Simple_Tool.SkUi
 {
     public class oknoSkList : Form
     {
-        private List<RejectedDocument> List;
+        private List<RejectedDocument> dokumenty;
         public RejectedDocument SelectedDoc;
         private System.ComponentModel.IContainer components;
         private DataGridView dgvList;
@@ -21,10 +21,10 @@ namespace Simple_Tool.SkUi
         public oknoSkList(List<RejectedDocument> data)
         {
             InitializeComponent();
-            List = data;
+            dokumenty = data;
             // Rows follow list order, with the receipt number in column 0; the click handler reads
             // it back from there.
-            foreach (RejectedDocument doc in List)
+            foreach (RejectedDocument doc in dokumenty)
                 dgvList.Rows.Add(doc.receiptNumber, doc.issueDateTime.ToString());
         }
 
@@ -34,7 +34,7 @@ namespace Simple_Tool.SkUi
             string nrParagonu = dgvList.Rows[a].Cells[0].Value.ToString();
             // Maps the row back by comparing receipt numbers as text. With duplicate numbers, the
             // first document in the list wins. No match leaves SelectedDoc null.
-            SelectedDoc = List.Find(par => par.receiptNumber.ToString() == nrParagonu);
+            SelectedDoc = dokumenty.Find(par => par.receiptNumber.ToString() == nrParagonu);
             // Any cell click picks its row and closes with OK; callers read SelectedDoc
             // afterwards.
             DialogResult = System.Windows.Forms.DialogResult.OK;

@@ -258,12 +258,12 @@ namespace PrinterStandIn
         // ---- ustawienia, zegar, stawki, nagłówek, grafika ----
         byte[] UstawParametr(Ramka r)
         {
-            string[] nw = Arg1(r).Split(new[] { '\n' }, 2);
-            if (!ustawienia.ContainsKey(nw[0]) || nw.Length < 2) return Blad(10, "Nieznany parametr " + nw[0]);
+            string[] nazwaWartosc = Arg1(r).Split(new[] { '\n' }, 2);
+            if (!ustawienia.ContainsKey(nazwaWartosc[0]) || nazwaWartosc.Length < 2) return Blad(10, "Nieznany parametr " + nazwaWartosc[0]);
             // Adresy sieciowe: a.b.c.d, przy net.ip z maską /n.
-            if (nw[0] != "net.dhcp" && nw[0] != "net.mac" && nw[0] != "net.ntp" && nw[0].StartsWith("net.") && !Regex.IsMatch(nw[1], @"^(\d{1,3}\.){3}\d{1,3}" + (nw[0] == "net.ip" ? "(/\\d{1,2})?$" : "$")))
-                return Blad(11, "Niepoprawny adres " + nw[1]);
-            ustawienia[nw[0]] = nw[1];
+            if (nazwaWartosc[0] != "net.dhcp" && nazwaWartosc[0] != "net.mac" && nazwaWartosc[0] != "net.ntp" && nazwaWartosc[0].StartsWith("net.") && !Regex.IsMatch(nazwaWartosc[1], @"^(\d{1,3}\.){3}\d{1,3}" + (nazwaWartosc[0] == "net.ip" ? "(/\\d{1,2})?$" : "$")))
+                return Blad(11, "Niepoprawny adres " + nazwaWartosc[1]);
+            ustawienia[nazwaWartosc[0]] = nazwaWartosc[1];
             return Ack();
         }
 
