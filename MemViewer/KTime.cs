@@ -101,24 +101,9 @@ namespace MemViewer
             ulong i;
             ulong ulYear = default(ulong);
             ulong ulDays = default(ulong);
-            uint dwTime = dwDateTime;
-
-            // For "V2" the raw value is shifted before it is split into days, as in month and
-            // year; the time-of-day getters use dwDateTime unchanged.
-            if (printerType == "V2")
-            {
-                if (dwDateTime > 946684800u)
-                {
-                    dwTime = dwDateTime - 946684800u;
-                }
-                else
-                {
-                    dwTime = dwDateTime + 2209075200u;
-                }
-            }
 			
             {
-                ulong ulIn = (ulong)(dwTime / (24L * 3600L));
+                ulong ulIn = (ulong)(calendar_time() / (24L * 3600L));
                 if (year_from_days(ulIn, ref ulYear, ref ulDays))
                 {
                     // Stops at the first month boundary beyond ulDays, so i is the 1-based month.
@@ -149,10 +134,7 @@ namespace MemViewer
             {
                 // The day count since the epoch. get_month returns i directly, the first table
                 // entry greater than ulDays, which gives a value from 1 to 12.
-                uint dwTime = dwDateTime;
-                if (printerType == "V2")
-                    dwTime = (dwDateTime > 946684800u) ? dwDateTime - 946684800u : dwDateTime + 2209075200u;
-                ulong ulIn = (ulong)(dwTime / (24L * 3600L));
+                ulong ulIn = (ulong)(calendar_time() / (24L * 3600L));
                 if (year_from_days(ulIn, ref ulYear, ref ulDays))
                 {
                     for (i = 0; ulDays >= yMTab2[i]; i++)
@@ -174,10 +156,7 @@ namespace MemViewer
             ulong ulDays = default(ulong);
 
             {
-                uint dwTime = dwDateTime;
-                if (printerType == "V2")
-                    dwTime = (dwDateTime > 946684800u) ? dwDateTime - 946684800u : dwDateTime + 2209075200u;
-                ulong ulIn = (ulong)(dwTime / (24L * 3600L));
+                ulong ulIn = (ulong)(calendar_time() / (24L * 3600L));
                 // Only ulYear is needed here; the leap flag and the day within the year are
                 // ignored.
                 year_from_days(ulIn, ref ulYear, ref ulDays);
@@ -186,6 +165,28 @@ namespace MemViewer
                 return (int)(ulYear + 2000);
             }
         } }
+
+        /// <summary>
+        /// The value that day, month and year split into days. For "V2" the raw value is shifted
+        /// to count from 2000, or from 1900 for times before 2000; the time-of-day getters use
+        /// dwDateTime unchanged.
+        /// </summary>
+        private uint calendar_time()
+        {
+            uint dwTime = dwDateTime;
+            if (printerType == "V2")
+            {
+                if (dwDateTime > 946684800u)
+                {
+                    dwTime = dwDateTime - 946684800u;
+                }
+                else
+                {
+                    dwTime = dwDateTime + 2209075200u;
+                }
+            }
+            return dwTime;
+        }
 
         /// <summary>
         /// Splits a day count into whole years since the epoch and the 0-based day within that
