@@ -586,10 +586,10 @@ namespace Simple_Tool
                         int x = BitConverter.ToInt32(monoBmp, 18);
                         int y = BitConverter.ToInt32(monoBmp, 22);
 
-                        // Bytes per row, rounded up to a multiple of 4 to match BMP row padding.
-                        // Four increments are always enough. Example: x = 200 gives 25, which
-                        // becomes 28.
-                        int stride = x / 8;
+                        // Bytes per row (a part byte holds the last x % 8 pixels), rounded up to a
+                        // multiple of 4 to match BMP row padding. Four increments are always
+                        // enough. Example: x = 200 gives 25, which becomes 28.
+                        int stride = (x + 7) / 8;
                         for (int c = 0; c < 4; c++)
                         {
                             // DF wymaga zaokrąglenia stride do wielokrotości 4
@@ -670,7 +670,7 @@ namespace Simple_Tool
         private PaczkaGrafiki[] przygotujGrafikeDoWysłania(byte[] monoBmp, int x, int y, int stride)
         {
             //******************  Gotowanie bmp do wysłania  *********************
-            long total = x * y / 8;
+            long total = (x + 7) / 8 * y;
             // Only the low byte of the BMP pixel-data offset is read, so pixel data placed at
             // offset 256 or beyond would be misread.
             int naglLen = monoBmp[10];
@@ -682,9 +682,9 @@ namespace Simple_Tool
             #endregion
 
             #region usuwam z tablicy danych 0 na końcu szerokości obrazka jeżeli x nie dzieli się na 8 (stride != długość danych)
-            int xBits = x / 8;
+            int xBits = (x + 7) / 8;
             // BMP rows are padded to a multiple of 4 bytes. When the file holds more data than
-            // x*y/8, the padding bytes at the end of each row are dropped. Example: x = 200 gives
+            // total, the padding bytes at the end of each row are dropped. Example: x = 200 gives
             // xBits = 25 and stride = 28, so 25 bytes are kept and 3 skipped per row.
             if (bmpData.Length > total) // czy dane są dłuższe niż sam obraz
             {
@@ -697,8 +697,8 @@ namespace Simple_Tool
                 int which = 0;
                 byte[] tmp = new byte[total];
 
-                // The inner loop copies a whole row before which is checked again, so total has to
-                // be a multiple of take or tmp overflows. This holds when x is a multiple of 8.
+                // The inner loop copies a whole row before which is checked again; total is y rows
+                // of take bytes, so tmp is filled exactly.
                 while (which < total)
                 {
                     for (int i = 0; i < take; i++)

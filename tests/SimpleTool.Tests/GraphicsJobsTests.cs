@@ -19,7 +19,7 @@ namespace SimpleTool.Tests
         /// <summary>A 1-bit BMP; rows padded to 4 bytes in the file (200 pixels: 25 bytes, 28 in the file).</summary>
         void ZapiszBmp(int x, int y)
         {
-            int wiersz = x / 8, stride = (wiersz + 3) / 4 * 4;
+            int wiersz = (x + 7) / 8, stride = (wiersz + 3) / 4 * 4;
             var d = new byte[62 + stride * y];
             d[0] = (byte)'B'; d[1] = (byte)'M';
             BitConverter.GetBytes(d.Length).CopyTo(d, 2);
@@ -76,6 +76,21 @@ namespace SimpleTool.Tests
                 // Deleted: the printer refuses to print it and its error is shown.
                 Drukuj("3");
                 Assert.Equal(new[] { Tekst(1, 21) + "\nBrak grafiki 3!" }, komunikaty);
+            }
+            finally { File.Delete(bmp); }
+        }
+
+        [Fact]
+        public void BitmapWhoseWidthIsNoMultipleOfEightIsUploadedWithTheLastPartByteOfEachRow()
+        {
+            ZapiszBmp(100, 20);
+            try
+            {
+                int przed = Historia.Count;
+                Wczytaj(0);
+                // 13 bytes a row (the last holds 4 pixels), 260 in all; number 0 stores nothing.
+                Assert.Equal(new[] { "FG", "(LD\0\x80", "(LD\0\x80", "(LD\0\x04", "FF" }, Historia.Skip(przed));
+                Assert.Equal(new[] { Tekst(2, 375) }, komunikaty);
             }
             finally { File.Delete(bmp); }
         }
