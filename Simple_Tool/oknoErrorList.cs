@@ -163,8 +163,8 @@ namespace Simple_Tool
 		{
 			if (ictKod.Text != "")
 			{
-				SzukajKodu(ictKod.Text);
 				ictOpis.Text = "";
+				SzukajKodu(ictKod.Text);
 			}
 			else
 			{
@@ -225,8 +225,8 @@ namespace Simple_Tool
 		{
 			if (ictOpis.Text != "")
 			{
-				SzukajOpisu(ictOpis.Text);
 				ictKod.Text = "";
+				SzukajOpisu(ictOpis.Text);
 			}
 			else
 			{

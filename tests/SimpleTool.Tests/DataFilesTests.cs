@@ -21,6 +21,15 @@ namespace SimpleTool.Tests
             okno.Controls.Find("txtSzukajKod", true)[0].Text = "8004";
             Assert.StartsWith("Drukarka zajęta", lista.Text);
             Assert.DoesNotContain("000A", lista.Text);
+
+            // Typing in one box while the other still holds text clears that one and keeps the
+            // new search's result.
+            okno.Controls.Find("txtSzukajOpis", true)[0].Text = "grafiki";
+            Assert.StartsWith("Brak grafiki", lista.Text);
+            Assert.DoesNotContain("8004", lista.Text);
+            okno.Controls.Find("txtSzukajKod", true)[0].Text = "000A";
+            Assert.StartsWith("Nieznany parametr", lista.Text);
+            Assert.DoesNotContain("0008", lista.Text);
             okno.Close();
 
             // Any country other than PL gets the English list.
